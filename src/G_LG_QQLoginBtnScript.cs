@@ -1,0 +1,16 @@
+using UnityEngine;
+
+public class G_LG_QQLoginBtnScript : UIBaseBtnScript
+{
+	public G_LG_QQLoginBtnScript()
+	{
+	}
+
+	/// <summary>
+	/// Passes this login click on to the start screen.
+	/// </summary>
+	protected override void TriggerAction()
+	{
+		UIStart.instance.LP_QQLoginBtnResponse();
+	}
+}

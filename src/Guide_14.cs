@@ -1,0 +1,26 @@
+using UnityEngine;
+
+public class Guide_14 : UIBaseBtnScript {
+	public GameObject GuideParent;
+	
+	// Use this for initialization
+	void Awake () {
+		// Only x is moved to the left screen edge; designed y and z are kept.
+		Vector3 v = GuideParent.transform.localPosition;
+		v.x = GameSysInfo.ScreenLeftPos.x;
+		GuideParent.transform.localPosition = v;
+	}
+
+	/// <summary>
+	/// Performs the guide back action, then ends this tutorial step.
+	/// </summary>
+	protected override void TriggerAction () {
+		UIMain.instance.CS_BackBtnGuide();
+
+		FinishCurGuide();
+	}
+	
+	private void FinishCurGuide() {
+		GuideManager.instance.FinishGuide();
+	}
+}

@@ -1,0 +1,26 @@
+using UnityEngine;
+
+public class Guide_16 : UIBaseBtnScript {
+	public GameObject GuideParent;
+	
+	// Use this for initialization
+	void Awake () {
+		// Only x is moved to the left screen edge; designed y and z are kept.
+		Vector3 v = GuideParent.transform.localPosition;
+		v.x = GameSysInfo.ScreenLeftPos.x;
+		GuideParent.transform.localPosition = v;
+	}
+	
+	/// <summary>
+	/// Opens the hero screen, then ends this tutorial step.
+	/// </summary>
+	protected override void TriggerAction () {
+		UIMain.instance.FO_HeroBtnResponse();
+		
+		FinishCurGuide();
+	}
+	
+	private void FinishCurGuide() {
+		GuideManager.instance.FinishGuide();
+	}
+}

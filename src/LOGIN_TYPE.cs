@@ -1,0 +1,8 @@
+/// <summary>
+/// Login is 0.
+/// </summary>
+public enum LOGIN_TYPE
+{
+	Login = 0, 
+	CreateChar, 
+}

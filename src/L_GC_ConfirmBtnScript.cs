@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class L_GC_ConfirmBtnScript : UIBaseBtnScript {
+	protected override void TriggerAction ()
+	{
+		// Forwards the tap to the loading screen's confirm handler.
+		UILoading.instance.GC_ConfirmBtnResponse();
+	}
+}

@@ -1,0 +1,13 @@
+using UnityEngine;
+
+/// <summary>
+/// Forwards a tap on this return button to UIMain.
+/// </summary>
+public class M_AE_ReturnBtnScript : UIBaseBtnScript {
+
+	protected override void TriggerAction ()
+	{
+        UIMain.instance.AE_ReturnBtnResponse();
+	}
+	
+}

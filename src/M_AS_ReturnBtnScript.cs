@@ -1,0 +1,11 @@
+using UnityEngine;
+
+/// <summary>
+/// Forwards a tap on this return button to UIMain.
+/// </summary>
+public class M_AS_ReturnBtnScript : UIBaseBtnScript {
+	protected override void TriggerAction ()
+	{
+        UIMain.instance.AS_ReturnBtnResponse();
+	}
+}

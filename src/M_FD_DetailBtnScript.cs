@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class M_FD_DetailBtnScript : UIBaseBtnScript {
+
+	protected override void TriggerAction ()
+	{
+		// Detail clicks are forwarded to UIMain.
+		UIMain.instance.FD_DetailBtnResponse ();
+	}
+	
+}

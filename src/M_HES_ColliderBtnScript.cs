@@ -1,0 +1,10 @@
+using UnityEngine;
+using RENVEDOR;
+
+public class M_HES_ColliderBtnScript : UIBaseBtnScript 
+{
+	protected override void TriggerAction()
+	{
+		UIMain.instance.HES_ColliderBtnResponse();
+	}
+}

@@ -1,0 +1,12 @@
+using UnityEngine;
+
+/// <summary>
+/// Hands the tween trigger to UIMain.
+/// </summary>
+public class M_MP_BroadcastTweenPosScript : UIBaseTweenPos {
+
+    protected override void TriggerAction()
+    {
+        UIMain.instance.MP_BroadcastTweenPosResponse();
+    }
+}

@@ -1,0 +1,13 @@
+using UnityEngine;
+
+/// <summary>
+/// Forwards the click to UIMain.
+/// </summary>
+public class M_MP_FBShareButtonScript : UIBaseBtnScript
+{
+
+    protected override void TriggerAction()
+    {
+        UIMain.instance.MP_FBShareBtnResponse();
+    }
+}

@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class M_SI_FaceBookBtnScript : UIBaseBtnScript
+{
+
+    protected override void TriggerAction()
+    {
+        // Forwards the press to the main interface controller.
+        UIMain.instance.SI_FaceBookBtnResponse();
+    }
+}

@@ -1,0 +1,13 @@
+using UnityEngine;
+
+/// <summary>
+/// Tells the main screen controller when this scale tween fires its action.
+/// </summary>
+public class M_SYC_TweenScaleScript : UIBaseTweenScale
+{
+	
+	protected override void TriggerAction()
+	{
+		UIMain.instance.SYC_TweenScaleResponse();
+	}
+}

@@ -1,0 +1,16 @@
+namespace ProtoBuf
+{
+	/// <summary>
+	/// Scale codes; MinMax is 15 and stands apart from the units.
+	/// </summary>
+	internal enum TimeSpanScale
+	{
+		Days = 0,
+		Hours = 1,
+		Minutes = 2,
+		Seconds = 3,
+		Milliseconds = 4,
+		Ticks = 5,
+		MinMax = 15,
+	}
+}

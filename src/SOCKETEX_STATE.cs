@@ -1,0 +1,10 @@
+/// <summary>
+/// States from 0.
+/// </summary>
+public enum SOCKETEX_STATE
+{
+	ReadyState = 0, 
+	GoodState, 
+	SocketExState, 
+	ConfirmExState,
+}

@@ -1,0 +1,12 @@
+using UnityEngine;
+
+/// <summary>
+/// Forwards the end of this scale tween to the stage controller.
+/// </summary>
+public class S_ES_TweenScaleScript : UIBaseTweenScale
+{
+	protected override void TriggerAction()
+	{
+		UIStage.instance.ES_TweenScaleResponse();
+	}
+}

@@ -1,0 +1,12 @@
+using UnityEngine;
+
+public class S_HS_TweenScaleScript : UIBaseTweenScale {
+	
+	/// <summary>
+	/// Tells the stage that the tween for this panel has fired.
+	/// </summary>
+	protected override void TriggerAction()
+	{
+		UIStage.instance.HS_TweenScaleResponse();
+	}
+}
