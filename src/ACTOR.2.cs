@@ -19,4 +19,6 @@ public enum ACTOR_STATUS
 {
 	Normal = 0,
 	Fight,
+	Hurt,
+	VICTORY,
 }

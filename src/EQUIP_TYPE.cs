@@ -11,4 +11,5 @@ public enum EQUIP_TYPE
 	SecondWeapon,	//副武器
 	Ring,//戒指
 	Horse,//馬
+	Weapon,
 }

@@ -913,7 +913,7 @@ public class GameData
     {
         switch (this.PlayerInfo.StageState.StageType)
         {
-            case ACTIVITY_TYPE.AT_PVE:
+            case ACTIVITY_TYPE.Null:
                 {
                     this.ContinueOptionType = 1;
 

@@ -42,6 +42,10 @@ public class GameTimeManager : MonoBehaviour {
 
 	public static long One_Hour = 60 * 60 * 1000;
 	public static long One_Day = 24 * One_Hour;
+	public const int MS_ONESEC = 1000;
+	public const int MS_ONEMIN = 60 * MS_ONESEC;
+	public const int MS_OneHOUR = 60 * MS_ONEMIN;
+	public const int MS_OneDAY = 24 * MS_OneHOUR;
 	/// <summary>
 	/// Eight hours in milliseconds; not read anywhere in this class.
 	/// </summary>

@@ -1,7 +1,7 @@
 using UnityEngine; 
 using System.Collections.Generic;
  
-public class HelperTools 
+public static class HelperTools 
 { 
     //get ground point
     public static Vector3 GetGroundPoint( Vector3 pos )
@@ -183,7 +183,7 @@ public class HelperTools
     /// Depth-first search that checks parent first and returns the first match by name, so among
     /// duplicate names the earliest in child order wins.
     /// </summary>
-    public static Transform FindChildTransform( Transform parent, string targetName )
+    public static Transform FindChildTransform( this Transform parent, string targetName )
 	{
 		// An empty targetName always matches parent. A null parent throws here.
 		if( parent.name == targetName || targetName == string.Empty ){

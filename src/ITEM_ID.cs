@@ -8,6 +8,10 @@ public enum ITEM_ID
 	Small_Horn,	//小號角
 	Big_Horn,		//大號角
 	Catch,			//誘捕器
+	Gold,
+	Crystal,
 	Small_Blood = 8,	//小型回血道具
+	Small_EnergyDrink,
+	Big_EnergyDrink,
 	Revive = 11,			//復活
 }

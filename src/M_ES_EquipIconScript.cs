@@ -1,6 +1,4 @@
 using UnityEngine;
-using UIPanelControlSpace;
-using CharacterSpace;
 
 public class M_ES_EquipIconScript : UIBaseBtnScript
 {

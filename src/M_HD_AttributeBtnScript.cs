@@ -1,6 +1,4 @@
 using UnityEngine;
-using UIPanelControlSpace;
-using CharacterSpace;
 
 public class M_HD_AttributeBtnScript : UIBaseBtnScript {
     public int attribute;

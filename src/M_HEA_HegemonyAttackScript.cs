@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using RENVEDOR;
 
 /// <summary>
 /// Attack panel for one rival; SetInit must be called before any button handler, since every path

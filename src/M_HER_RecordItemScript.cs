@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using RENVEDOR;
 
 /// <summary>
 /// One row in the attack record list, filled once through Init.

@@ -1,5 +1,4 @@
 using UnityEngine;
-using RENVEDOR;
 
 public class M_HES_ColliderBtnScript : UIBaseBtnScript 
 {

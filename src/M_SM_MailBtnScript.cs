@@ -37,7 +37,7 @@ public class M_SM_MailBtnScript : UIBaseBtnScript
         PlayerName.text = mail.SenderName;
         Time.text = UIMain.instance.GetTimeString(mail.SendTime);
         // Only unread mail gets full-colour sprites; read and gotten mail appear grey.
-        if (mail.Status == MAIL_STATUS_TYPE.UnRead)
+        if (mail.Status == MAIL_STATUS_TYPE.Unread)
         {
             FuncBg.spriteName = "ItemBg";
             Border.spriteName = "Border";

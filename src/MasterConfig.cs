@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using m;
-using enums;
 
 /// <summary>
 /// 主角等级配置信息.

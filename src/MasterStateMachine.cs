@@ -56,7 +56,7 @@ public class MasterStateMachine : MonoBehaviour
         mDisplayBehivour = new MasterDisplayBehivour(this, mAnimationSystem, Self_TF);
 
         // An unset start type falls back to the standing state.
-        if (mStartSMType == SM_TYPE.SM_None)
+        if (mStartSMType == SM_TYPE.SM_Null)
         {
             mStartSMType = SM_TYPE.SM_State;
         }

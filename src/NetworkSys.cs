@@ -3,9 +3,6 @@ using System.Collections.Generic;
 
 using UnityEngine;
 using ProjectL.Network;
-using ProjectL.OPERATOR;
-using PacketClientServer.OPERATOR;
-using PacketClientServer;
 using LitJson;
 
 ///////

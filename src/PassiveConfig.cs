@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using m;
-using enums;
 
 /// <summary>
 /// 被动技能配置信息.

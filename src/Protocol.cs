@@ -788,34 +788,6 @@ public class C_MysteryStoreRefreshResult
 }
 
 //-------   事件  --------
-//事件的类型
-public enum EVENT_TYPE
-{
-	Nothing = 0,
-	EliteBattle,	//精英战	
-	Corpse,			// 猎获（Corpse尸体）
-	TreasureBox,	// 宝箱
-	IntelligentNpc,	// 智能怪
-	ImproveCard,	// 等级提升
-	GetCard,		// 获得卡片
-	GetPhysicalStrengh,	// 获取体力
-	GetYuanQi,		// 获取元气
-	Warp,			// 传送门
-	Nindo,			//印
-	Boss,			// 野生boss
-	BattleMap,		// 攻城
-	BossB,			// Pvp Boss(以前代码是Wild3)
-	Boss2,			// 野生boss,暗中偷袭boss
-	LevelUpMaster,	// 主角升级
-	/// <summary>
-	/// MaxEvent is 16, one past LevelUpMaster, so it equals the number of event types before it.
-	/// Every value after Nothing is implicit. Inserting a member anywhere shifts all later numbers,
-	/// and the Type fields of C_StageBlockBrief and C_StageBlock carry these numbers in exchanged
-	/// records.
-	/// </summary>
-	MaxEvent
-}
-
 //事件出现的概率
 public enum EVENT_RATE
 {
@@ -833,12 +805,6 @@ public enum EVENT_RATE
 	GetYuanQi = 3,
 	Warp = 3,
 	Count = 100
-}
-
-public class C_StaminaChange
-{
-	public int Stamina; //体力上限
-	public long LastStaminaUseTime; //上次使用体力的时间
 }
 
 //------    联盟  ------
@@ -862,24 +828,6 @@ public class C_BriefPlayers
 	{
 		players = new List<C_BriefPlayer>();
 	}
-}
-
-public enum RECOMMEND_TYPE
-{
-	FriendRequestId = 0,//好友申请ID
-	RecommendFriendId,//推荐好友的ID
-	HaventReceivedNotificationId,//离线时间大于1天
-	RemainingSpace,//战友位置剩余5个空位
-	SameGuildPlayersId,//本阵营玩家
-	/// <summary>
-	/// From here the values are explicit limits, not recommendation kinds; the kinds above take 0
-	/// to 4. New kinds added after SameGuildPlayersId take 5 onward. A sixth such addition would
-	/// reach 10 and share its value with PlayersBeforeLoginMinNum, and the two could then not both
-	/// appear as cases of one switch.
-	/// </summary>
-	PlayersBeforeLoginMinNum = 10,//登录时至少有10个玩家
-	MaxPlayersBeforeLoginMinNum = 60,//登录时最多有60个玩家ID
-	MaxPlayersNum = 100//玩家ID总个数
 }
 
 public class C_BriefPlayer
@@ -1052,16 +1000,6 @@ public class C_Stall
 	public long EndTime;
 	public C_StallItem Provide;
 	public C_StallItem Require;
-}
-
-public enum STALL_ITEM_TYPE
-{
-	/// <summary>
-	/// Card is 0 and Item is 1, the reverse of T_ACTIVITY_ITEM_TYPE, where ITEM is 0 and CARD is 1.
-	/// Map between the two by name, never by number.
-	/// </summary>
-	Card,
-	Item
 }
 
 /// <summary>

@@ -1,6 +1,5 @@
 using UnityEngine;
 
-using POFDataDefine;
 
 /// <summary>
 /// Floating damage or heal number with an optional element icon and up or down marker; shown by

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using POFDataDefine;
 
 /// <summary>
 /// Hero or boss health bar with energy points and element icon; a hero bar follows its target on

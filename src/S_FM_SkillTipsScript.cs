@@ -1,7 +1,5 @@
 using UnityEngine;
 
-using POFUtil;
-using POFDataDefine;
 
 /// <summary>
 /// Skill name or free text that fades in, holds, fades out and returns itself to its pool.

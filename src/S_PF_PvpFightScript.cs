@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using AM;
 
 /// <summary>
 /// PvP battle panel: countdown to FinishTime, opponent details, the chosen lineup, and normal or

@@ -422,11 +422,11 @@ public class S_SL_StageLineupScript : MonoBehaviour
 	{
 		Debug.Log(this.mSelectIndex);
 		S_SL_StageLineupScript.SHOW_HERO_ITEM item = this.mCurFormation[this.mSelectIndex];
-		NetSender.instance.SEND_ITEM_USE(ITEM_ID.Small_Blood, (long)item.InstanceID);
-		GameData.instance.ReflashStageHeroBlood((long)item.InstanceID, item.FullHp);
+		NetSender.instance.SEND_ITEM_USE(ITEM_ID.Small_Blood, item.InstanceID);
+		GameData.instance.ReflashStageHeroBlood(item.InstanceID, item.FullHp);
 		item.Hp = item.FullHp;
 		this.HeroPosList[this.mSelectIndex].ChangeHeroBlood(item.Hp, item.FullHp);
-		NetSender.instance.SEND_ITEM_USE(ITEM_ID.Small_Blood, (long)item.InstanceID);
+		NetSender.instance.SEND_ITEM_USE(ITEM_ID.Small_Blood, item.InstanceID);
 		this.SetSelectNextIndex();
 	}
 

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using UnityEngine;
-using enums;
 
 /// <summary>
 /// Builds one scene entry per small stage, so StageConfig must be initialised before Init is

@@ -50,6 +50,16 @@ public class ScriptConfig : ProtoBase
         return str;
     }
 
+    public static string GetText(int ID, params object[] args)
+    {
+        string str = ScriptDict[ID].Description;
+        for (int i = 0; i < args.Length; i++)
+        {
+            str = str.Replace("{" + i + "}", args[i].ToString());
+        }
+        return str;
+    }
+
     public static string GetText(int ID, string str)
     {
         return ScriptDict[ID].Description.Replace("{0}", str);

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
 using m;
-using enums;
 
 public class SkillConfig : ProtoBase
 {

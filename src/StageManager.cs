@@ -1026,7 +1026,7 @@ public class StageManager : MonoBehaviour
                 {
                     case BATTLE_TYPE.PVE_Type:
                         //玩家胜利或遇到突袭boss时直接进入关卡结束流程，否则显示失败详情
-                        if (mBR_Winner == BATTLE_RESULT.Win || mBlockData.Type == EVENT_TYPE.SURPRISE_BOSS)
+                        if (mBR_Winner == BATTLE_RESULT.Victory || mBlockData.Type == EVENT_TYPE.SURPRISE_BOSS)
                         {
                             N_ChangeSceneSettleState(SCENE_SETTLE_STATE.ReadyState);
                             N_ChangeSceneEndSettleState(END_SETTLE_STATE.ClearState);
@@ -1838,7 +1838,7 @@ public class StageManager : MonoBehaviour
                 break;
             case PVE_SETTLE_STATE.ReveiveState:
                 // Only a loss offers a revive. A win goes straight on to exp gain.
-                if (mBR_Winner == BATTLE_RESULT.Win)
+                if (mBR_Winner == BATTLE_RESULT.Victory)
                 {
                     F_ChangePveSettleState(PVE_SETTLE_STATE.ExpGainState);
                 }
@@ -1848,7 +1848,7 @@ public class StageManager : MonoBehaviour
                 }
                 break;
             case PVE_SETTLE_STATE.ExpGainState:
-                if (mBR_Winner == BATTLE_RESULT.Win)
+                if (mBR_Winner == BATTLE_RESULT.Victory)
                 {
                     DisposeHeroExpGain();
                 }
@@ -1951,7 +1951,7 @@ public class StageManager : MonoBehaviour
                 UIStage.instance.DisposeBattleResult(mBR_Winner);//new
                 break;
             case BOSS_SETTLE_STATE.ExpGainState:
-                if (mBR_Winner == BATTLE_RESULT.Win)
+                if (mBR_Winner == BATTLE_RESULT.Victory)
                 {
                     DisposeHeroExpGain();
                 }
@@ -2858,7 +2858,7 @@ public class StageManager : MonoBehaviour
     {
         // Non-normal stages set a continue option before returning to the main scene. The stage ID
         // is then set to -1.
-        if ((ACTIVITY_TYPE)GameData.instance.PlayerInfo.StageState.StageType != ACTIVITY_TYPE.NORMAL_STAGE)
+        if ((ACTIVITY_TYPE)GameData.instance.PlayerInfo.StageState.StageType != ACTIVITY_TYPE.Null)
         {
             GameData.instance.ContinueOptionType = 2;
         }

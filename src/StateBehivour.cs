@@ -39,7 +39,7 @@ public class StateBehivour : BehivourInterface
     public void Start()
     {
         // An unset type defaults to idle.
-        if (mStateType == SB_TYPE.SB_None)
+        if (mStateType == SB_TYPE.Null_Type)
         {
             mStateType = SB_TYPE.Idle_Type;
         }

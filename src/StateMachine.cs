@@ -75,7 +75,7 @@ public class StateMachine : MonoBehaviour
 		mWalkBehivour = new WalkBehivour (this, mAnimationSystem, Self_TF);
 		mFantasticBehivour = new FantasticBehivour (this, mAnimationSystem, Self_TF);
 		// A NONE start type falls back to the idle state.
-		if (mStartSMType == SM_TYPE.NONE) {
+		if (mStartSMType == SM_TYPE.SM_Null) {
 			mStartSMType = SM_TYPE.SM_State;
 		}
 		// This uses ChangeState, not GoToState, because there is no previous behaviour to exit

@@ -4,9 +4,6 @@ using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 
-using GameConfigData;
-using BattleLogicData;
-using DataHelper;
 
 public partial class UIMain : MonoBehaviour
 {

@@ -852,6 +852,11 @@ public partial class UIMain : MonoBehaviour
 
     #region EnterGameConfirm
 
+    public void EnterGameConfirm(string tips, Action confirmAcion)
+    {
+        EnterGameConfirm(tips, confirmAcion, null);
+    }
+
     public void EnterGameConfirm(string tips, Action confirmAcion, Action cancelAction)
     {
         EnterGameConfirm(tips, ScriptConfig.GetText(238), ScriptConfig.GetText(239), confirmAcion, cancelAction);
@@ -1126,6 +1131,11 @@ public partial class UIMain : MonoBehaviour
     {
         // This overload uses the default title text.
         EnterReceiveAwardPanel(ScriptConfig.GetText(544), reward, action);
+    }
+
+    public void EnterReceiveAwardPanel(string title, C_Reward reward)
+    {
+        EnterReceiveAwardPanel(title, reward, null);
     }
 
     public void EnterReceiveAwardPanel(string title, C_Reward reward, Action action)

@@ -139,12 +139,12 @@ public void Handle_TLA_Exchange_Exchange_Result(C_ActivityExchangeExchangeResult
     }
 
     /// <summary>
-    /// Local-server logins build the full main menu; every other login type goes to character
+    /// Normal logins build the full main menu; a new character (CreateChar) goes to character
     /// creation instead.
     /// </summary>
     private void Start()
     {
-        if(GameMain.instance.LoginType == GameData.Login_Type.Login_Type_LocalServer)
+        if(GameMain.instance.LoginType == LOGIN_TYPE.Login)
         {
             MainPanelInit();
             HeroPanelInit();

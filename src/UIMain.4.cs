@@ -595,8 +595,8 @@ public partial class UIMain : MonoBehaviour
     void AcitivtyWarInit()
     {
         C_EventBriefInfo eventBriefInfo = GameData.instance.EventBriefInfo;
-        // The activity panel shows for any state other than StatusOff.
-        if (eventBriefInfo.EventStatus == ACTIVITY_STATE.StatusOff)
+        // The activity panel shows for any state other than Empty.
+        if (eventBriefInfo.EventStatus == ACTIVITY_STATE.Empty)
         {
             AW_ActivityWar.gameObject.SetActive(false);
         }

@@ -499,7 +499,7 @@ public partial class UIMain : MonoBehaviour {
     /// card's awake time. The other reasons pass HD_ID as an item id.
     /// </summary>
     private void HD_SkillResponse(int index) {
-        if (HD_OpenReason == HD_OPEN_REASON.HeroCheckZone) {
+        if (HD_OpenReason == HD_OPEN_REASON.HeroView) {
             C_Card card = GetCardByInstanceID(HD_ID);
             EnterSkillTipHero(card.ItemID, index, card.AwakeTime);
         } else if (HD_OpenReason == HD_OPEN_REASON.HeroIllustrated) {

@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
-using DataUtilFuncs;
 using Json = LitJson;
 
 public partial class UIMain : MonoBehaviour {
@@ -260,14 +259,6 @@ public partial class UIMain : MonoBehaviour {
     private enum STAGE_OPEN_REASON {
         Normal,
         Activity,
-    }
-
-    private enum StallAO_OPEN_REASON {
-        CardSearch,
-        SearchNewStall,
-        StallOthers,
-        FriendStall,
-        ComradeStall,
     }
 
     private class HS_SORTITEM {

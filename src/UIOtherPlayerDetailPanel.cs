@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using DataUtilFuncs;
 
 public class UIOtherPlayerDetailPanel : MonoBehaviour
 {

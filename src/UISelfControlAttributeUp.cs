@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using DataUtilFuncs;
 
 /// <summary>
 /// Animates a label rising to a new value. The animation is expected to call ChangeValue and

@@ -2,7 +2,6 @@ using UnityEngine;
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using Protocol;
 
 /// <summary>
 /// Singleton screen controller for the stage scene. Each panel follows one pattern: Enter opens it
@@ -358,7 +357,7 @@ public class UIStage: MonoBehaviour
 	private	GameObject						ModelPosi = null;
 	
 	//----------------GM---------------------------
-	public	UIMain.HD_OPEN_REASON			HD_OpenReason = UIMain.HD_OPEN_REASON.HeroInfo;
+	public	UIMain.HD_OPEN_REASON			HD_OpenReason = UIMain.HD_OPEN_REASON.HeroView;
 	public	int								HD_ID = 0;
 	
 	/// <summary>
@@ -3070,7 +3069,7 @@ public class UIStage: MonoBehaviour
 	
 	public	void	HD_SkillResponse(int index)
 	{
-		if(HD_OpenReason == UIMain.HD_OPEN_REASON.HeroInfo)
+		if(HD_OpenReason == UIMain.HD_OPEN_REASON.HeroView)
 		{
 			C_Card card = UIMain.instance.GetCardByInstanceID(HD_ID);
 			EnterSkillTipHero(card.ItemID,index,card.AwakeTime);
@@ -4129,7 +4128,7 @@ public class UIStage: MonoBehaviour
 	#region BattleResult
 	private		void	EnterBattleResultPanel(BATTLE_RESULT result)
 	{
-		if(result == BATTLE_RESULT.VICTORY)
+		if(result == BATTLE_RESULT.Victory)
 		{
 			MusicManager.instance.GoToBattleWinMusic();
 			BattleVirtory.Enter();

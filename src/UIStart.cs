@@ -273,7 +273,7 @@ public class UIStart : MonoBehaviour
         {
             case UI_FUNC_STATE.LoginState:
                 {
-                    if (GameMain.instance.LoginState == LOGIN_STATE.Closed)
+                    if (GameMain.instance.LoginState == LOGIN_STATE.ReadyState)
                     {
                         string tips = ScriptConfig.GetText(513);
                         GameMain.instance.StartToAlert(tips, DisposeExitGame);
@@ -282,7 +282,7 @@ public class UIStart : MonoBehaviour
                 break;
             case UI_FUNC_STATE.EnterState:
                 {
-                    if (GameMain.instance.EnterState == ENTER_GAME_STATE.Closed)
+                    if (GameMain.instance.EnterState == ENTER_STATE.ReadyState)
                     {
                         GameMain.instance.ExitToLogin();
                         EnterFuncUIPanel(UI_FUNC_STATE.LoginState);

@@ -1,0 +1,61 @@
+#pragma warning disable CS1591, CS0612, CS3021, IDE1006
+namespace lanmetia
+{
+
+    /// <summary>
+    /// Part of ActivityRechargeProto.
+    /// </summary>
+    [global::System.Serializable, global::ProtoBuf.ProtoContract(Name = @"ActivityRechargeItemProto")]
+    public class ActivityRechargeItemProto : global::ProtoBuf.IExtensible
+    {
+        public ActivityRechargeItemProto() {}
+        
+        private int _id;
+        [global::ProtoBuf.ProtoMember(1, IsRequired = true, Name = @"id", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+        public int id
+        {
+            get { return _id; }
+            set { _id = value; }
+        }
+        private long _endTime;
+        [global::ProtoBuf.ProtoMember(2, IsRequired = true, Name = @"endTime", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+        public long endTime
+        {
+            get { return _endTime; }
+            set { _endTime = value; }
+        }
+        private int _currentNum;
+        [global::ProtoBuf.ProtoMember(3, IsRequired = true, Name = @"currentNum", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+        public int currentNum
+        {
+            get { return _currentNum; }
+            set { _currentNum = value; }
+        }
+        private int _maxNum;
+        [global::ProtoBuf.ProtoMember(4, IsRequired = true, Name = @"maxNum", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+        public int maxNum
+        {
+            get { return _maxNum; }
+            set { _maxNum = value; }
+        }
+        private readonly global::System.Collections.Generic.List<ActivityItemProto> _reward = new global::System.Collections.Generic.List<ActivityItemProto>();
+        [global::ProtoBuf.ProtoMember(5, Name = @"reward", DataFormat = global::ProtoBuf.DataFormat.Default)]
+        public global::System.Collections.Generic.List<ActivityItemProto> reward
+        {
+            get { return _reward; }
+        }
+        private bool _rewardGotten;
+        [global::ProtoBuf.ProtoMember(6, IsRequired = true, Name = @"rewardGotten", DataFormat = global::ProtoBuf.DataFormat.Default)]
+        public bool rewardGotten
+        {
+            get { return _rewardGotten; }
+            set { _rewardGotten = value; }
+        }
+        private global::ProtoBuf.IExtension extensionObject;
+        global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+            => global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing);
+    }
+
+}
+
+#pragma warning restore CS1591, CS0612, CS3021, IDE1006

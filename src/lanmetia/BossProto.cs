@@ -1,0 +1,104 @@
+#pragma warning disable CS1591, CS0612, CS3021, IDE1006
+namespace lanmetia
+{
+
+    /// <summary>
+    /// Received as S2C_BOSS_BOSS_INFO. Part of BossAttackResultProto, BossListDetailProto,
+    /// BossNoteProto, StageBlockProto.
+    /// </summary>
+    [global::System.Serializable, global::ProtoBuf.ProtoContract(Name = @"BossProto")]
+    public class BossProto : global::ProtoBuf.IExtensible
+    {
+        public BossProto() {}
+        
+        private int _instId;
+        [global::ProtoBuf.ProtoMember(1, IsRequired = true, Name = @"instId", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+        public int instId
+        {
+            get { return _instId; }
+            set { _instId = value; }
+        }
+        private int _bossId;
+        [global::ProtoBuf.ProtoMember(2, IsRequired = true, Name = @"bossId", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+        public int bossId
+        {
+            get { return _bossId; }
+            set { _bossId = value; }
+        }
+        private int _bossType;
+        [global::ProtoBuf.ProtoMember(3, IsRequired = true, Name = @"bossType", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+        public int bossType
+        {
+            get { return _bossType; }
+            set { _bossType = value; }
+        }
+        private int _level;
+        [global::ProtoBuf.ProtoMember(4, IsRequired = true, Name = @"level", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+        public int level
+        {
+            get { return _level; }
+            set { _level = value; }
+        }
+        private long _curHP;
+        [global::ProtoBuf.ProtoMember(5, IsRequired = true, Name = @"curHP", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+        public long curHP
+        {
+            get { return _curHP; }
+            set { _curHP = value; }
+        }
+        private int _finderId;
+        [global::ProtoBuf.ProtoMember(6, IsRequired = true, Name = @"finderId", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+        public int finderId
+        {
+            get { return _finderId; }
+            set { _finderId = value; }
+        }
+        private string _finderName;
+        [global::ProtoBuf.ProtoMember(7, IsRequired = true, Name = @"finderName", DataFormat = global::ProtoBuf.DataFormat.Default)]
+        public string finderName
+        {
+            get { return _finderName; }
+            set { _finderName = value; }
+        }
+        private long _leaveTime;
+        [global::ProtoBuf.ProtoMember(8, IsRequired = true, Name = @"leaveTime", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+        public long leaveTime
+        {
+            get { return _leaveTime; }
+            set { _leaveTime = value; }
+        }
+        private int _killerId;
+        [global::ProtoBuf.ProtoMember(9, IsRequired = true, Name = @"killerId", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+        public int killerId
+        {
+            get { return _killerId; }
+            set { _killerId = value; }
+        }
+        private string _killerName;
+        [global::ProtoBuf.ProtoMember(10, IsRequired = true, Name = @"killerName", DataFormat = global::ProtoBuf.DataFormat.Default)]
+        public string killerName
+        {
+            get { return _killerName; }
+            set { _killerName = value; }
+        }
+        private long _killTime;
+        [global::ProtoBuf.ProtoMember(11, IsRequired = true, Name = @"killTime", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+        public long killTime
+        {
+            get { return _killTime; }
+            set { _killTime = value; }
+        }
+        private readonly global::System.Collections.Generic.List<DamageProto> _damageList = new global::System.Collections.Generic.List<DamageProto>();
+        [global::ProtoBuf.ProtoMember(12, Name = @"damageList", DataFormat = global::ProtoBuf.DataFormat.Default)]
+        public global::System.Collections.Generic.List<DamageProto> damageList
+        {
+            get { return _damageList; }
+        }
+        private global::ProtoBuf.IExtension extensionObject;
+        global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+            => global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing);
+    }
+
+}
+
+#pragma warning restore CS1591, CS0612, CS3021, IDE1006

@@ -1,0 +1,55 @@
+#pragma warning disable CS1591, CS0612, CS3021, IDE1006
+namespace lanmetia
+{
+
+    /// <summary>
+    /// Sent as C2S_STAGE_DAILY_ATTACK_REQUEST.
+    /// </summary>
+    [global::System.Serializable, global::ProtoBuf.ProtoContract(Name = @"DailyStageAttackRequestProto")]
+    public class DailyStageAttackRequestProto : global::ProtoBuf.IExtensible
+    {
+        public DailyStageAttackRequestProto() {}
+        
+        private int _activityId;
+        [global::ProtoBuf.ProtoMember(1, IsRequired = true, Name = @"activityId", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+        public int activityId
+        {
+            get { return _activityId; }
+            set { _activityId = value; }
+        }
+        private int _difficulty;
+        [global::ProtoBuf.ProtoMember(2, IsRequired = true, Name = @"difficulty", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+        public int difficulty
+        {
+            get { return _difficulty; }
+            set { _difficulty = value; }
+        }
+        private int _formationId;
+        [global::ProtoBuf.ProtoMember(3, IsRequired = true, Name = @"formationId", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+        public int formationId
+        {
+            get { return _formationId; }
+            set { _formationId = value; }
+        }
+        private int _attackType;
+        [global::ProtoBuf.ProtoMember(4, IsRequired = true, Name = @"attackType", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+        public int attackType
+        {
+            get { return _attackType; }
+            set { _attackType = value; }
+        }
+        private int _useItemId;
+        [global::ProtoBuf.ProtoMember(5, IsRequired = true, Name = @"useItemId", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+        public int useItemId
+        {
+            get { return _useItemId; }
+            set { _useItemId = value; }
+        }
+        private global::ProtoBuf.IExtension extensionObject;
+        global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+            => global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing);
+    }
+
+}
+
+#pragma warning restore CS1591, CS0612, CS3021, IDE1006

@@ -1,0 +1,75 @@
+#pragma warning disable CS1591, CS0612, CS3021, IDE1006
+namespace lanmetia
+{
+
+    /// <summary>
+    /// Part of HegemonyKingdomRankListProto.
+    /// </summary>
+    [global::System.Serializable, global::ProtoBuf.ProtoContract(Name = @"HegemonyKingdomRankInfoProto")]
+    public class HegemonyKingdomRankInfoProto : global::ProtoBuf.IExtensible
+    {
+        public HegemonyKingdomRankInfoProto() {}
+        
+        private int _rank;
+        [global::ProtoBuf.ProtoMember(1, IsRequired = true, Name = @"rank", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+        public int rank
+        {
+            get { return _rank; }
+            set { _rank = value; }
+        }
+        private int _playerId;
+        [global::ProtoBuf.ProtoMember(2, IsRequired = true, Name = @"playerId", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+        public int playerId
+        {
+            get { return _playerId; }
+            set { _playerId = value; }
+        }
+        private string _playerName;
+        [global::ProtoBuf.ProtoMember(3, IsRequired = true, Name = @"playerName", DataFormat = global::ProtoBuf.DataFormat.Default)]
+        public string playerName
+        {
+            get { return _playerName; }
+            set { _playerName = value; }
+        }
+        private int _playerLevel;
+        [global::ProtoBuf.ProtoMember(4, IsRequired = true, Name = @"playerLevel", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+        public int playerLevel
+        {
+            get { return _playerLevel; }
+            set { _playerLevel = value; }
+        }
+        private int _playerIcon;
+        [global::ProtoBuf.ProtoMember(5, IsRequired = true, Name = @"playerIcon", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+        public int playerIcon
+        {
+            get { return _playerIcon; }
+            set { _playerIcon = value; }
+        }
+        private int _relation;
+        [global::ProtoBuf.ProtoMember(6, IsRequired = true, Name = @"relation", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+        public int relation
+        {
+            get { return _relation; }
+            set { _relation = value; }
+        }
+        private int _land;
+        [global::ProtoBuf.ProtoMember(7, IsRequired = true, Name = @"land", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+        public int land
+        {
+            get { return _land; }
+            set { _land = value; }
+        }
+        private readonly global::System.Collections.Generic.List<int> _honours = new global::System.Collections.Generic.List<int>();
+        [global::ProtoBuf.ProtoMember(8, Name = @"honours", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+        public global::System.Collections.Generic.List<int> honours
+        {
+            get { return _honours; }
+        }
+        private global::ProtoBuf.IExtension extensionObject;
+        global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+            => global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing);
+    }
+
+}
+
+#pragma warning restore CS1591, CS0612, CS3021, IDE1006

@@ -1,0 +1,57 @@
+#pragma warning disable CS1591, CS0612, CS3021, IDE1006
+namespace lanmetia
+{
+
+    /// <summary>
+    /// One reward entry.
+    /// </summary>
+    [global::System.Serializable, global::ProtoBuf.ProtoContract(Name = @"RewardItemProto")]
+    public class RewardItemProto : global::ProtoBuf.IExtensible
+    {
+        public RewardItemProto() {}
+        
+        // REWARD_ITEM_TYPE
+        private int _type;
+        [global::ProtoBuf.ProtoMember(1, IsRequired = true, Name = @"type", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+        public int type
+        {
+            get { return _type; }
+            set { _type = value; }
+        }
+        private int _id;
+        [global::ProtoBuf.ProtoMember(2, IsRequired = true, Name = @"id", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+        public int id
+        {
+            get { return _id; }
+            set { _id = value; }
+        }
+        private int _num;
+        [global::ProtoBuf.ProtoMember(3, IsRequired = true, Name = @"num", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+        public int num
+        {
+            get { return _num; }
+            set { _num = value; }
+        }
+        private int _level;
+        [global::ProtoBuf.ProtoMember(4, IsRequired = true, Name = @"level", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+        public int level
+        {
+            get { return _level; }
+            set { _level = value; }
+        }
+        // Set only for a card that comes from the market.
+        private CardProto _cardFromMarket;
+        [global::ProtoBuf.ProtoMember(5, IsRequired = false, Name = @"cardFromMarket", DataFormat = global::ProtoBuf.DataFormat.Default)]
+        public CardProto cardFromMarket
+        {
+            get { return _cardFromMarket; }
+            set { _cardFromMarket = value; }
+        }
+        private global::ProtoBuf.IExtension extensionObject;
+        global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+            => global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing);
+    }
+
+}
+
+#pragma warning restore CS1591, CS0612, CS3021, IDE1006
