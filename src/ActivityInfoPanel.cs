@@ -36,7 +36,7 @@ public class ActivityInfoPanel : MonoBehaviour {
     {
         C_EventBriefInfo briefInfo = GameData.instance.EventBriefInfo;
 
-        if (briefInfo.EventStatus == EVENT_STATUS.READY)
+        if (briefInfo.EventStatus == ACTIVITY_STATE.StatusWait)
         {
             AI_Score.text = briefInfo.Score.ToString();
             AI_Rank.text = briefInfo.Rank.ToString();

@@ -555,7 +555,7 @@ public class BattleLogic : MonoBehaviour
                         PassiveList.Add(new MASTER_PASSIVE(equip.PassiveSkills[j]));
                     }
 
-                    if (equip.Type == S_EQUIPTYPE_TYPE.MasterActive)
+                    if (equip.Type == EQUIP_TYPE.SecondWeapon)
                     {
                         SkillID = equip.SkillID;
                     }

@@ -11,5 +11,4 @@ public enum EQUIP_TYPE
 	SecondWeapon,	//副武器
 	Ring,//戒指
 	Horse,//馬
-	Weapon,
 }

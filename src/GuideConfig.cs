@@ -11,6 +11,18 @@ public class GuideConfig : ProtoBase
 	public static Dictionary<int, List<STORY_ITEM>> StoryDict = new Dictionary<int, List<STORY_ITEM>>();
 	public static Dictionary<int, List<GUIDE_ITEM>> GuideDict = new Dictionary<int, List<GUIDE_ITEM>>();
 
+	public enum STORY_TYPE
+	{
+		GuideStory,
+		StageStory,
+	}
+
+	public enum STORY_POS
+	{
+		LeftActor,
+		RightActor,
+	}
+
 	public GuideConfig() { }
 	public static void Init()
 	{

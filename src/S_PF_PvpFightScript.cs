@@ -319,7 +319,7 @@ public class S_PF_PvpFightScript : MonoBehaviour
                 {
                     armourID = equipID;
                 }
-                else if(equipInfo.Type == EQUIP_TYPE.Weapon)
+                else if(equipInfo.Type == EQUIP_TYPE.SecondWeapon)
                 {
                     weaponID = equipID;
                 }

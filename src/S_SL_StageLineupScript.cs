@@ -290,7 +290,7 @@ public class S_SL_StageLineupScript : MonoBehaviour
 				{
 					iD1 = item3;
 				}
-				else if (dict.Type == EQUIP_TYPE.Weapon)
+				else if (dict.Type == EQUIP_TYPE.SecondWeapon)
 				{
 					num2 = item3;
 				}

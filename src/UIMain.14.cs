@@ -125,7 +125,7 @@ public partial class UIMain : MonoBehaviour
 			case 2:  // comrade		
                 // Comrade data is requested only while an event is active; without one, a text
                 // alert is shown instead and no server call is made.
-                if (GameData.instance.EventBriefInfo != null && GameData.instance.EventBriefInfo.EventStatus != EVENT_BRIEF_STATUS.NONE)
+                if (GameData.instance.EventBriefInfo != null && GameData.instance.EventBriefInfo.EventStatus != ACTIVITY_STATE.Empty)
                 {
 				    EnterWaitServerPanel();
 				    NetSender.instance.SEND_SOCIAL_COMRADE_EVENT_INFOS();

@@ -626,19 +626,19 @@ public partial class UIMain : MonoBehaviour
 		outputItemID = 0;
 		if( HS_BagItemList.Count > 0 )
 		{
-			M_HS_IconScript t_HIconScript = HS_BagItemList[ 0 ];
+			HS_SORTITEM t_HIconScript = HS_BagItemList[ 0 ];
 			outputItemID = t_HIconScript.HeroIcon.instanceID;
 			return t_HIconScript.go.transform.localPosition;
 		}
 		else if( HS_LineUpItemList.Count > 0 )
 		{
-			M_HS_IconScript t_HIconScript = HS_LineUpItemList[ 0 ];
+			HS_SORTITEM t_HIconScript = HS_LineUpItemList[ 0 ];
 			outputItemID = t_HIconScript.HeroIcon.instanceID;
 			return t_HIconScript.go.transform.localPosition;
 		}
 		else if( HS_FightItemList.Count > 0 )
 		{
-			M_HS_IconScript t_HIconScript = HS_FightItemList[ 0 ];
+			HS_SORTITEM t_HIconScript = HS_FightItemList[ 0 ];
 			outputItemID = t_HIconScript.HeroIcon.instanceID;
 			return t_HIconScript.go.transform.localPosition;
 		}

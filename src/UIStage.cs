@@ -876,9 +876,9 @@ public class UIStage: MonoBehaviour
 	/// </summary>
 	public void DisposeAndroidReturn()
 	{
-		if(StageManager.instance.StageState == STAGE_STATE.None &&
-				StageManager.instance.NormalState == NORMAL_STATE.None &&
-				StageManager.instance.TargetBehaviour == STAGEMGR_BEHAVIOUR.None)
+		if(StageManager.instance.StageState == StageManager.STAGE_STATE.NormalState &&
+				StageManager.instance.NormalState == StageManager.NORMAL_STATE.IdleState &&
+				StageManager.instance.TargetBehaviour == StageManager.TARGET_BEHAVIOUR.ToScene)
 		{
 			LoadingManager.instance.StartLoadScene( SCENE_TYPE.MainScene, false);
 		}
@@ -3603,7 +3603,7 @@ public class UIStage: MonoBehaviour
 		bool isShow = false;
 		// The skip button shows only in normal-type PvE stages. The click handler checks the same
 		// condition again.
-		if( mBattleType == BATTLE_TYPE.PVE_Type && mStageData.StageType == SMALL_STAGE_TYPE.TYPE_NORMAL)
+		if( mBattleType == BATTLE_TYPE.PVE_Type && mStageData.StageType == ACTIVITY_TYPE.Null)
 		{
 			isShow = true;
 		}
@@ -3613,7 +3613,7 @@ public class UIStage: MonoBehaviour
 	
 	public	void	MF_SkipBattleBtnFunc()
 	{
-		if( mBattleType == BATTLE_TYPE.PVE_Type && mStageData.StageType == SMALL_STAGE_TYPE.TYPE_NORMAL)
+		if( mBattleType == BATTLE_TYPE.PVE_Type && mStageData.StageType == ACTIVITY_TYPE.Null)
 		{
 			// Skipping switches the battle to auto only if the stage has an explore count above 0.
 			// With no entry, a tip is shown instead, at most once every 2 s. With an entry of 0,

@@ -243,7 +243,12 @@ namespace UnityEngine
 	{
 		public Color startColor = Color.white;
 		public bool isPlaying { get; private set; }
-		public void Play() => isPlaying = true;
+		public void Play() => Play(true);
+		public void Play(bool withChildren)
+		{
+			isPlaying = true;
+			if (withChildren) foreach (ParticleSystem p in gameObject.GetComponentsInChildren<ParticleSystem>(true)) p.isPlaying = true;
+		}
 		public void Stop() => Stop(true);
 		public void Stop(bool withChildren)
 		{
