@@ -25,6 +25,8 @@ static class Program
 	{
 		PreferredObjectCreationHandling = JsonObjectCreationHandling.Populate,
 		ReadCommentHandling = JsonCommentHandling.Skip,
+		// A misspelt field name fails the build instead of being dropped.
+		UnmappedMemberHandling = JsonUnmappedMemberHandling.Disallow,
 	};
 
 	static int Main(string[] args)
