@@ -223,7 +223,6 @@ public class ClientClass
         g.PvPDailyContNum = proto.pvpDailyContNum;
         g.OpenedStageList.AddRange(proto.openedStageList.values);
         g.PvPDailyRewardGotten.AddRange(proto.pvpDailyRewardGotten.values);
-        g.OpenedStageList.AddRange(proto.openedStageList.values);
         g.RewardGottenList.AddRange(proto.rewardGottenList.values);
         for (int i = 0; i < proto.stageIdExploreNum.Count; i++)
         {

@@ -75,7 +75,6 @@ namespace GameServer
 
         // Set by the login request.
         public string UserId;
-        public int ServerId;
         public Account Account;
 
         public Connection(TcpClient tcp)

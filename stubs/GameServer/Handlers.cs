@@ -28,6 +28,7 @@ namespace GameServer
                 { ProtoID.C2S_CREATE_CHAR, CreateChar },
                 { ProtoID.C2S_SERVER_TEST, ServerTest },
                 { ProtoID.C2S_PLAYER_GUIDE_DONE, GuideDone },
+                { ProtoID.C2S_ACHIEVEMENT_BATTLE_POWER_CHANGE, BattlePowerChange },
             };
         }
 
@@ -71,8 +72,8 @@ namespace GameServer
         private void Login(Connection c, ProtoMessage msg)
         {
             LoginProto login = Read<LoginProto>(msg);
+            Program.Log("login " + login.userid + " on server " + login.serverid);
             c.UserId = login.userid;
-            c.ServerId = login.serverid;
             c.Account = null;
             c.Send(NetDataType.S2C_SESSION, new LoginUserInfoProto
             {
@@ -139,6 +140,15 @@ namespace GameServer
             }
         }
 
+        // IntIntProto (formation id, battle power milestone reached), sent when the main screen
+        // works out the line-up's power -> ACHIEVEMENT_POWER_CHANGE result 1 (taken).
+        private void BattlePowerChange(Connection c, ProtoMessage msg)
+        {
+            IntIntProto change = Read<IntIntProto>(msg);
+            Program.Log("battle power milestone " + change.intValue2 + " (formation " + change.intValue1 + ")");
+            c.Send(NetDataType.S2C_ACHIEVEMENT_POWER_CHANGE, new IntValueProto { value = 1 });
+        }
+
         /// <summary>
         /// ENTERGAMERET with the character, the activity status that the main screen reads, then the
         /// ten login pushes that GameMain counts before the login succeeds.
@@ -169,7 +179,8 @@ namespace GameServer
 
         /// <summary>
         /// The handbook marks each owned card's hero (by RealID) as got: bit i is bit i % 8 of byte
-        /// (length - 1 - i / 8), the order ClientClass.FromByteArray reads.
+        /// (length - 1 - i / 8), the order ClientClass.FromByteArray reads. The client's set holds
+        /// 1024 bits (128 bytes), so a RealID from 1024 up has no bit.
         /// </summary>
         private HandBookProto Handbook(EnterGameCharProto player)
         {
@@ -177,7 +188,7 @@ namespace GameServer
             foreach (CardProto card in player.cards.cards)
             {
                 int realId;
-                if (mConfigs.HeroRealIds.TryGetValue(card.id, out realId))
+                if (mConfigs.HeroRealIds.TryGetValue(card.id, out realId) && realId < got.Length * 8)
                 {
                     got[got.Length - 1 - realId / 8] |= (byte)(1 << (realId % 8));
                 }

@@ -18,7 +18,16 @@ namespace GameServer
     {
         public const string Host = "127.0.0.1";
 
-        public static int Main(string[] args)
+        public static void Main(string[] args)
+        {
+            Start(args);
+            Thread.Sleep(Timeout.Infinite);
+        }
+
+        /// <summary>
+        /// Starts both servers on background threads and returns (a test may host them this way).
+        /// </summary>
+        public static void Start(string[] args)
         {
             int httpPort = int.Parse(Setting(args, "--http-port", "GAMESERVER_HTTP_PORT", "18080"));
             int tcpPort = int.Parse(Setting(args, "--tcp-port", "GAMESERVER_TCP_PORT", "18081"));
@@ -30,8 +39,6 @@ namespace GameServer
             new LoginServer(state, httpPort, tcpPort).Start();
             new GameTcpServer(state, configs, tcpPort).Start();
             Log("login server on http://" + Host + ":" + httpPort + "/projectl_login/pc, game server on " + Host + ":" + tcpPort + ", state " + stateFile);
-            Thread.Sleep(Timeout.Infinite);
-            return 0;
         }
 
         private static string Setting(string[] args, string option, string variable, string fallback)

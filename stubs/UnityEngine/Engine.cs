@@ -3,6 +3,9 @@
 // Hooks for the player program (stubs/Player):
 //   Engine.RegisterScene(name, build)  scene table: `build` makes the scene's root objects and
 //                                      their scripts (an unlisted scene loads empty).
+//   Engine.RegisterPrefab(path, build) a prefab that Resources.Load(path) gives: `build` makes its
+//                                      root (and children, scripts) as a scene builder does; the
+//                                      template stays out of the scene, asleep, until instantiated.
 //   Engine.LoadScene(name)             loads a scene now (the start scene); scripts call
 //                                      Application.LoadLevel/LoadLevelAsync, done at frame end.
 //   Engine.Step(dt)                    runs one frame of dt seconds: Time, Start, FixedUpdate,
@@ -26,11 +29,12 @@
 // its first Update, OnDisable/OnEnable on deactivation/activation, OnDestroy when destroyed (at
 // frame end). A scene's scripts wake after its builder returns, as after scene deserialization.
 //
-// Blank placeholders: no scene or prefab files exist, so when a scene is loaded, or a component
-// arrives on a placeholder object, each null public or [SerializeField] field of the project's
-// scripts whose type is GameObject or a component gets a blank placeholder child object named
-// after the field (a null list or array field becomes empty). A placeholder object answers
-// GetComponent<T>() by adding T.
+// Blank placeholders: no scene or prefab files exist, so when a scene is loaded, or a placeholder
+// object's content arrives (what it answers to GetComponent, the scripts of an instantiated
+// placeholder prefab), each null public or [SerializeField] field of the project's scripts whose
+// type is GameObject or a component gets a blank placeholder child object named after the field
+// (a null list or array field becomes empty). A placeholder object answers GetComponent<T>() by
+// adding T; a script's own AddComponent on it gives a plain component.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -45,6 +49,7 @@ namespace UnityEngine
 		public static Func<string, string, object[], object> JavaCall;
 
 		static readonly Dictionary<string, Action> scenes = new Dictionary<string, Action>();
+		static readonly Dictionary<string, Func<GameObject>> prefabs = new Dictionary<string, Func<GameObject>>();
 		static readonly List<GameObject> objects = new List<GameObject>();
 		static readonly List<(Object obj, float due)> destroyQueue = new List<(Object, float)>();
 		static List<Component> pendingWake;
@@ -53,6 +58,7 @@ namespace UnityEngine
 		static int fillDepth;
 
 		public static void RegisterScene(string name, Action build) => scenes[name] = build;
+		public static void RegisterPrefab(string path, Func<GameObject> build) => prefabs[path] = build;
 
 		// ---- frames ----
 
@@ -231,21 +237,24 @@ namespace UnityEngine
 		internal static bool CanAdd(Type t) =>
 			typeof(Component).IsAssignableFrom(t) && !t.IsAbstract && t != typeof(Transform);
 
-		internal static Component AddComponent(GameObject go, Type type)
+		// content: the component is part of a blank placeholder's missing content (the answer to
+		// GetComponent, a placeholder field), so its own fields get placeholders too; a script's
+		// AddComponent on a placeholder object gives a plain component, as in Unity.
+		internal static Component AddComponent(GameObject go, Type type, bool content = false)
 		{
 			if (!CanAdd(type)) throw new ArgumentException("AddComponent: " + type + " is not a component that can be added");
 			Component c = (Component)Activator.CreateInstance(type, true);
 			c.m_go = go;
 			go.components.Add(c);
-			Arrive(c);
+			Arrive(c, content);
 			return c;
 		}
 
-		static void Arrive(Component c)
+		static void Arrive(Component c, bool content)
 		{
 			if (!c.m_go.inScene) return;
 			if (pendingWake != null) { pendingWake.Add(c); return; }
-			if (c.m_go.placeholder) Fill(c);
+			if (content && c.m_go.placeholder) Fill(c);
 			if (c.m_go.activeInHierarchy) Wake(c);
 		}
 
@@ -415,6 +424,23 @@ namespace UnityEngine
 			foreach (Component c in woken) if (!c.destroyed && c.m_go.activeInHierarchy) Wake(c);
 		}
 
+		// A registered prefab's template: built as scene content is (its scripts' blank fields
+		// filled), then taken out of the scene without waking; null when the path is not registered.
+		internal static GameObject Prefab(string path)
+		{
+			if (!prefabs.TryGetValue(path, out Func<GameObject> build)) return null;
+			List<Component> outer = pendingWake, built = pendingWake = new List<Component>();
+			GameObject root;
+			try
+			{
+				root = build();
+				foreach (Component c in built.ToArray()) if (!c.m_go.placeholder) Fill(c);
+			}
+			finally { pendingWake = outer; }
+			foreach (var (g, _) in Snapshot(root)) { g.inScene = false; objects.Remove(g); }
+			return root;
+		}
+
 		// ---- blank placeholders ----
 
 		static bool OwnType(Type t)
@@ -444,7 +470,7 @@ namespace UnityEngine
 						if (ft != typeof(GameObject) && ft != typeof(Transform) && !CanAdd(ft)) continue;
 						GameObject go = new GameObject(f.Name) { placeholder = true };
 						go.transform.RawSetParent(c.transform);
-						object value = ft == typeof(GameObject) ? go : ft == typeof(Transform) ? go.transform : (object)go.AddComponent(ft);
+						object value = ft == typeof(GameObject) ? go : ft == typeof(Transform) ? go.transform : (object)AddComponent(go, ft, true);
 						f.SetValue(c, value);
 					}
 			}
@@ -459,7 +485,7 @@ namespace UnityEngine
 			{
 				if (!CanAdd(type)) return null;
 				GameObject go = new GameObject(name, false) { placeholder = true };
-				return go.AddComponent(type);
+				return AddComponent(go, type, true);
 			}
 			if (type.IsAbstract || !typeof(Object).IsAssignableFrom(type)) return null;
 			Object o = (Object)Activator.CreateInstance(type, true);
@@ -488,7 +514,7 @@ namespace UnityEngine
 			var all = Snapshot(copy);
 			foreach (var (g, _) in all) { g.inScene = true; objects.Add(g); }
 			foreach (var (g, _) in all)
-				foreach (Component c in g.components.ToArray()) Arrive(c);
+				foreach (Component c in g.components.ToArray()) Arrive(c, true);
 			return (Object)map[original];
 		}
 

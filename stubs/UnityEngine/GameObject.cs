@@ -55,7 +55,7 @@ namespace UnityEngine
 		Component FindOrAdd(Type type)
 		{
 			Component c = Find(type);
-			if (c == null && placeholder && Engine.CanAdd(type)) c = AddComponent(type);
+			if (c == null && placeholder && Engine.CanAdd(type)) c = Engine.AddComponent(this, type, true);
 			return c;
 		}
 

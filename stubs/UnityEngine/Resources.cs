@@ -1,6 +1,7 @@
 // Stand-in for Unity's UnityEngine.Resources and TextAsset: Load reads files under the folder
 // Engine.ResourcesRoot ("Config/X" finds "Config/X.bytes", ".txt", ".json", ...); a file gives a
-// TextAsset with its bytes and text. An asset the folder lacks is a blank placeholder of the asked
+// TextAsset with its bytes and text. A prefab that the player registered (Engine.RegisterPrefab)
+// comes before the folder. An asset the folder lacks is a blank placeholder of the asked
 // type (a GameObject when no type is asked), made once per path and type.
 using System;
 using System.Collections.Generic;
@@ -34,7 +35,10 @@ namespace UnityEngine
 			if (loaded.TryGetValue((path, systemTypeInstance), out Object o) && o != null) return o;
 			string file = FindFile(path);
 			string name = Path.GetFileName(path);
-			if (file != null && systemTypeInstance.IsAssignableFrom(typeof(TextAsset)))
+			GameObject prefab = systemTypeInstance.IsAssignableFrom(typeof(GameObject)) ? Engine.Prefab(path) : null;
+			if (prefab != null)
+				o = prefab;
+			else if (file != null && systemTypeInstance.IsAssignableFrom(typeof(TextAsset)))
 				o = new TextAsset { name = name, bytes = File.ReadAllBytes(file) };
 			else
 				o = Engine.Placeholder(systemTypeInstance, name);
