@@ -11,7 +11,7 @@ using Xunit;
 
 public class NetworkTests
 {
-    // A peer on 127.0.0.1 that sends every frame it reads straight back.
+    // A peer on 127.0.0.1 that sends the frame it reads straight back.
     static Task Echo(TcpListener listener) => Task.Run(() =>
     {
         using TcpClient peer = listener.AcceptTcpClient();
@@ -24,6 +24,7 @@ public class NetworkTests
         s.Write(head);
         s.Write(rest);
         s.Flush();
+        s.ReadByte(); // stays connected until the client closes
     });
 
     [Fact]

@@ -2,7 +2,6 @@
 // the channel stand-in, loads the start scene, runs frames at a fixed step paced in real time, and
 // does what the user does (the commands, see Run). Callable in-process: Boot, Run, RunFrames.
 using System;
-using System.Collections.Generic;
 using System.Diagnostics;
 using System.Globalization;
 using System.IO;
@@ -14,7 +13,7 @@ using UnityEngine;
 public sealed class PlayerSettings
 {
 	public string LoginAddress = "http://127.0.0.1:18080/projectl_login/pc";
-	public string User = "player1";
+	public string User = "tester";
 	public string Session = "session1";
 	public string UserType = "1";
 	public string ResourcesRoot;
@@ -41,6 +40,7 @@ public static class Player
 		ChannelActivity.session = s.Session;
 		ChannelActivity.type = s.UserType;
 		ChannelActivity.exit = () => Quit = true;
+		Quit = false;
 		Scenes.Register();
 		Engine.LoadScene(s.StartScene);
 		Scenes.RegisterStages();
@@ -85,9 +85,9 @@ public static class Player
 		{
 			if (w.Length == 0) { }
 			else if (w[0] == "click" && w.Length >= 2)
-				Target(w[1], w.Length > 2 ? int.Parse(w[2]) : 1).gameObject.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
+				Target(w[1], w.Length > 2 ? int.Parse(w[2]) : 1, true).gameObject.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
 			else if (w[0] == "send" && w.Length >= 3)
-				Send(Target(w[1], 1), w[2], w.Length > 3 ? Rest(command, 3) : null);
+				Send(Target(w[1], 1, false), w[2], w.Length > 3 ? Rest(command, 3) : null);
 			else if (w[0] == "set" && w.Length >= 2)
 				Set(w[1], Rest(command, 2));
 			else if (w[0] == "wait" && w.Length == 2)
@@ -133,14 +133,14 @@ public static class Player
 		throw new ArgumentException("no script " + name);
 	}
 
-	// The n-th active object carrying the script; where the scene has none, a blank object
-	// carrying it is made (the scene's button).
-	static Component Target(string script, int n)
+	// The n-th active object carrying the script; for a click where the scene has none, a blank
+	// object carrying it is made (the scene's button).
+	static Component Target(string script, int n, bool make)
 	{
 		Type t = ScriptType(script);
 		UnityEngine.Object[] all = UnityEngine.Object.FindObjectsOfType(t);
 		if (n >= 1 && n <= all.Length) return (Component)all[n - 1];
-		if (all.Length > 0) throw new ArgumentException("only " + all.Length + " active " + script);
+		if (all.Length > 0 || !make) throw new ArgumentException("only " + all.Length + " active " + script);
 		return new GameObject(script).AddComponent(t);
 	}
 
@@ -164,7 +164,7 @@ public static class Player
 	{
 		string[] p = path.Split('.');
 		if (p.Length < 2 || p.Length > 3) throw new ArgumentException("set SCRIPT.FIELD[.MEMBER] VALUE");
-		object owner = Target(p[0], 1);
+		object owner = Target(p[0], 1, false);
 		if (p.Length == 2)
 		{
 			Assign(owner, p[1], value);
@@ -186,13 +186,17 @@ public static class Player
 		throw new ArgumentException("no member " + name);
 	}
 
-	static object Read(object o, string name) =>
-		Member(o.GetType(), name) is FieldInfo f ? f.GetValue(o) : ((PropertyInfo)Member(o.GetType(), name)).GetValue(o);
+	static object Read(object o, string name)
+	{
+		MemberInfo m = Member(o.GetType(), name);
+		return m is FieldInfo f ? f.GetValue(o) : ((PropertyInfo)m).GetValue(o);
+	}
 
 	static void Write(object o, string name, object value)
 	{
-		if (Member(o.GetType(), name) is FieldInfo f) f.SetValue(o, value);
-		else ((PropertyInfo)Member(o.GetType(), name)).SetValue(o, value);
+		MemberInfo m = Member(o.GetType(), name);
+		if (m is FieldInfo f) f.SetValue(o, value);
+		else ((PropertyInfo)m).SetValue(o, value);
 	}
 
 	static void Assign(object o, string name, string text)
@@ -201,17 +205,16 @@ public static class Player
 		Write(o, name, Parse(text, m is FieldInfo f ? f.FieldType : ((PropertyInfo)m).PropertyType));
 	}
 
-	// A typed word: int, float, bool, an enum, a Vector2 "x,y" or Vector3 "x,y,z", or text.
+	// A typed word: a number, true/false, an enum's name, a Vector2 "x,y", or text.
 	static object Parse(string s, Type t)
 	{
 		CultureInfo c = CultureInfo.InvariantCulture;
 		if (t == typeof(string) || t == typeof(object)) return s;
 		if (t.IsEnum) return Enum.Parse(t, s);
-		if (t == typeof(Vector2) || t == typeof(Vector3))
+		if (t == typeof(Vector2))
 		{
-			string[] x = s.Split(',');
-			float X = float.Parse(x[0], c), Y = float.Parse(x[1], c);
-			return t == typeof(Vector2) ? new Vector2(X, Y) : (object)new Vector3(X, Y, x.Length > 2 ? float.Parse(x[2], c) : 0f);
+			string[] xy = s.Split(',');
+			return new Vector2(float.Parse(xy[0], c), float.Parse(xy[1], c));
 		}
 		return Convert.ChangeType(s, t, c);
 	}

@@ -7,7 +7,8 @@
 // Settings, each an argument or an environment variable (defaults in brackets):
 //   --login URL        PLAYER_LOGIN_ADDRESS  login address, replaces GameDefine.LOGIN_ADDRESS
 //                                            [http://127.0.0.1:18080/projectl_login/pc, the server stand-in]
-//   --user ID          PLAYER_USER           the account that the sign-in stand-in signs in [player1]
+//   --user ID          PLAYER_USER           the account that the sign-in stand-in signs in [tester, the server
+//                                            stand-in's known account]
 //   --session S        PLAYER_SESSION        its session [session1]
 //   --user-type T      PLAYER_USER_TYPE      its type: 0 guest, 1 member, 2 Facebook [1]
 //   --resources DIR    PLAYER_RESOURCES      the Resources folder [the repo's Resources/, found

@@ -1,11 +1,13 @@
-// Stand-in for the Unity project's scene files and for the two prefabs that code loads by path:
-// each scene's root objects by name with the project's scripts on them. Inspector references are
-// left null (the engine gives them blank placeholders), except what a placeholder cannot know:
+// Stand-in for the Unity project's scene files and for the prefabs whose content code relies on
+// (Global, StageGUI, the model rigs): each scene's root objects by name with the project's scripts
+// on them. Inspector references are left null (the engine gives them blank placeholders), except
+// what a placeholder cannot know:
 // - the tweens: where a screen's field is typed UIBaseTweenPos/UIBaseTweenScale, the scene's
 //   object carries the screen's own subclass (its TriggerAction calls the screen back), listed
 //   per screen as "FIELD=SCRIPT";
 // - the dialogs: a panel that starts hidden ("-PANEL") or holds some of the screen's labels
-//   ("PANEL: FIELD FIELD"), so that they show and hide with it.
+//   ("PANEL: FIELD FIELD"), so that they show and hide with it;
+// - the lists that code indexes up to a fixed count ("LIST*N": N objects).
 using System;
 using System.Reflection;
 using UnityEngine;
@@ -24,6 +26,17 @@ static class Scenes
 		// The main screen's two hero-model rigs, whose camera and anchor UIMain finds by name.
 		Engine.RegisterPrefab(GameDefine.UIPrefabPath + "ModelCameraPrefab", () => ModelRig("ModelCameraPrefab"));
 		Engine.RegisterPrefab(GameDefine.UIPrefabPath + "ModelCameraPrefab2", () => ModelRig("ModelCameraPrefab2"));
+		// The leader's animation clips, which GameMain collects by index (MasterAnimConfig): blank.
+		Engine.RegisterPrefab(GameDefine.SceneObjPath + "MasterAnimation_Male", () => ClipHolder("MasterAnimation_Male"));
+		Engine.RegisterPrefab(GameDefine.SceneObjPath + "MasterAnimation_Female", () => ClipHolder("MasterAnimation_Female"));
+	}
+
+	static GameObject ClipHolder(string name)
+	{
+		GameObject go = new GameObject(name);
+		Animation animation = go.AddComponent<Animation>();
+		for (int i = 0; i < 9; i++) animation.AddClip(new AnimationClip { name = "Clip" + i }, "Clip" + i);
+		return go;
 	}
 
 	// The stage scenes are the SmallStage table's Scene column, read once GameMain loaded the configs.
@@ -74,6 +87,8 @@ static class Scenes
 			"MainPanel: MI_MasterInfo AW_ActivityWar MP_RightTop MP_RightBottom MP_LeftBottom MP_LeftTop MP_EtcTweenPos MP_BroadcastTweenPos",
 			"MainPosiList*6", "CC_CreateChar",
 			"-GameConfirm: GC_MessageLabel GC_ConfirmTextLabel GC_CancelTextLabel", "-GameAlert: GA_MessageLabel",
+			"-UseDiamond: UD_Tips", "-ReceiveAward: RA_Name RA_Num RA_Title", "-UseHorn: UH_TipsLabel UH_BigNum UH_SmallNum",
+			"-UseGrass: UG_BigNum UG_SmallNum", "-StageAward", "-HegemonyScore",
 			"-SystemConfirm: SYC_Tips SYC_Btn", "-SystemWait: SW_SystemWait", "-LoadingPanel");
 		// The creation screen's four weapon and four armour buttons.
 		Fill(ui.CC_CreateChar, "", "CC_WeaponList*4", "CC_ArmourList*4");
@@ -122,7 +137,16 @@ static class Scenes
 			"EncounterPlayer=S_EP_TweenScaleScript BattleRevive=S_BRE_TweenScaleScript HeroLevelUp=S_HL_TweenScaleScript " +
 			"HeroRecruit=S_HR_TweenScaleScript NoticeConfirm=S_NC_TweenScaleScript GameConfirm=S_GC_TweenScaleScript " +
 			"UseDiamond=S_UD_TweenScaleScript SystemConfirm=S_SYC_TweenScaleScript SystemWait=S_SW_TweenScaleScript",
-			"-GameConfirm: GC_Tips", "-SystemConfirm: SYC_Tips SYC_Btn", "-SystemWait: SW_SystemWait", "-LoadingPanel");
+			"-Normal_Part: MI_MasterInfo AW_ActivityWar AI_ActivityInfo NormalMain_Left NormalMain_Right NormalMain_Center",
+			"-Fight_Part: FightMain_Left FightMain_Right FightMain_Center MS_SkillState", "-BossHp",
+			"-PvpFight: PF_PvpFight", "-BossFight: BF_BossFight", "-BossDetail: BD_BossDetail", "-MasterLevelUp: ML_LevelUp",
+			"-StageLineup: SL_Lineup", "-BossScore: BS_BossScore", "-PvpScore: PS_PvpScore", "-EndlessScore: ES_EndlessScore",
+			"-TreasureScore: TS_TreasureScore", "-HegemonyScore: HS_HegemonyScore", "-UseHorn: UH_TipsLabel UH_BigNum UH_SmallNum",
+			"-UseGrass: UG_BigNum UG_SmallNum", "-FailDetail", "-BoxAward: BOA_Title BOA_GeneralItem",
+			"-TerminatorDetail: TD_Title TD_Name TD_Level", "-EncounterPlayer: EP_Harvest EP_Name EP_Level", "-BattleRevive: BRE_Num",
+			"-HeroLevelUp: HL_LevelUp", "-HeroRecruit: HR_Name HR_Atk HR_Mig HR_Def HR_Agi HR_Hp HR_Luck HR_NormalBtnName",
+			"-NoticeConfirm: NC_Tips", "-UseDiamond: UD_Tips", "-GameConfirm: GC_Tips", "-SystemConfirm: SYC_Tips SYC_Btn",
+			"-SystemWait: SW_SystemWait", "-LoadingPanel");
 		return gui;
 	}
 

@@ -1,0 +1,87 @@
+using System;
+using System.IO;
+using UnityEngine;
+
+// The program as the tests run it: the server stand-in in-process and the player booted once
+// (the engine's and the game's state is static), driven by the player's own commands.
+static class Game
+{
+    public const int HttpPort = 19180, TcpPort = 19181;
+    static bool booted;
+    static string user;
+
+    static string Repo()
+    {
+        for (DirectoryInfo d = new DirectoryInfo(AppContext.BaseDirectory); d != null; d = d.Parent)
+            if (File.Exists(Path.Combine(d.FullName, "Game.sln"))) return d.FullName;
+        throw new DirectoryNotFoundException("Game.sln");
+    }
+
+    public static void Boot()
+    {
+        if (booted) return;
+        booted = true;
+        string resources = Path.Combine(Repo(), "Resources");
+        GameServer.Program.Start(new[] { "--http-port", HttpPort.ToString(), "--tcp-port", TcpPort.ToString(), "--resources", resources });
+        Player.Boot(new PlayerSettings
+        {
+            LoginAddress = "http://127.0.0.1:" + HttpPort + "/projectl_login/pc",
+            ResourcesRoot = resources,
+            PlayerPrefsPath = Path.Combine(Path.GetTempPath(), "game-tests-prefs-" + Environment.ProcessId + ".txt"),
+        });
+        Player.RunFrames(1);
+    }
+
+    public static string Run(string command) => Player.Run(command);
+
+    public static string Screen() => Player.Run("screen");
+
+    // Runs frames until the condition holds (or the time is up).
+    public static bool WaitFor(Func<bool> condition, float seconds = 15)
+    {
+        for (float t = 0; t < seconds; t += Player.FrameTime)
+        {
+            if (condition()) return true;
+            Player.Frame();
+        }
+        return condition();
+    }
+
+    // Back on the start screen, signed in to the channel as `account`.
+    public static void ToStartScreen(string account)
+    {
+        Boot();
+        if (SceneMain.instance.SceneType != SCENE_TYPE.StartScene)
+        {
+            GameMain.instance.BackToStartScene();
+            Assert(WaitFor(() => SceneMain.instance.SceneType == SCENE_TYPE.StartScene && UIStart.instance != null), "start scene");
+        }
+        // Another account: the channel signs in again on the next login tap.
+        GameMain.instance.ExitToLogin();
+        ChannelActivity.user = account;
+        user = null;
+    }
+
+    // Logs in from the start screen with the open server; returns when the scene it leads to
+    // (the main scene, or the tutorial for a new character) has loaded.
+    public static void LogIn(string account, SCENE_TYPE expected = SCENE_TYPE.MainScene)
+    {
+        if (user == account && SceneMain.instance.SceneType == expected) return;
+        ToStartScreen(account);
+        for (int i = 0; i < 2 && UnityEngine.Object.FindObjectsOfType(typeof(G_EP_ServerItemScript)).Length == 0; i++)
+        {
+            Run("click G_LG_LoginBtnScript");
+            WaitFor(() => UnityEngine.Object.FindObjectsOfType(typeof(G_EP_ServerItemScript)).Length > 0, 5);
+        }
+        Run("click G_EP_ServerItemScript 2");
+        Run("click G_EP_EnterGameBtnScript");
+        Assert(WaitFor(() => SceneMain.instance.SceneType == expected, 30), expected.ToString());
+        Player.RunFrames(3);
+        user = account;
+    }
+
+    static void Assert(bool ok, string what)
+    {
+        if (!ok) throw new TimeoutException("did not reach " + what);
+    }
+}

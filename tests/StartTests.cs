@@ -1,0 +1,38 @@
+using Xunit;
+
+public class StartTests
+{
+    [Fact]
+    public void KnownAccountReachesTheMainScreenWithTheServersData()
+    {
+        Game.LogIn("tester");
+        C_PlayerInfo player = GameData.instance.PlayerInfo;
+        Assert.Equal("Tester", player.Name);
+        Assert.Equal(125000, player.Gold);
+        string screen = Game.Screen();
+        Assert.Contains("MI_Name: Tester", screen);
+        Assert.Contains("MI_Level: 12", screen);
+        Assert.Contains("MI_GoldLabel: 125000", screen);
+        Assert.Contains("MI_DiamondLabel: 80", screen);
+    }
+
+    [Fact]
+    public void NewAccountCreatesACharacterAndGoesToTheTutorial()
+    {
+        string account = "newbie" + System.Environment.ProcessId;
+        Game.LogIn(account, SCENE_TYPE.MainScene);
+        Assert.Equal(LOGIN_TYPE.CreateChar, GameMain.instance.LoginType);
+        Game.Run("set M_CC_CreateCharScript.CC_Name.text A");
+        Game.Run("click M_CC_StartBtnScript");
+        Assert.Contains("GA_MessageLabel: The name must be 2 to 8 characters long.", Game.Screen());
+        Game.Run("click M_GA_ConfirmBtnScript");
+        Game.Run("set M_CC_CreateCharScript.CC_Name.text scammer");
+        Game.Run("click M_CC_StartBtnScript");
+        Assert.Contains("GA_MessageLabel: The name contains a word that is not allowed.", Game.Screen());
+        Game.Run("click M_GA_ConfirmBtnScript");
+        Game.Run("set M_CC_CreateCharScript.CC_Name.text Alice" + System.Environment.ProcessId % 100);
+        Game.Run("click M_CC_StartBtnScript");
+        Assert.True(Game.WaitFor(() => SceneMain.instance.SceneType == SCENE_TYPE.TutorialScene, 30));
+        Assert.StartsWith("Alice", GameData.instance.PlayerInfo.Name);
+    }
+}
