@@ -6,7 +6,8 @@ using UnityEngine;
 // (the engine's and the game's state is static), driven by the player's own commands.
 static class Game
 {
-    public const int HttpPort = 19180, TcpPort = 19181;
+    // GAME_TEST_HTTP_PORT moves both ports (the game server's is the next one).
+    static readonly int HttpPort = int.Parse(Environment.GetEnvironmentVariable("GAME_TEST_HTTP_PORT") ?? "19180"), TcpPort = HttpPort + 1;
     static bool booted;
     static string user;
 
@@ -78,6 +79,21 @@ static class Game
         Assert(WaitFor(() => SceneMain.instance.SceneType == expected, 30), expected.ToString());
         Player.RunFrames(3);
         user = account;
+    }
+
+    // A fresh copy of the data file's `tester` account under another name, logged in to the main
+    // screen: each job's test starts from the same player and leaves the others' untouched.
+    public static void LogInFresh(string account)
+    {
+        Boot();
+        GameServer.State state = GameServer.Program.State;
+        if (state.FindAccount(account) == null)
+        {
+            GameServer.Account copy = GameServer.State.Load(GameServer.Program.StateFile).FindAccount("tester");
+            copy.userId = account;
+            state.Data.accounts.Add(copy);
+        }
+        LogIn(account);
     }
 
     static void Assert(bool ok, string what)

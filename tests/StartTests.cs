@@ -5,7 +5,7 @@ public class StartTests
     [Fact]
     public void KnownAccountReachesTheMainScreenWithTheServersData()
     {
-        Game.LogIn("tester");
+        Game.LogInFresh("start");
         C_PlayerInfo player = GameData.instance.PlayerInfo;
         Assert.Equal("Tester", player.Name);
         Assert.Equal(125000, player.Gold);

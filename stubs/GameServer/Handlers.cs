@@ -1,11 +1,12 @@
 // Stand-in for the game server's request handling: a table from each request id (ProtoID) to the
 // method that answers it with the reply the client's NetReceiver reads, applying the request's plain
 // effect to the state. No rule of the real game is rebuilt. A request without an entry is logged
-// and left unanswered. A job adds its requests with one line in the table and a method (in a file
-// of its own, as another part of this partial class).
+// and left unanswered. A job adds its requests as methods marked [Request(ProtoID.X)], in a file of
+// its own, as another part of this partial class.
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Reflection;
 using lanmetia;
 using ProjectL;
 using ProtoBuf;
@@ -30,6 +31,20 @@ namespace GameServer
                 { ProtoID.C2S_PLAYER_GUIDE_DONE, GuideDone },
                 { ProtoID.C2S_ACHIEVEMENT_BATTLE_POWER_CHANGE, BattlePowerChange },
             };
+            foreach (MethodInfo m in typeof(Handlers).GetMethods(BindingFlags.Instance | BindingFlags.NonPublic))
+            {
+                foreach (RequestAttribute r in m.GetCustomAttributes<RequestAttribute>())
+                {
+                    mTable.Add(r.Id, (Action<Connection, ProtoMessage>)m.CreateDelegate(typeof(Action<Connection, ProtoMessage>), this));
+                }
+            }
+        }
+
+        [AttributeUsage(AttributeTargets.Method, AllowMultiple = true)]
+        private sealed class RequestAttribute : Attribute
+        {
+            public readonly ProtoID Id;
+            public RequestAttribute(ProtoID id) { Id = id; }
         }
 
         public void Dispatch(Connection c, ProtoMessage msg)

@@ -18,6 +18,10 @@ namespace GameServer
     {
         public const string Host = "127.0.0.1";
 
+        /// <summary>The state file's path and the state the running servers keep.</summary>
+        public static string StateFile { get; private set; }
+        public static State State { get; private set; }
+
         public static void Main(string[] args)
         {
             Start(args);
@@ -36,6 +40,8 @@ namespace GameServer
 
             Configs configs = new Configs(resources);
             State state = State.Load(stateFile);
+            StateFile = stateFile;
+            State = state;
             new LoginServer(state, httpPort, tcpPort).Start();
             new GameTcpServer(state, configs, tcpPort).Start();
             Log("login server on http://" + Host + ":" + httpPort + "/projectl_login/pc, game server on " + Host + ":" + tcpPort + ", state " + stateFile);
