@@ -378,6 +378,7 @@ public class ClientClass
         sb.Index = proto.index;
         sb.Type = (EVENT_TYPE)proto.type;
         sb.ContentID = proto.contentId;
+        sb.Seed = proto.seed;
         sb.Reward = S2C_Build_Reward(proto.reward);
         sb.Enemy = S2C_Build_StageBattleBlockEnemy(proto.enemy);
         sb.LevelUpMaster = S2C_Build_HeroLevelUp(proto.levelupHero);

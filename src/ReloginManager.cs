@@ -142,7 +142,12 @@ public class ReloginManager : MonoBehaviour {
         }
     }
     private void UpdateLoginState(){
-       
+        // GameDataReset signed the SDK out, so InitLoginState's StartToLogin only asked it to sign
+        // in again; once it has reported the login (TaiWan_LoginEvent), the login goes on.
+        if(GameMain.instance.GetChanenelIsLogined()){
+            GameMain.instance.StartToLogin();
+            ChangeReloginState(RELOGIN_STATE.ReadyState);
+        }
     }
 
 

@@ -426,7 +426,6 @@ public class S_SL_StageLineupScript : MonoBehaviour
 		GameData.instance.ReflashStageHeroBlood(item.InstanceID, item.FullHp);
 		item.Hp = item.FullHp;
 		this.HeroPosList[this.mSelectIndex].ChangeHeroBlood(item.Hp, item.FullHp);
-		NetSender.instance.SEND_ITEM_USE(ITEM_ID.Small_Blood, item.InstanceID);
 		this.SetSelectNextIndex();
 	}
 

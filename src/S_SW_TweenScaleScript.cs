@@ -7,10 +7,10 @@ public class S_SW_TweenScaleScript : UIBaseTweenScale
 	}
 
 	/// <summary>
-	/// Passes the end of this scale tween on to the loading screen.
+	/// Passes the end of this scale tween on to the stage screen.
 	/// </summary>
 	protected override void TriggerAction()
 	{
-		UILoading.instance.SW_TweenScaleResponse();
+		UIStage.instance.SW_TweenScaleResponse();
 	}
 }

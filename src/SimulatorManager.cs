@@ -162,6 +162,10 @@ public class SimulatorManager : MonoBehaviour
         f.CampBMaster = campBMaster;
         f.CampABasePct = 100;
         f.CampBBasePct = 100;
+        // The force percentages multiply the base ones (BattleLogic.DataInit); left at 0 they gave
+        // every hero 0 health. 100 is no bonus, as the stages set it.
+        f.CampAForcePct = 100;
+        f.CampBForcePct = 100;
 
         // Camp B never gets a leader actor; its master is always null here.
         BattleManager.instance.Init(campA, campB, mActorA, null, mBattleParent, f);

@@ -318,6 +318,9 @@ public class UISimulator : MonoBehaviour
         BattleManager.instance.Delegate_SendHeroBloodData = new Action<int, BATTLE_CAMP, long, long>(this.BB_DisposeHeroBloodData);
         BattleManager.instance.Delegate_SendHeroHurtData = new Action<SHOW_UI_HURT_INFO, GameObject>(this.BB_DisposeHeroHurtData);
         BattleManager.instance.Delegate_SendHeroEnergyData = new Action<int, BATTLE_CAMP, int>(this.BB_DisposeHeroEnergyData);
+        // The show waits at its beginning for START_BATTLE, which the stage screen gives after its
+        // start animation; the simulator has none, so the fight starts at once.
+        BattleManager.instance.Delegate_ShowBattleStart = new Action(BattleManager.instance.START_BATTLE);
     }
 
     /// <summary>

@@ -103,6 +103,14 @@ namespace lanmetia
             get { return _staminaInfo; }
             set { _staminaInfo = value; }
         }
+        // The battle's random seed (C_StageBlock.Seed).
+        private long _seed;
+        [global::ProtoBuf.ProtoMember(14, IsRequired = false, Name = @"seed", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+        public long seed
+        {
+            get { return _seed; }
+            set { _seed = value; }
+        }
         private global::ProtoBuf.IExtension extensionObject;
         global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
             => global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing);

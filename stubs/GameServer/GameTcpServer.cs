@@ -43,6 +43,7 @@ namespace GameServer
 
         private void Serve(Connection connection)
         {
+            Drops.Opened(connection);
             try
             {
                 ProtoMessage msg;
@@ -62,6 +63,7 @@ namespace GameServer
             }
             Program.Log("connection closed" + (connection.UserId != null ? " (" + connection.UserId + ")" : ""));
             connection.Close();
+            Drops.Closed(connection);
         }
     }
 

@@ -29,7 +29,6 @@ namespace GameServer
                 { ProtoID.C2S_CREATE_CHAR, CreateChar },
                 { ProtoID.C2S_SERVER_TEST, ServerTest },
                 { ProtoID.C2S_PLAYER_GUIDE_DONE, GuideDone },
-                { ProtoID.C2S_ACHIEVEMENT_BATTLE_POWER_CHANGE, BattlePowerChange },
             };
             foreach (MethodInfo m in typeof(Handlers).GetMethods(BindingFlags.Instance | BindingFlags.NonPublic))
             {
@@ -155,15 +154,6 @@ namespace GameServer
             }
         }
 
-        // IntIntProto (formation id, battle power milestone reached), sent when the main screen
-        // works out the line-up's power -> ACHIEVEMENT_POWER_CHANGE result 1 (taken).
-        private void BattlePowerChange(Connection c, ProtoMessage msg)
-        {
-            IntIntProto change = Read<IntIntProto>(msg);
-            Program.Log("battle power milestone " + change.intValue2 + " (formation " + change.intValue1 + ")");
-            c.Send(NetDataType.S2C_ACHIEVEMENT_POWER_CHANGE, new IntValueProto { value = 1 });
-        }
-
         /// <summary>
         /// ENTERGAMERET with the character, the activity status that the main screen reads, then the
         /// ten login pushes that GameMain counts before the login succeeds.
@@ -190,6 +180,7 @@ namespace GameServer
             c.Send(NetDataType.S2C_LOGIN_BOSS, account.boss);
             c.Send(NetDataType.S2C_LOGIN_PVP, account.pvp);
             c.Send(NetDataType.S2C_LOGIN_EXTRA, new EnterGameCharExtraProto { fbShared = account.fbShared, updateUrl = mState.UpdateUrl });
+            Announcements.Entered(c);
         }
 
         /// <summary>

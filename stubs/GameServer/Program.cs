@@ -2,6 +2,7 @@
 // server list that NetworkSys.DoLoginManager reads) and the game server (TCP, the framing of src's
 // ProjectL.Network.Client). Both listen on 127.0.0.1 only. The players come from a data file
 // (PlayerState.json beside the program); what a request changes is kept in memory while it runs.
+// Its standard input takes "drop USER [REASON]": the account's connection is lost (Relogin.cs).
 //
 // Settings, each an argument or an environment variable (defaults in brackets):
 //   --http-port N   GAMESERVER_HTTP_PORT   login server port [18080]
@@ -25,6 +26,7 @@ namespace GameServer
         public static void Main(string[] args)
         {
             Start(args);
+            Drops.ReadCommands(Console.In);
             Thread.Sleep(Timeout.Infinite);
         }
 

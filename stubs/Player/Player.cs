@@ -34,6 +34,8 @@ public static class Player
 	{
 		GameDefine.LOGIN_ADDRESS = s.LoginAddress;
 		Engine.ResourcesRoot = s.ResourcesRoot ?? FindResources();
+		// The folder that holds Resources/, as Unity's Assets folder does.
+		Application.dataPath = Path.GetDirectoryName(Path.GetFullPath(Engine.ResourcesRoot));
 		Engine.PlayerPrefsPath = s.PlayerPrefsPath;
 		Engine.JavaCall = ChannelActivity.Handle;
 		ChannelActivity.user = s.User;
@@ -72,10 +74,12 @@ public static class Player
 	}
 
 	// Does one command and runs at least one frame after it; returns what it prints.
-	//   click SCRIPT [N]                 OnClick to the N-th (1 = first) active object with SCRIPT
+	//   click SCRIPT [N]                 a tap (OnPress true/false, OnClick) on the N-th (1 = first) active object with SCRIPT
 	//   send SCRIPT METHOD [ARG]         SendMessage(METHOD, ARG) to the first such object
 	//   set SCRIPT.FIELD[.MEMBER] VALUE  sets that field (or its member) of the first such script
 	//                                    (no VALUE: empty text)
+	//   press CAPTION                    presses the immediate-mode GUI button CAPTION (GUI.Press)
+	//   type N [TEXT]                    types TEXT into the GUI's N-th text field (GUI.Type, 0-based)
 	//   wait SECONDS, screen, quit
 	public static string Run(string command)
 	{
@@ -85,11 +89,15 @@ public static class Player
 		{
 			if (w.Length == 0) { }
 			else if (w[0] == "click" && w.Length >= 2)
-				Target(w[1], w.Length > 2 ? int.Parse(w[2]) : 1, true).gameObject.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
+				Tap(Target(w[1], w.Length > 2 ? int.Parse(w[2]) : 1, true).gameObject);
 			else if (w[0] == "send" && w.Length >= 3)
 				Send(Target(w[1], 1, false), w[2], w.Length > 3 ? Rest(command, 3) : null);
 			else if (w[0] == "set" && w.Length >= 2)
 				Set(w[1], Rest(command, 2));
+			else if (w[0] == "press" && w.Length >= 2)
+				GUI.Press(Rest(command, 1));
+			else if (w[0] == "type" && w.Length >= 2)
+				GUI.Type(int.Parse(w[1]), Rest(command, 2));
 			else if (w[0] == "wait" && w.Length == 2)
 			{
 				RunFrames(float.Parse(w[1], CultureInfo.InvariantCulture));
@@ -103,7 +111,7 @@ public static class Player
 				return output;
 			}
 			else
-				output = "error: unknown command (click SCRIPT [N], send SCRIPT METHOD [ARG], set SCRIPT.FIELD[.MEMBER] VALUE, wait SECONDS, screen, quit)\n";
+				output = "error: unknown command (click SCRIPT [N], send SCRIPT METHOD [ARG], set SCRIPT.FIELD[.MEMBER] VALUE, press CAPTION, type N [TEXT], wait SECONDS, screen, quit)\n";
 		}
 		catch (Exception ex)
 		{
@@ -111,6 +119,14 @@ public static class Player
 		}
 		Frame();
 		return output;
+	}
+
+	// A tap as NGUI's camera sends it: press, release, then click.
+	static void Tap(GameObject go)
+	{
+		go.SendMessage("OnPress", true, SendMessageOptions.DontRequireReceiver);
+		go.SendMessage("OnPress", false, SendMessageOptions.DontRequireReceiver);
+		go.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
 	}
 
 	// The words of the line from the n-th on, as typed.
@@ -219,7 +235,9 @@ public static class Player
 		return Convert.ChangeType(s, t, c);
 	}
 
-	// Each active label that shows text: its path from the root and its text.
+	// Each active label that shows text: its path from the root and its text; each active bar
+	// (slider): its path and value; then what the immediate-mode GUI drew in the last frame, a
+	// "GUI " line an item.
 	static string Screen()
 	{
 		StringBuilder sb = new StringBuilder();
@@ -230,6 +248,13 @@ public static class Player
 			for (Transform t = label.transform.parent; t != null; t = t.parent) path = t.name + "/" + path;
 			sb.Append(path).Append(": ").Append(label.text.Replace("\n", "\\n")).Append('\n');
 		}
+		foreach (UISlider bar in UnityEngine.Object.FindObjectsOfType(typeof(UISlider)))
+		{
+			string path = bar.name;
+			for (Transform t = bar.transform.parent; t != null; t = t.parent) path = t.name + "/" + path;
+			sb.Append(path).Append(": bar ").Append(bar.sliderValue.ToString("0.00", CultureInfo.InvariantCulture)).Append('\n');
+		}
+		foreach (string item in GUI.Drawn) sb.Append("GUI ").Append(item).Append('\n');
 		return sb.ToString();
 	}
 }

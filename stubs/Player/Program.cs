@@ -1,8 +1,9 @@
 // Stand-in for the Unity player executable: the program's start. It loads the start scene, runs
 // frames (1/30 s each, paced in real time) and, between them, does the commands read from standard
 // input, one a line (see Player.Run): click SCRIPT [N], send SCRIPT METHOD [ARG],
-// set SCRIPT.FIELD[.MEMBER] VALUE, wait SECONDS, screen, quit. Each command is echoed ("> ...");
-// the scripts' logs and exceptions go to standard error, as Unity logs them.
+// set SCRIPT.FIELD[.MEMBER] VALUE, press CAPTION, type N [TEXT], wait SECONDS, screen, quit.
+// Each command is echoed ("> ..."); the scripts' logs and exceptions go to standard error, as
+// Unity logs them.
 //
 // Settings, each an argument or an environment variable (defaults in brackets):
 //   --login URL        PLAYER_LOGIN_ADDRESS  login address, replaces GameDefine.LOGIN_ADDRESS
@@ -15,6 +16,7 @@
 //                                            from the working folder or the program upwards]
 //   --prefs FILE       PLAYER_PREFS          the PlayerPrefs file [PlayerPrefs.txt]
 //   --scene NAME       PLAYER_SCENE          the scene to start [GameDefine.START_SCENE]
+//                                            (SimulatorScene: the offline battle simulator)
 using System;
 using System.Collections.Concurrent;
 

@@ -4,7 +4,8 @@
 // program wires `Engine.JavaCall = ChannelActivity.Handle` and sets the account (user, session,
 // type) from its settings. The activity answers as the Java side does, by sending a message to
 // the object "LowerAPI" (TaiWanReceiver):
-//   "Login" / "Binding"  LoginEvent / BindEvent "user|session|type"
+//   "Login" / "Binding"  LoginEvent / BindEvent "user|session|type" (binding makes a guest,
+//                        type 0, a member, type 1)
 //   "PurchaseGood"       CannelPurchase: nothing is paid (unless a test called PayNextPurchase)
 //   "FBShare"            shares nothing
 //   "ExitGame"           ends the program (exit)
@@ -41,6 +42,7 @@ public static class ChannelActivity
 				Send("LoginEvent", user + "|" + session + "|" + type);
 				return null;
 			case "Binding":
+				if (type == "0") type = "1";
 				Send("BindEvent", user + "|" + session + "|" + type);
 				return null;
 			case "PurchaseGood":

@@ -17,7 +17,8 @@ namespace UnityEngine
 		// The game is an Android client; the player program may change this.
 		public static RuntimePlatform platform { get; set; } = RuntimePlatform.Android;
 		public static NetworkReachability internetReachability { get; set; } = NetworkReachability.ReachableViaLocalAreaNetwork;
-		public static string dataPath => Path.GetFullPath(".");
+		// Unity's Assets folder; the player program sets it (else the working folder).
+		public static string dataPath { get; set; } = Path.GetFullPath(".");
 		public static string loadedLevelName { get; internal set; } = "";
 		public static bool isPlaying => true;
 

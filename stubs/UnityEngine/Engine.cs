@@ -38,6 +38,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 
 namespace UnityEngine
@@ -56,6 +57,7 @@ namespace UnityEngine
 		static string pendingLevel;
 		static AsyncOperation pendingOp;
 		static int fillDepth;
+		static long wakeCount;
 
 		public static void RegisterScene(string name, Action build) => scenes[name] = build;
 		public static void RegisterPrefab(string path, Func<GameObject> build) => prefabs[path] = build;
@@ -66,7 +68,8 @@ namespace UnityEngine
 		{
 			Time.Advance(dt);
 			List<MonoBehaviour> live = Live();
-			foreach (MonoBehaviour mb in live)
+			// Start in the order the scripts woke (added), as Unity does, whatever their objects.
+			foreach (MonoBehaviour mb in live.OrderBy(b => b.wakeOrder))
 				if (!mb.started && Running(mb))
 				{
 					mb.started = true;
@@ -262,6 +265,7 @@ namespace UnityEngine
 		{
 			if (!(c is MonoBehaviour mb) || mb.awoken || mb.destroyed || (pendingWake != null && pendingWake.Contains(mb))) return;
 			mb.awoken = true;
+			mb.wakeOrder = ++wakeCount;
 			Call(mb, "Awake");
 			if (Running(mb)) Call(mb, "OnEnable");
 		}

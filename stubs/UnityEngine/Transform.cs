@@ -1,5 +1,6 @@
 // Stand-in for Unity's UnityEngine.Transform: parent and ordered children, Find by name or path,
-// local and world position / rotation / scale (world values computed through the parents).
+// local and world position / rotation / scale (world values computed through the parents). A
+// blank placeholder's Find makes the named child (blank too).
 using System.Collections;
 using System.Collections.Generic;
 
@@ -90,6 +91,13 @@ namespace UnityEngine
 				Transform next = null;
 				foreach (Transform c in t.children)
 					if (!c.destroyed && c.gameObject.name == part) { next = c; break; }
+				// A blank placeholder (missing art, see Engine.cs) holds the named child blank too.
+				if (next == null && t.gameObject.placeholder)
+				{
+					GameObject child = new GameObject(part, t.gameObject.inScene) { placeholder = true };
+					child.transform.RawSetParent(t);
+					next = child.transform;
+				}
 				if (next == null) return null;
 				t = next;
 			}

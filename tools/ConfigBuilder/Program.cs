@@ -8,6 +8,8 @@
 // - SceneConfig/<smallStageID>.json: one SceneDataProto.SCENE_DATA (ExportSceneTool).
 // - SkillParticleConfig/SkillParticleConfig.json: one SkillParticleProto.SKILL_PARTICLES.
 // Property names are those of the contract classes. A field left out of a row is 0, false or "".
+// Also data/EditorConfig/BattleSimulatorData/simulatorData.json becomes
+// EditorConfig/BattleSimulatorData/simulatorData.bytes, the battle simulator's camps (SimulatorData.cs).
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -52,6 +54,7 @@ static class Program
 			}
 			Console.WriteLine(rel + ": " + (value is IList list ? list.Count + " rows" : "1 message"));
 		}
+		SimulatorData.Build(root, Options);
 		return 0;
 	}
 

@@ -1,0 +1,54 @@
+// Stand-in for the game server's equipment requests: equipping a weapon (it takes the slot of its
+// equipment type from the weapon that held it) and training one (its level goes up by the steps
+// asked, for the gold the equipment level table prices them at). Weapons are named by config id.
+using lanmetia;
+using ProjectL;
+
+namespace GameServer
+{
+    public partial class Handlers
+    {
+        // IntValueProto weapon id -> WEAPON_EQUIP with the same id.
+        [Request(ProtoID.C2S_WEAPON_EQUIP)]
+        private void WeaponEquip(Connection c, ProtoMessage msg)
+        {
+            int id = Read<IntValueProto>(msg).value;
+            WeaponProto weapon = c.Account.player.weapons.weapons.Find(w => w.id == id);
+            if (weapon == null)
+            {
+                return;
+            }
+            int type = mConfigs.EquipTypes[id];
+            foreach (WeaponProto other in c.Account.player.weapons.weapons)
+            {
+                if (other.equipped && mConfigs.EquipTypes[other.id] == type)
+                {
+                    other.equipped = false;
+                }
+            }
+            weapon.equipped = true;
+            c.Send(NetDataType.S2C_WEAPON_EQUIP, new IntValueProto { value = id });
+        }
+
+        // WeaponStrengthenRequestProto (weapon id, steps) -> HUMAN_GOLD_CHANGE with the gold left,
+        // then WEAPON_STRENGTHEN with the new level.
+        [Request(ProtoID.C2S_WEAPON_STRENGTHEN_REQUEST)]
+        private void WeaponStrengthen(Connection c, ProtoMessage msg)
+        {
+            WeaponStrengthenRequestProto request = Read<WeaponStrengthenRequestProto>(msg);
+            EnterGameCharProto player = c.Account.player;
+            WeaponProto weapon = player.weapons.weapons.Find(w => w.id == request.weaponId);
+            if (weapon == null)
+            {
+                return;
+            }
+            for (int i = 0; i < request.levelupTime; i++)
+            {
+                player.gold -= mConfigs.EquipTrainGold[weapon.lv];
+                weapon.lv++;
+            }
+            c.Send(NetDataType.S2C_HUMAN_GOLD_CHANGE, new LongValueProto { value = player.gold });
+            c.Send(NetDataType.S2C_WEAPON_STRENGTHEN, new WeaponLevelExperienceProto { weaponId = weapon.id, level = weapon.lv });
+        }
+    }
+}

@@ -1,0 +1,112 @@
+using lanmetia;
+using Xunit;
+
+public class ActivityTests
+{
+    // A fresh copy of the tester under `account` whose event of `type` is running (the tester's own
+    // event has ended), with `horns` of item 15; logged in to the main screen.
+    static GameServer.Account LogInWithEvent(string account, ACTIVITY_TYPE type, int horns = 0)
+    {
+        Game.Boot();
+        GameServer.Account copy = GameServer.Program.State.FindAccount(account);
+        if (copy == null)
+        {
+            copy = GameServer.State.Load(GameServer.Program.StateFile).FindAccount("tester");
+            copy.userId = account;
+            copy.eventInfo = new EventBriefInfoProto
+            {
+                eventId = (int)type, eventType = (int)type, eventStatus = (int)ACTIVITY_STATE.StatusOn, eventName = type + " trial",
+                score = 1500, rank = 3, anotherRank = 2, nextRewardScoreLeft = -500, nextReward = copy.activity.scoreRewards[0].reward,
+            };
+            if (horns > 0) copy.player.items.items.Add(new ItemProto { id = 15, num = horns });
+            GameServer.Program.State.Data.accounts.Add(copy);
+        }
+        Game.LogInFresh(account);
+        return copy;
+    }
+
+    // The activity button, then the rank board's go button.
+    static void OpenActivityAndGo(System.Func<bool> entered)
+    {
+        Game.Run("click M_AW_ActivityBtnScript");
+        Assert.True(Game.WaitFor(() => UIMain.instance.AR_CenterPart.gameObject.activeSelf && Game.Screen().Contains("AR_NameLabel: Aria")));
+        Game.Run("click M_AR_GoBtnScript");
+        Assert.True(Game.WaitFor(entered));
+    }
+
+    [Fact]
+    public void TheEndlessEventRanksStepsDownAndRewardsTheScore()
+    {
+        GameServer.Account account = LogInWithEvent("activity", ACTIVITY_TYPE.Endless);
+        UIMain ui = UIMain.instance;
+        Game.Run("click M_AW_ActivityBtnScript");
+        Assert.True(Game.WaitFor(() => Game.Screen().Contains("AR_RankItem(Clone)/AR_NameLabel: Fenn")));
+        Assert.Contains("AI_ActivityInfo/AI_Score: 1500", Game.Screen());
+
+        // The friends' board holds the character and its friends only; the floor board its own rows.
+        Game.Run("click M_AR_RankBtnScript 2");
+        Assert.True(Game.WaitFor(() => !Game.Screen().Contains("AR_NameLabel: Fenn")));
+        Assert.Contains("AR_NameLabel: Aria", Game.Screen());
+        Game.Run("click M_AR_RankBtnScript 3");
+        Assert.True(Game.WaitFor(() => Game.Screen().Contains("AR_ScoreValueLabel: 2-4")));
+
+        // Into the event: its three stages at Normal 1; one step down is Easy 1, on the server too.
+        Game.Run("click M_AR_GoBtnScript");
+        Assert.True(Game.WaitFor(() => ui.AE_CenterPart.gameObject.activeSelf && Game.Screen().Contains("OptionItemList0/Name: Crypt of Bones")));
+        Assert.Contains("AE_ActivityEndless/EndlessName: Normal", Game.Screen());
+        Game.Run("click M_AE_BackBtnScript");
+        Assert.Contains("GC_MessageLabel: Set difficulty to Easy level 1?", Game.Screen());
+        Game.Run("click M_GC_ConfirmBtnScript");
+        Assert.True(Game.WaitFor(() => Game.Screen().Contains("AE_ActivityEndless/EndlessName: Easy")));
+        Assert.Equal(1, account.activity.endless.difficulty);
+        // Easy 1 is the lowest: an alert, nothing sent.
+        Game.Run("click M_AE_BackBtnScript");
+        Assert.Contains("GA_MessageLabel: This is the lowest difficulty.", Game.Screen());
+        Game.Run("click M_GA_ConfirmBtnScript");
+
+        // The score reward: its gold reaches the player and the next reward is shown.
+        Game.Run("click M_AI_GetRewardBtnScript");
+        Assert.True(Game.WaitFor(() => GameData.instance.PlayerInfo.Gold == 128000));
+        Assert.Contains("RA_Title: Score reward for reaching 1000 points", Game.Screen());
+        Assert.Equal(1500, GameData.instance.EventBriefInfo.NextRewardScoreLeft);
+        Assert.Equal(1, account.activity.rewardsTaken);
+    }
+
+    [Fact]
+    public void ATreasureRefreshTakesAHornAndIsRefusedWithoutOne()
+    {
+        GameServer.Account account = LogInWithEvent("activity-treasure", ACTIVITY_TYPE.Treasure, 1);
+        OpenActivityAndGo(() => Game.Screen().Contains("stageOptionItems0/stageNameLabel: PlainsGold Vault"));
+        Game.Run("click M_AT_RefreshBtnScript");
+        Assert.True(Game.WaitFor(() => Game.Screen().Contains("stageOptionItems0/stageNameLabel: PlainsSiege Field")));
+        Assert.Equal(0, account.player.items.items.Find(i => i.id == 15).num);
+        Game.Run("click M_AT_RefreshBtnScript");
+        Assert.Contains("GA_MessageLabel: You have no horn.", Game.Screen());
+        Assert.Equal(2004, account.activity.treasure.stageList[0].stageId);
+        Game.Run("click M_GA_ConfirmBtnScript");
+    }
+
+    [Fact]
+    public void HegemonyNeighboursTaxDefenceAndHistory()
+    {
+        GameServer.Account account = LogInWithEvent("activity-hegemony", ACTIVITY_TYPE.Hegemony);
+        Game.Run("click M_AW_ActivityBtnScript");
+        Assert.True(Game.WaitFor(() => UIMain.instance.AR_CenterPart.gameObject.activeSelf && GameData.instance.C_HegemonyStatus != null));
+        // Past the refresh time, going in asks for the neighbours first.
+        GameData.instance.C_HegemonyStatus.RefreshTime = 0;
+        Game.Run("click M_AR_GoBtnScript");
+        Assert.True(Game.WaitFor(() => Game.Screen().Contains("AH_ActivityHegemoney/OptionItemList1/Name: Dario")));
+        Assert.Contains("AH_ActivityHegemoney/AH_Tax: 600/2000", Game.Screen());
+
+        Game.Run("click M_AH_LineupBtnScript 2");
+        Assert.True(Game.WaitFor(() => GameData.instance.C_HegemonyStatus.DefendFormationId == 2));
+        Assert.Equal(2, account.activity.hegemony.defendFormationId);
+
+        Game.Run("click M_AH_TaxBtnScript");
+        Assert.True(Game.WaitFor(() => Game.Screen().Contains("AH_Tax: 0/2000")));
+        Assert.Equal(125600, GameData.instance.PlayerInfo.Gold);
+
+        Game.Run("click M_AH_HistroyBtnScript");
+        Assert.True(Game.WaitFor(() => Game.Screen().Contains("HER_RecordItem(Clone)/Score: You lost 3 tax.")));
+    }
+}

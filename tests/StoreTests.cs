@@ -1,0 +1,123 @@
+using System.Linq;
+using Xunit;
+
+public class StoreTests
+{
+	static readonly int[] HeroBag = { 2001, 2002, 3001, 5101, 5201 }, BronzeBag = { 1001, 1002, 1003, 1004, 2001, 2002 };
+
+	static C_PlayerInfo Player => GameData.instance.PlayerInfo;
+
+	static int ItemNum(int id) => Player.Items.Items.Where(i => i.ItemID == id).Sum(i => i.Num);
+
+	static void OpenStore()
+	{
+		Game.Run("click M_FO_StoreBtnScript");
+		Assert.True(Game.WaitFor(() => Game.Screen().Contains("ItemName: Legend Bag")), "store");
+	}
+
+	[Fact]
+	public void DrawingFromACardBagForDiamondsAddsADrawnHeroOfTheBag()
+	{
+		Game.LogInFresh("store");
+		OpenStore();
+		int cards = Player.Cards.Cards.Count;
+		Game.Run("click M_Store_ItemBtnScript 2");
+		Assert.Contains("StoreDetailForCard/itemNameLabel: Hero Bag", Game.Screen());
+		Game.Run("click M_SD_BuyBtnScript 1");
+		Assert.True(Game.WaitFor(() => Game.Screen().Contains("SCD_HeroDetailPanel/nameLabel")), "drawn hero");
+		Assert.Equal(50, Player.Diamond);
+		Assert.Equal(cards + 1, Player.Cards.Cards.Count);
+		C_Card drawn = Player.Cards.Cards.Last();
+		Assert.Contains(drawn.ItemID, HeroBag);
+		Assert.Contains("SCD_HeroDetailPanel/nameLabel: " + HeroConfig.HeroDict[drawn.ItemID].Name, Game.Screen());
+		Game.Run("click M_SCD_BackBtnScript");
+		Assert.True(Game.WaitFor(() => Game.Screen().Contains("Store_DiamondNumLabel: 50")), "back in the store");
+	}
+
+	[Fact]
+	public void TicketsDrawAsManyAsOwnedAndItemsAreBoughtWhileDiamondsLast()
+	{
+		Game.LogInFresh("store2");
+		OpenStore();
+		int cards = Player.Cards.Cards.Count;
+		// Three tickets: the multi-draw takes all three, then the draw-again buttons stay hidden.
+		Game.Run("click M_Store_ItemBtnScript 1");
+		Assert.Contains("buyButton2AmountLabel: Draw 3", Game.Screen());
+		Game.Run("click M_SD_BuyBtnScript 2");
+		Assert.True(Game.WaitFor(() => UnityEngine.Object.FindObjectsOfType(typeof(M_SCD_SkipAnimationBtn)).Length > 0), "skip button");
+		Game.Run("click M_SCD_SkipAnimationBtn");
+		Assert.True(Game.WaitFor(() => Game.Screen().Contains("SCD_HeroDetailPanel/nameLabel")), "drawn heroes");
+		Assert.Equal(0, ItemNum(12));
+		Assert.Equal(cards + 3, Player.Cards.Cards.Count);
+		Assert.All(Player.Cards.Cards.Skip(cards), c => Assert.Contains(c.ItemID, BronzeBag));
+		Assert.Empty(UnityEngine.Object.FindObjectsOfType(typeof(M_SCD_AnotherDrawBtnScript)));
+		Game.Run("click M_SCD_BackBtnScript");
+		Assert.True(Game.WaitFor(() => Game.Screen().Contains("CoinNumLabel: Owned: 0")), "back in the store");
+
+		// Items: one Small Grass for 20 of the 80 diamonds.
+		Game.Run("click M_Store_GetItemsBtnScript");
+		Assert.True(Game.WaitFor(() => Game.Screen().Contains("ItemName: Small Grass")), "item list");
+		int grass = ItemNum(1);
+		Game.Run("click M_Store_ItemItemBtnScript 1");
+		Game.Run("click M_SD_BuyBtnScript 1");
+		Assert.True(Game.WaitFor(() => Game.Screen().Contains("GA_MessageLabel: Purchase complete")), "bought");
+		Assert.Equal(60, Player.Diamond);
+		Assert.Equal(grass + 1, ItemNum(1));
+		Game.Run("click M_GA_ConfirmBtnScript");
+		// Five for 90 is more than the 60 left: the client offers a recharge and sends nothing.
+		Game.Run("click M_SD_BuyBtnScript 2");
+		Assert.Contains("GC_MessageLabel: Not enough diamonds. Recharge now?", Game.Screen());
+		Game.Run("click M_GC_CancelBtnScript");
+		// Spent elsewhere meanwhile: the server refuses the draw with NOT_ENOUGH_DIAMOND.
+		GameServer.Program.State.FindAccount("store2").player.diamond = 10;
+		Game.Run("click M_Store_GetCardBagBtnScript");
+		Assert.True(Game.WaitFor(() => Game.Screen().Contains("ItemName: Hero Bag")), "card bags");
+		cards = Player.Cards.Cards.Count;
+		Game.Run("click M_Store_ItemBtnScript 2");
+		Game.Run("click M_SD_BuyBtnScript 1");
+		Assert.True(Game.WaitFor(() => Game.Screen().Contains("GA_MessageLabel: Not enough diamonds.")), "refused");
+		Assert.Equal(cards, Player.Cards.Cards.Count);
+		Game.Run("click M_GA_ConfirmBtnScript");
+	}
+
+	[Fact]
+	public void TheSecretShopSellsAGoodOnceAndRefreshesAndTheExchangeBuysTheMissingItem()
+	{
+		// The secret shop opens once stage 8 is cleared.
+		Game.Boot();
+		if (GameServer.Program.State.FindAccount("store3") == null)
+		{
+			GameServer.Account copy = GameServer.State.Load(GameServer.Program.StateFile).FindAccount("tester");
+			copy.userId = "store3";
+			copy.player.stages.openedStageList.values.Add(8);
+			GameServer.Program.State.Data.accounts.Add(copy);
+		}
+		Game.LogInFresh("store3");
+		Game.Run("click M_FO_DailyBtnScript");
+		Game.Run("click M_SO_OperateBtnScript 5");
+		Assert.True(Game.WaitFor(() => Game.Screen().Contains("theSecretShopPanel/refreshCostLabel: 10")), "secret shop");
+		SecretShopItem good = UIMain.instance.theSecretShopPanel.secretShopItems.First(g => g.currencySprite.spriteName == "Gold");
+		long gold = Player.Gold;
+		int price = int.Parse(good.currencyNumLabel.text);
+		good.buyButtonScript.SendMessage("OnClick");
+		Assert.True(Game.WaitFor(() => Game.Screen().Contains("RA_Title: Purchase complete")), "bought");
+		Assert.Equal(gold - price, Player.Gold);
+		Assert.True(good.soldOutMark.activeSelf);
+		Assert.False(good.buyButtonBC.enabled);
+
+		Game.Run("click M_SecretShopRefreshBtnScript");
+		Assert.True(Game.WaitFor(() => Player.Diamond == 70), "refreshed");
+		Assert.All(UIMain.instance.theSecretShopPanel.secretShopItems, g => Assert.False(g.soldOutMark.activeSelf));
+
+		// The exchange: a Big Grass (50 diamonds) bought where one is needed, then its use runs.
+		bool used = false;
+		int grass = ItemNum(2);
+		UIMain.instance.EnterUseDiamondPanel(2, () => used = true);
+		Assert.Contains("UD_Tips: Use Big Grass? Buy one for 50 diamonds if you have no Big Grass.", Game.Screen());
+		Game.Run("click M_UD_ConfirmBtnScript");
+		Assert.True(Game.WaitFor(() => used), "exchanged");
+		Assert.Equal(grass + 1, ItemNum(2));
+		Assert.Equal(20, Player.Diamond);
+		Assert.Equal(20, GameServer.Program.State.FindAccount("store3").player.diamond);
+	}
+}
