@@ -55,7 +55,7 @@ namespace GameServer
                 {
                     other.invitation.invitedPlayerNum++;
                 }
-                InvitationGive(c, mState.Data.refereeReward);
+                GiveClaimedReward(c, mState.Data.refereeReward);
                 reply.reward = mState.Data.refereeReward;
             }
             Program.Log("referee " + text + ": " + result);
@@ -78,7 +78,7 @@ namespace GameServer
             c.Account.invitationRewardNum = c.Account.invitation.status.FindAll(s => s.status == 2).Count;
             RewardProto reward = new RewardProto();
             reward.items.Add(series.reward);
-            InvitationGive(c, reward);
+            GiveClaimedReward(c, reward);
             c.Send(NetDataType.S2C_INVITATION_REWARD, reward);
         }
 
@@ -87,43 +87,6 @@ namespace GameServer
         private void InvitationFbShare(Connection c, ProtoMessage msg)
         {
             c.Account.fbShared = true;
-        }
-
-        // Gold, crystal, diamonds and items are added, each with the change push the client reads.
-        private static void InvitationGive(Connection c, RewardProto reward)
-        {
-            EnterGameCharProto player = c.Account.player;
-            foreach (RewardItemProto item in reward.items)
-            {
-                switch ((REWARD_ITEM_TYPE)item.type)
-                {
-                    case REWARD_ITEM_TYPE.Gold:
-                        player.gold += item.num;
-                        c.Send(NetDataType.S2C_HUMAN_GOLD_CHANGE, new LongValueProto { value = player.gold });
-                        break;
-                    case REWARD_ITEM_TYPE.Crystal:
-                        player.crystal += item.num;
-                        c.Send(NetDataType.S2C_HUMAN_CRYSTAL_CHANGE, new IntValueProto { value = player.crystal });
-                        break;
-                    case REWARD_ITEM_TYPE.Diamond:
-                        player.diamond += item.num;
-                        c.Send(NetDataType.S2C_HUMAN_DIAMOND_CHANGE, new IntValueProto { value = player.diamond });
-                        break;
-                    case REWARD_ITEM_TYPE.Item:
-                        ItemProto owned = player.items.items.Find(i => i.id == item.id);
-                        if (owned == null)
-                        {
-                            owned = new ItemProto { id = item.id };
-                            player.items.items.Add(owned);
-                        }
-                        owned.num += item.num;
-                        c.Send(NetDataType.S2C_ITEM_NUM_CHANGE, new VariableValueProto { id = item.id, value = owned.num });
-                        break;
-                    default:
-                        Program.Log("reward type " + item.type + " is not given by the stand-in");
-                        break;
-                }
-            }
         }
     }
 }

@@ -68,38 +68,7 @@ namespace GameServer
             {
                 return;
             }
-            EnterGameCharProto player = c.Account.player;
-            foreach (RewardItemProto item in mail.reward.items)
-            {
-                switch ((REWARD_ITEM_TYPE)item.type)
-                {
-                    case REWARD_ITEM_TYPE.Gold:
-                        player.gold += item.num;
-                        c.Send(NetDataType.S2C_HUMAN_GOLD_CHANGE, new LongValueProto { value = player.gold });
-                        break;
-                    case REWARD_ITEM_TYPE.Crystal:
-                        player.crystal += item.num;
-                        c.Send(NetDataType.S2C_HUMAN_CRYSTAL_CHANGE, new IntValueProto { value = player.crystal });
-                        break;
-                    case REWARD_ITEM_TYPE.Diamond:
-                        player.diamond += item.num;
-                        c.Send(NetDataType.S2C_HUMAN_DIAMOND_CHANGE, new IntValueProto { value = player.diamond });
-                        break;
-                    case REWARD_ITEM_TYPE.Item:
-                        ItemProto owned = player.items.items.Find(i => i.id == item.id);
-                        if (owned == null)
-                        {
-                            owned = new ItemProto { id = item.id };
-                            player.items.items.Add(owned);
-                        }
-                        owned.num += item.num;
-                        c.Send(NetDataType.S2C_ITEM_NUM_CHANGE, new VariableValueProto { id = item.id, value = owned.num });
-                        break;
-                    default:
-                        Program.Log("mail reward type " + item.type + " is not given by the stand-in");
-                        break;
-                }
-            }
+            GiveClaimedReward(c, mail.reward);
             mail.status = 2;
             c.Send(NetDataType.S2C_MAIL_GOTTEN, new MailGottenProto { typeGroup = request.id, mailId = mail.mailId, reward = mail.reward });
         }
