@@ -2271,9 +2271,7 @@ public class BattleLogic : MonoBehaviour
 
                 float pctHurt = GetBloodPctHurtThreshold(hero_buff.Buff.DotPct * receiver.Property.FullHP);
                 float backHurt = hero_buff.Buff.DotAbs + hero_buff.Buff.DotK * dotPropertyValue + pctHurt;
-                // The resistance here is subtracted from 1 as it stands, while resistances
-                // elsewhere are whole percents.
-                hero_buff.DotHp = (long)((1 - hurtResX) * backHurt);
+                hero_buff.DotHp = (long)((1 - hurtResX / 100f) * backHurt);
                 hero_buff.DotHp = GetBloodHurtThreshold(hero_buff.DotHp);
                 hero_buff.DotEnery = hero_buff.Buff.DotEnergy;
 
@@ -3539,7 +3537,7 @@ public class BattleLogic : MonoBehaviour
             }
             float pctHurt = GetBloodPctHurtThreshold(hero_buff.Buff.DotPct * receiver.Property.FullHP);
             float backHurt = hero_buff.Buff.DotAbs + hero_buff.Buff.DotK * dotPropertyValue + pctHurt;
-            hero_buff.DotHp = (long)((1 - hurtResX) * backHurt);
+            hero_buff.DotHp = (long)((1 - hurtResX / 100f) * backHurt);
             hero_buff.DotEnery = hero_buff.Buff.DotEnergy;
 
             long hotPropertyValue = GetMasterPropertyValue(hero_buff.Buff.HotDepend, spellcaster.Property);

@@ -73,6 +73,24 @@ public class ActivityTests
     }
 
     [Fact]
+    public void AnEndlessStageIsEnteredAsTheEventsOwnAndLeftBackToTheEvent()
+    {
+        GameServer.Account account = LogInWithEvent("activity-stage", ACTIVITY_TYPE.Endless);
+        OpenActivityAndGo(() => Game.Screen().Contains("OptionItemList2/Name: High Bridge"));
+        Game.Run("click M_AE_ItemBtnScript 3");
+        Assert.True(Game.WaitFor(() => SceneMain.instance.SceneType == SCENE_TYPE.StageScene && UIStage.instance != null, 30));
+        Assert.Equal(8, GameData.instance.PlayerInfo.StageState.StageID);
+        Assert.Equal(ACTIVITY_TYPE.Endless, GameData.instance.PlayerInfo.StageState.StageType);
+        // Giving up asks with the tower's own text; leaving goes back to the event's panel.
+        Game.Run("wait 3");
+        Game.Run("click S_NO_GiveUpBtnScript");
+        Assert.Contains("GC_Tips: Leave the tower?", Game.Screen());
+        Game.Run("click S_GC_ConfirmBtnScript");
+        Assert.True(Game.WaitFor(() => SceneMain.instance.SceneType == SCENE_TYPE.MainScene && Game.Screen().Contains("AE_ActivityEndless/EndlessName: Normal"), 30));
+        Assert.Null(account.player.stageState);
+    }
+
+    [Fact]
     public void ATreasureRefreshTakesAHornAndIsRefusedWithoutOne()
     {
         GameServer.Account account = LogInWithEvent("activity-treasure", ACTIVITY_TYPE.Treasure, 1);

@@ -2,16 +2,26 @@ using Xunit;
 
 // World bosses in the stage scene: the list from the login push, an attack on the player's own
 // boss (its outcome in the server's reply, the battle shown by BattleLogic), the horn dialog when
-// energy is short, and the reward of a boss that another player killed.
+// energy is short, a force attack (the leader's skill) to the kill, and the reward of a boss that
+// another player killed.
 public class BossTests
 {
     static GameServer.Account Account => GameServer.Program.State.FindAccount("boss");
 
     [Fact]
-    public void NormalAttackHalvesTheBossThenShortEnergyOffersTheHornsAndADeadBossGivesItsReward()
+    public void NormalAttackHalvesTheBossShortEnergyOffersTheHornsForceAttackKillsItAndADeadBossGivesItsReward()
     {
         Game.LogInFresh("boss");
         Game.Run("click M_OPN_CloseBtnScript");
+        Game.Run("wait 1");
+        // A force attack fires the leader's skill, which comes from the held weapon (slot 5).
+        Game.Run("click M_MasterInfo_HeroIconBtnResponse");
+        Game.Run("wait 1");
+        Game.Run("click M_LD_EquipItemScript 5");
+        Game.Run("wait 1");
+        Game.Run("click M_ES_EquipIconScript 1");
+        Assert.True(Game.WaitFor(() => Account.player.weapons.weapons.Exists(w => w.id == 501 && w.equipped)));
+        Game.Run("click M_LD_BackBtnScript");
         Game.Run("wait 1");
         Game.Run("click M_ES_ExploreBtnScript");
         Game.Run("wait 1");
@@ -56,10 +66,14 @@ public class BossTests
         Game.Run("wait 1");
         Assert.False(UIStage.instance.UseHorn.gameObject.activeSelf);
         Assert.Equal(1140, Account.boss.myBoss.curHP);
+        // Again, with a Small Horn for the missing energy: the force attack's battle kills the boss.
+        Game.Run("click S_BD_ForceBtnScript");
+        Game.Run("click S_UH_UseBtnScript 1");
+        Assert.True(Game.WaitFor(() => Account.boss.myBoss == null && Account.player.energy == 0));
+        Assert.True(Game.WaitFor(() => UIStage.instance.BoxAward.gameObject.activeSelf, 90));
+        Assert.Contains("BOA_Title: Attack reward", Game.Screen());
         // The list again: Ares, killed by Dario, gives this player its attack reward.
         long gold = Account.player.gold;
-        Game.Run("click S_BD_CloseBtnScript");
-        Game.Run("wait 1");
         Game.Run("click S_NO_BossBtnScript");
         Game.Run("wait 1");
         Game.Run("click S_BF_OtherBossItemScript 1");

@@ -7,10 +7,19 @@ public class PvpTests
     static GameServer.Account Account => GameServer.Program.State.FindAccount("pvp");
 
     [Fact]
-    public void AttackOnTheNextOpponentFightsTheBattleAndRecordsItsOutcome()
+    public void ForceAttackOnTheWeakestOpponentWinsAndTheRoundGoesOn()
     {
         Game.LogInFresh("pvp");
         Game.Run("click M_OPN_CloseBtnScript");
+        Game.Run("wait 1");
+        // The leader's skill comes from the held weapon (slot 5): Iron Sword, through leader detail.
+        Game.Run("click M_MasterInfo_HeroIconBtnResponse");
+        Game.Run("wait 1");
+        Game.Run("click M_LD_EquipItemScript 5");
+        Game.Run("wait 1");
+        Game.Run("click M_ES_EquipIconScript 1");
+        Assert.True(Game.WaitFor(() => Account.player.weapons.weapons.Exists(w => w.id == 501 && w.equipped)));
+        Game.Run("click M_LD_BackBtnScript");
         Game.Run("wait 1");
         Game.Run("click M_ES_ExploreBtnScript");
         Game.Run("wait 1");
@@ -26,29 +35,22 @@ public class PvpTests
         Assert.Contains("PF_Title: PVP  1/3", screen);
         Assert.Contains("PF_PlayerName: Aria", screen);
         Game.Run("click S_PF_NextOpponentBtnScript");
-        Assert.Contains("PF_PlayerName: Dario", Game.Screen());
-        // A normal attack costs one energy; the battle's outcome comes back from the server, and
+        Game.Run("click S_PF_NextOpponentBtnScript");
+        Assert.Contains("PF_PlayerName: Milo", Game.Screen());
+        // A force attack costs three energy; the battle's outcome comes back from the server, and
         // as a Raidpvp event runs (on the server), the attack's score panel first.
         Account.eventInfo = new lanmetia.EventBriefInfoProto { eventName = "3 vs 3", eventType = (int)ACTIVITY_TYPE.Raidpvp, eventStatus = (int)ACTIVITY_STATE.StatusOn };
-        Game.Run("click S_PF_NormalBtnScript");
-        Assert.True(Game.WaitFor(() => Account.player.energy == 2));
+        Game.Run("click S_PF_ForceBtnScript");
+        Assert.True(Game.WaitFor(() => Account.player.energy == 0));
         Assert.True(Game.WaitFor(() => UIStage.instance.PvpScore.gameObject.activeSelf, 90));
         Assert.Contains("PS_PvpScore/AttackTip: ", Game.Screen());
         Game.Run("click S_PS_ColliderBtnScript");
-        Assert.True(Game.WaitFor(() => UIStage.instance.TerminatorDetail.gameObject.activeSelf || Account.pvp.opponents.Count == 1, 90));
-        if (Account.pvp.opponents.Count == 1)
-        {
-            // Won: Dario leaves the round, a win in a row; the panel opens again on Aria.
-            Assert.Equal(1, Account.pvp.pvpContNum);
-            Assert.True(Game.WaitFor(() => GameData.instance.PvpBrief.Opponents.Count == 1 && UIStage.instance.PvpFight.gameObject.activeSelf, 30));
-            Assert.Contains("PF_PlayerName: Aria", Game.Screen());
-        }
-        else
-        {
-            // Lost: the round stays, the wins in a row start again; the defender is shown.
-            Assert.Equal(0, Account.pvp.pvpContNum);
-            Assert.Equal(2, GameData.instance.PvpBrief.Opponents.Count);
-            Assert.Contains("TD_Name: Dario", Game.Screen());
-        }
+        // Won: Milo leaves the round, a win in a row; the panel opens again on Aria.
+        Assert.True(Game.WaitFor(() => GameData.instance.PvpBrief.Opponents.Count == 2 && UIStage.instance.PvpFight.gameObject.activeSelf, 90));
+        Assert.Equal(1, Account.pvp.pvpContNum);
+        screen = Game.Screen();
+        Assert.Contains("PF_Title: PVP  2/3", screen);
+        Assert.Contains("PF_PlayerName: Aria", screen);
+        Assert.Contains("Win streak: 1", screen);
     }
 }

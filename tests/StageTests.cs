@@ -131,4 +131,28 @@ public class StageTests
         Assert.Null(Brief);
         Assert.Equal(-1, GameData.instance.PlayerInfo.StageState.StageID);
     }
+
+    [Fact]
+    public void SkippedBattleInAnExploredStageWinsTheBlockWithTheLineUpAsItWas()
+    {
+        Enter(1, 1, 1);
+        Go();
+        Assert.True(Game.WaitFor(() => Brief.currentBlockIndex == 1));
+        Game.Run("wait 3");
+        Go();
+        // Skip as soon as the fight runs (a tap before it does nothing): the server answers the
+        // block as won, the line-up's health untouched (a fought battle reports what it lost).
+        Assert.True(Game.WaitFor(() => UIStage.instance.SkipBattle.activeInHierarchy, 30));
+        Assert.True(Game.WaitFor(() =>
+        {
+            Game.Run("click S_MF_SkipBattleBtnScript");
+            return Brief.currentBlockIndex == 2;
+        }, 10));
+        Assert.All(Brief.curHps.values, hp => Assert.Equal(-1, hp.value));
+        Assert.All(GameData.instance.PlayerInfo.StageState.CurHps, hp => Assert.Equal(-1, hp.Value));
+        Assert.True(Game.WaitFor(() => UIStage.instance.Normal_Part.activeSelf, 15));
+        Game.Run("click S_NO_GiveUpBtnScript");
+        Game.Run("click S_GC_ConfirmBtnScript");
+        Assert.True(Game.WaitFor(() => SceneMain.instance.SceneType == SCENE_TYPE.MainScene && UIMain.instance != null, 30));
+    }
 }

@@ -32,6 +32,16 @@ public class StoreTests
 		Assert.Contains("SCD_HeroDetailPanel/nameLabel: " + HeroConfig.HeroDict[drawn.ItemID].Name, Game.Screen());
 		Game.Run("click M_SCD_BackBtnScript");
 		Assert.True(Game.WaitFor(() => Game.Screen().Contains("Store_DiamondNumLabel: 50")), "back in the store");
+
+		// Three tickets, not skipped: each rotation step's clip event lights the next card, the
+		// last one opens the browse panel.
+		Game.Run("click M_Store_ItemBtnScript 1");
+		Game.Run("click M_SD_BuyBtnScript 2");
+		Assert.True(Game.WaitFor(() => UnityEngine.Object.FindObjectsOfType(typeof(M_SCD_SkipAnimationBtn)).Length > 0), "skip button");
+		Assert.True(Game.WaitFor(() => Game.Screen().Contains("SCD_HeroDetailPanel/nameLabel")), "drawn heroes");
+		Assert.Empty(UnityEngine.Object.FindObjectsOfType(typeof(M_SCD_SkipAnimationBtn)));
+		Assert.All(UIMain.instance.theCardDrawedAnimManager.cardDrawedPosiList.Take(3), slot => Assert.True(slot.activeSelf));
+		Game.Run("click M_SCD_BackBtnScript");
 	}
 
 	[Fact]
@@ -81,15 +91,19 @@ public class StoreTests
 	}
 
 	[Fact]
-	public void TheSecretShopSellsAGoodOnceAndRefreshesAndTheExchangeBuysTheMissingItem()
+	public void TheSecretShopSellsAGoodOnceAndRefreshesAndTheExchangeBuysTheMissingGrass()
 	{
-		// The secret shop opens once stage 8 is cleared.
+		// The secret shop opens once stage 8 is cleared; the training trial (stage 7) waits for
+		// its next attack, with 5 stamina and no Big Grass.
 		Game.Boot();
 		if (GameServer.Program.State.FindAccount("store3") == null)
 		{
 			GameServer.Account copy = GameServer.State.Load(GameServer.Program.StateFile).FindAccount("tester");
 			copy.userId = "store3";
-			copy.player.stages.openedStageList.values.Add(8);
+			copy.player.stages.openedStageList.values.AddRange(new[] { 6, 7, 8 });
+			copy.player.stamina = 5;
+			copy.player.stages.dailyStage.activity.Find(d => d.activityId == 2).nextAttackTime = GameServer.State.Now() + 600000;
+			copy.player.items.items.RemoveAll(i => i.id == 2);
 			GameServer.Program.State.Data.accounts.Add(copy);
 		}
 		Game.LogInFresh("store3");
@@ -109,15 +123,21 @@ public class StoreTests
 		Assert.True(Game.WaitFor(() => Player.Diamond == 70), "refreshed");
 		Assert.All(UIMain.instance.theSecretShopPanel.secretShopItems, g => Assert.False(g.soldOutMark.activeSelf));
 
-		// The exchange: a Big Grass (50 diamonds) bought where one is needed, then its use runs.
-		bool used = false;
-		int grass = ItemNum(2);
-		UIMain.instance.EnterUseDiamondPanel(2, () => used = true);
-		Assert.Contains("UD_Tips: Use Big Grass? Buy one for 50 diamonds if you have no Big Grass.", Game.Screen());
+		// The exchange: attacking during the wait, the Big Grass chosen but none held, the diamond
+		// panel buys one (50 diamonds) and its use pays for the attack.
+		Game.Run("click M_FO_DailyBtnScript");
+		Game.Run("click M_SO_OperateBtnScript 2");
+		Assert.True(Game.WaitFor(() => Game.Screen().Contains("DS_DailyStage/Title: Training Trial")), "daily stage");
+		Game.Run("click M_DS_StartBtnScript");
+		Game.Run("click M_GC_ConfirmBtnScript");
+		Assert.True(Game.WaitFor(() => UIMain.instance.UseGrass.gameObject.activeSelf), "grass");
+		Game.Run("click M_UG_UseBtnScript 2");
+		Assert.True(Game.WaitFor(() => Game.Screen().Contains("UD_Tips: Use Big Grass? Buy one for 50 diamonds if you have no Big Grass.")), "diamond panel");
 		Game.Run("click M_UD_ConfirmBtnScript");
-		Assert.True(Game.WaitFor(() => used), "exchanged");
-		Assert.Equal(grass + 1, ItemNum(2));
+		Assert.True(Game.WaitFor(() => SceneMain.instance.SceneType == SCENE_TYPE.StageScene), "attack");
 		Assert.Equal(20, Player.Diamond);
 		Assert.Equal(20, GameServer.Program.State.FindAccount("store3").player.diamond);
+		Assert.Equal(0, ItemNum(2));
+		Assert.Equal(5, GameServer.Program.State.FindAccount("store3").player.stamina);
 	}
 }

@@ -1,7 +1,8 @@
 // Stand-in for the game server's event (activity) requests: the rank lists, the stage options of the
-// endless, treasure and hegemony events, the endless level-down, the treasure list refresh, the
-// hegemony neighbours, tax, defending line-up and history, and the score rewards. Each account's
-// event is its eventInfo (EventBriefInfoProto); what the event holds is its ActivityData below.
+// endless, treasure and hegemony events, entering an endless or treasure stage, the endless
+// level-down, the treasure list refresh, the hegemony neighbours, tax, defending line-up and
+// history, and the score rewards. Each account's event is its eventInfo (EventBriefInfoProto);
+// what the event holds is its ActivityData below.
 using System.Collections.Generic;
 using lanmetia;
 using ProjectL;
@@ -120,6 +121,42 @@ namespace GameServer
                     c.Send(NetDataType.S2C_EVENT_HEGEMONY_EVENT_STATUS, a.hegemony);
                     break;
             }
+        }
+
+        // EventEnterStageProto (an index into the running endless or treasure event's stage
+        // options, a formation) -> the stage is entered as a stage of the event's type
+        // (StageSendBrief, Stage.cs); its blocks, battles and leaving go through Stage.cs.
+        [Request(ProtoID.C2S_EVENT_STAGE_ENTER)]
+        private void EventStageEnter(Connection c, ProtoMessage msg)
+        {
+            EventEnterStageProto enter = Read<EventEnterStageProto>(msg);
+            ActivityData a = c.Account.activity;
+            EventBriefInfoProto info = c.Account.eventInfo;
+            List<int> stages = new List<int>();
+            switch ((ACTIVITY_TYPE)info.eventType)
+            {
+                case ACTIVITY_TYPE.Endless:
+                    stages = a.endless.stageList.ConvertAll(s => s.stageId);
+                    break;
+                case ACTIVITY_TYPE.Treasure:
+                    stages = a.treasure.stageList.ConvertAll(s => s.stageId);
+                    break;
+            }
+            if (info.eventStatus != (int)ACTIVITY_STATE.StatusOn || enter.eventStageIndex < 0 || enter.eventStageIndex >= stages.Count)
+            {
+                Program.Log("event stage " + enter.eventStageIndex + " is not on offer");
+                return;
+            }
+            StageSendBrief(c, new EnterStageProto { stageId = stages[enter.eventStageIndex], formationId = enter.formationId }, info.eventType);
+        }
+
+        // An event's stage completed (from StageComplete, Stage.cs) -> STAGE_COMPLETE with nothing
+        // opened: the main stages' explore counts and openings stay as they are.
+        private void EventStageComplete(Connection c)
+        {
+            c.Account.player.stageState = null;
+            mStageRuns.Remove(c.Account);
+            c.Send(NetDataType.S2C_STAGE_COMPLETE, new StageCompleteProto { stageOpenIds = new IntValuesProto() });
         }
 
         // -> ENDLESS_LEVEL_DOWN: one level back, or at level 1 one difficulty back (the level kept).

@@ -1,5 +1,5 @@
-// Stand-in for the game server's explore stages: entering a stage, its blocks, the block battles,
-// revive, give-up, the dropped hero, the items used in a stage, completing it and the chapter
+// Stand-in for the game server's explore stages: entering a stage, its blocks, the block battles
+// (fought or skipped), revive, give-up, the dropped hero, the items used in a stage, completing it and the chapter
 // reward. A stage's blocks come from its tables: one block a step of its scene (SceneConfig), the
 // first the start and the last the end; between them every second block is an enemy block that
 // fields the stage's preview heroes (SmallStageConfig.PreviewIcon) in slots 0, 1, ..., at level
@@ -28,25 +28,37 @@ namespace GameServer
         // The hero a won last battle dropped, and its catch rate, until the catch.
         private readonly Dictionary<Account, PveBattleResultProto> mStageDrops = new Dictionary<Account, PveBattleResultProto>();
 
-        // EnterStageProto (an opened stage, a formation) -> STAGE_BRIEF_STATE: the stage's blocks,
-        // at the start, the line-up's heroes at full health (-1).
+        // EnterStageProto (an opened stage, a formation) -> STAGE_BRIEF_STATE (StageSendBrief).
         [Request(ProtoID.C2S_STAGE_ENTER_REQUEST)]
         private void StageEnter(Connection c, ProtoMessage msg)
         {
             EnterStageProto enter = Read<EnterStageProto>(msg);
+            if (!c.Account.player.stages.openedStageList.values.Contains(enter.stageId))
+            {
+                Program.Log("stage " + enter.stageId + " is not open");
+                return;
+            }
+            StageSendBrief(c, enter, 0);
+        }
+
+        // A stage of the tables with a formation, as a main stage (stageType 0) or an event's
+        // (its ACTIVITY_TYPE) -> STAGE_BRIEF_STATE: the stage's blocks, at the start, the line-up's
+        // heroes at full health (-1).
+        private void StageSendBrief(Connection c, EnterStageProto enter, int stageType)
+        {
             EnterGameCharProto player = c.Account.player;
             m.SmallStageConfig stage;
             int steps;
-            if (!mConfigs.SmallStages.TryGetValue(enter.stageId, out stage) || !mConfigs.StageSteps.TryGetValue(enter.stageId, out steps)
-                || !player.stages.openedStageList.values.Contains(enter.stageId))
+            if (!mConfigs.SmallStages.TryGetValue(enter.stageId, out stage) || !mConfigs.StageSteps.TryGetValue(enter.stageId, out steps))
             {
-                Program.Log("stage " + enter.stageId + " is not open");
+                Program.Log("stage " + enter.stageId + " is not in the tables");
                 return;
             }
             StageRun run = new StageRun();
             StageStateBriefProto brief = new StageStateBriefProto
             {
                 stageId = enter.stageId,
+                stageType = stageType,
                 formationId = enter.formationId,
                 enemyAttributeX = stage.StagePct,
                 curHps = new VariableValuesProto(),
@@ -141,19 +153,52 @@ namespace GameServer
             Program.Log("stage " + request.stageId + " block " + request.blockIndex + " (formation " + player.stageState.formationId + "): " + (result.winner == 0 ? "won" : "lost"));
             if (result.winner == 0)
             {
-                player.stageState.currentBlockIndex = block.index;
-                run.enemyHps = null;
-                if (run.blocks.FindLastIndex(b => b.type == (int)EVENT_TYPE.ENEMY) == block.index)
-                {
-                    result.dropCardId = block.enemy.enemies[0].cardId;
-                    result.catchRate = 50;
-                    mStageDrops[c.Account] = result;
-                }
+                StageWon(c, run, block, result);
             }
             else
             {
                 run.enemyHps = request.enemyCurHps ?? new VariableValuesProto();
             }
+            c.Send(NetDataType.S2C_BATTLE_PVE_RESULT, result);
+        }
+
+        // A won enemy block: the leader moves onto it; the stage's last enemy block drops its
+        // first hero to recruit.
+        private void StageWon(Connection c, StageRun run, StageBlockProto block, PveBattleResultProto result)
+        {
+            c.Account.player.stageState.currentBlockIndex = block.index;
+            run.enemyHps = null;
+            if (run.blocks.FindLastIndex(b => b.type == (int)EVENT_TYPE.ENEMY) == block.index)
+            {
+                result.dropCardId = block.enemy.enemies[0].cardId;
+                result.catchRate = 50;
+                mStageDrops[c.Account] = result;
+            }
+        }
+
+        // IntIntProto (stage, next block: an enemy block) whose battle the player skips (the
+        // client offers it in stages explored before) -> BATTLE_PVE_RESULT: won, the line-up's
+        // health and energy as they were, as a won battle.
+        [Request(ProtoID.C2S_STAGE_GET_BATTLE_AUTO_REWARD)]
+        private void StageBattleAuto(Connection c, ProtoMessage msg)
+        {
+            IntIntProto request = Read<IntIntProto>(msg);
+            EnterGameCharProto player = c.Account.player;
+            StageRun run;
+            if (player.stageState == null || !mStageRuns.TryGetValue(c.Account, out run) || request.intValue2 != player.stageState.currentBlockIndex + 1
+                || request.intValue2 >= run.blocks.Count || run.blocks[request.intValue2].type != (int)EVENT_TYPE.ENEMY)
+            {
+                return;
+            }
+            PveBattleResultProto result = new PveBattleResultProto
+            {
+                winner = 0,
+                energy = player.stageState.energy,
+                cardCurHps = player.stageState.curHps,
+                levelupHero = Master(player),
+            };
+            Program.Log("stage " + request.intValue1 + " block " + request.intValue2 + " (formation " + player.stageState.formationId + "): skipped, won");
+            StageWon(c, run, run.blocks[request.intValue2], result);
             c.Send(NetDataType.S2C_BATTLE_PVE_RESULT, result);
         }
 
@@ -244,7 +289,7 @@ namespace GameServer
         }
 
         // (no body), on the last block -> STAGE_COMPLETE: the stage is explored once more, and the
-        // stages after it (NextStages) open.
+        // stages after it (NextStages) open. An event's stage: EventStageComplete (Activity.cs).
         [Request(ProtoID.C2S_STAGE_COMPLETE_REQUEST)]
         private void StageComplete(Connection c, ProtoMessage msg)
         {
@@ -252,6 +297,11 @@ namespace GameServer
             StageRun run;
             if (player.stageState == null || !mStageRuns.TryGetValue(c.Account, out run) || player.stageState.currentBlockIndex != run.blocks.Count - 1)
             {
+                return;
+            }
+            if (player.stageState.stageType != 0)
+            {
+                EventStageComplete(c);
                 return;
             }
             int stageId = player.stageState.stageId;

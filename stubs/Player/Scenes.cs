@@ -144,6 +144,11 @@ static class Scenes
 			again.AddComponent<M_SCD_AnotherDrawBtnScript>();
 		}
 		Fill(ui.theCardDrawedAnimManager, "", "cardDrawedPosiList*6", "cardDrawedGroundEffectList*6");
+		// The reveal's rotation clip on the ring's root: one step (1 s), ending in OnAnimFinished.
+		AnimationClip step = new AnimationClip { name = "CardDrawedRotate", length = 1f };
+		step.AddEvent(new AnimationEvent { functionName = "OnAnimFinished", time = step.length });
+		ui.theCardDrawedAnimManager.theAnim = ui.theCardDrawedAnimManager.gameObject.AddComponent<Animation>();
+		ui.theCardDrawedAnimManager.theAnim.clip = step;
 		Fill(ui.theSecretShopPanel, "", "secretShopItems*6");
 		foreach (SecretShopItem good in ui.theSecretShopPanel.secretShopItems) good.gameObject.AddComponent<BoxCollider>();
 		// The charge panel, hidden until opened: each good's price label sits on its buy button
@@ -397,7 +402,8 @@ static class Scenes
 		return global;
 	}
 
-	// The stage screen, drawn by its own camera (UIStage reads it), kept across scene loads.
+	// The stage screen, drawn by its own camera (UIStage reads it), kept across scene loads; its
+	// map part shows from the start (UIStage begins in its normal state, the fight switches).
 	static GameObject StageGUI()
 	{
 		GameObject gui = new GameObject("StageGUI");
@@ -412,8 +418,8 @@ static class Scenes
 			"EncounterPlayer=S_EP_TweenScaleScript BattleRevive=S_BRE_TweenScaleScript HeroLevelUp=S_HL_TweenScaleScript " +
 			"HeroRecruit=S_HR_TweenScaleScript NoticeConfirm=S_NC_TweenScaleScript GameConfirm=S_GC_TweenScaleScript " +
 			"UseDiamond=S_UD_TweenScaleScript SystemConfirm=S_SYC_TweenScaleScript SystemWait=S_SW_TweenScaleScript",
-			"-Normal_Part: MI_MasterInfo AW_ActivityWar AI_ActivityInfo NormalMain_Left NormalMain_Right NormalMain_Center",
-			"-Fight_Part: FightMain_Left FightMain_Right FightMain_Center MS_SkillState", "-BossHp",
+			"Normal_Part: MI_MasterInfo AW_ActivityWar AI_ActivityInfo NormalMain_Left NormalMain_Right NormalMain_Center",
+			"-Fight_Part: FightMain_Left FightMain_Right FightMain_Center MS_SkillState SkipBattle", "-BossHp",
 			"-PvpFight: PF_PvpFight", "-BossFight: BF_BossFight", "-BossDetail: BD_BossDetail", "-MasterLevelUp: ML_LevelUp",
 			"-StageLineup: SL_Lineup", "-BossScore: BS_BossScore", "-PvpScore: PS_PvpScore", "-EndlessScore: ES_EndlessScore",
 			"-TreasureScore: TS_TreasureScore", "-HegemonyScore: HS_HegemonyScore", "-UseHorn: UH_TipsLabel UH_BigNum UH_SmallNum",
@@ -428,6 +434,9 @@ static class Scenes
 		// horn and grass dialogs' use buttons (index 1 the small item, 2 the big one).
 		UIStage ui = gui.GetComponent<UIStage>();
 		Fill(ui.MI_MasterInfo, "", "MI_EnergyList*3");
+		// The map part's leader and activity boxes start disabled (their Init enables them).
+		ui.MI_MasterInfo.enabled = false;
+		ui.AW_ActivityWar.enabled = false;
 		ui.BossHp.isBossHP = true;
 		Fill(ui.BossHp, "", "EnergyParentList*3", "EnergyList*3");
 		Fill(ui.PF_PvpFight, "", "PF_HeroItemList*3");
@@ -442,6 +451,24 @@ static class Scenes
 			((S_UH_UseBtnScript)horn).index = i;
 			Make("UG_UseBtn" + i, typeof(S_UG_UseBtnScript), ui.UseGrass.transform, out object grass);
 			((S_UG_UseBtnScript)grass).index = i;
+		}
+		// The fight's skip button (shown in stages explored before).
+		ui.SkipBattle.AddComponent<S_MF_SkipBattleBtnScript>();
+		// The stage line-up panel's six hero slots (each its slot's button, Pos 0 to 5), its
+		// potion and close buttons.
+		Fill(ui.SL_Lineup, "", "HeroPosList*6");
+		for (int i = 0; i < 6; i++) ui.SL_Lineup.HeroPosList[i].gameObject.AddComponent<S_SL_PosBtnScript>().Pos = i;
+		Make("SL_UseItemBtn", typeof(S_SL_UseItemScript), ui.SL_Lineup.transform, out _);
+		Make("SL_CloseBtn", typeof(S_SL_CloseBtnScript), ui.SL_Lineup.transform, out _);
+		// The fail detail's four choices (index 1 to 3: equipment, store, heroes; 4 gives the
+		// stage up) and its close button, each with its caption (the prefab's fixed text).
+		string[] captions = { "Train equipment", "Store", "Train heroes", "Give up", "Close" };
+		for (int i = 0; i < captions.Length; i++)
+		{
+			GameObject btn = Make(i < 4 ? "FD_Item" + (i + 1) : "FD_CloseBtn", i < 4 ? typeof(S_FD_ItemScript) : typeof(S_FD_CloseBtnScript), ui.FailDetail.transform, out object script);
+			if (i < 4) ((S_FD_ItemScript)script).index = i + 1;
+			Make("FD_Label", typeof(UILabel), btn.transform, out object label);
+			((UILabel)label).text = captions[i];
 		}
 		return gui;
 	}

@@ -9,7 +9,7 @@
 //   Engine.LoadScene(name)             loads a scene now (the start scene); scripts call
 //                                      Application.LoadLevel/LoadLevelAsync, done at frame end.
 //   Engine.Step(dt)                    runs one frame of dt seconds: Time, Start, FixedUpdate,
-//                                      Update, coroutines, LateUpdate, OnGUI, the
+//                                      Update, coroutines, animation events, LateUpdate, OnGUI, the
 //                                      destroy queue, pending level loads; then clears the
 //                                      frame's input (Input, GUI presses).
 //   Engine.ResourcesRoot               folder that Resources.Load reads (default "Resources").
@@ -89,6 +89,9 @@ namespace UnityEngine
 			foreach (MonoBehaviour mb in Live())
 				foreach (Coroutine c in mb.coroutines.ToArray())
 					if (!c.done && mb.m_go.activeInHierarchy && !mb.destroyed && Ready(c)) Advance(c);
+			foreach (GameObject go in objects.ToArray())
+				if (!go.destroyed && go.activeInHierarchy)
+					foreach (Animation a in go.components.OfType<Animation>().ToArray()) if (a.enabled) a.FireEvents();
 			foreach (MonoBehaviour mb in live) if (mb.started && Running(mb)) Call(mb, "LateUpdate");
 			GUI.BeginFrame();
 			foreach (MonoBehaviour mb in Live()) if (mb.started && Running(mb)) Call(mb, "OnGUI");

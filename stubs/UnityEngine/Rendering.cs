@@ -1,6 +1,7 @@
 // Stand-in for Unity's cameras, renderers, materials, textures, meshes, fonts, animation,
 // particles, sound, colliders and physics: they hold their values and draw, play or hit nothing.
-// An animation's state runs on Time; on a blank placeholder object a missing clip is blank too.
+// An animation's state runs on Time and fires its clip's events as it passes them; on a blank
+// placeholder object a missing clip is blank too.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -143,16 +144,24 @@ namespace UnityEngine
 
 	public enum WrapMode { Default = 0, Once = 1, Clamp = 1, Loop = 2, PingPong = 4, ClampForever = 8 }
 
+	public class AnimationEvent
+	{
+		public string functionName;
+		public float time;
+	}
+
 	public class AnimationClip : Object
 	{
 		public float length;
 		public WrapMode wrapMode;
+		internal readonly List<AnimationEvent> events = new List<AnimationEvent>();
+		public void AddEvent(AnimationEvent e) => events.Add(e);
 	}
 
 	[Serializable]
 	public class AnimationState
 	{
-		internal float startTime;
+		internal float startTime, sampled;
 		public AnimationClip clip { get; internal set; }
 		public string name { get; internal set; }
 		public bool enabled { get; set; }
@@ -204,7 +213,22 @@ namespace UnityEngine
 			foreach (AnimationState o in states) o.enabled = false;
 			s.enabled = true;
 			s.startTime = Time.time;
+			s.sampled = -1f;
 			return true;
+		}
+
+		// Each frame (Engine.Step): the playing states' clip events whose time was passed since the
+		// last frame, sent to this object as Unity does (a clip's first turn only: none loops).
+		internal void FireEvents()
+		{
+			foreach (AnimationState s in states.ToArray())
+			{
+				if (!s.enabled || s.clip == null) continue;
+				float from = s.sampled, to = s.time;
+				s.sampled = to;
+				foreach (AnimationEvent e in s.clip.events.ToArray())
+					if (e.time > from && e.time <= to) gameObject.SendMessage(e.functionName);
+			}
 		}
 		public void CrossFade(string name, float fadeLength) => Play(name);
 		public void Stop() { foreach (AnimationState s in states) s.enabled = false; }
