@@ -17,6 +17,13 @@ public class BattleRuleTests
         List<SHOW_UI_HURT_INFO> hurts = new List<SHOW_UI_HURT_INFO>();
         try
         {
+            // From the start screen, as SimulatorTests leaves it: no stage screen of an earlier test
+            // lives on to take the battle's callbacks.
+            if (Application.loadedLevelName != GameDefine.START_SCENE)
+            {
+                GameMain.instance.BackToStartScene();
+                Assert.True(Game.WaitFor(() => Application.loadedLevelName == GameDefine.START_SCENE, 15));
+            }
             Application.LoadLevel("SimulatorScene");
             Assert.True(Game.WaitFor(() => GUI.Drawn.Contains("Button: 开始"), 5));
             SimulatorManager.instance.mSeed = seed;
