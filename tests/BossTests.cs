@@ -8,19 +8,19 @@ public class BossTests
 {
     static GameServer.Account Account => GameServer.Program.State.FindAccount("boss");
 
-    [Fact]
-    public void NormalAttackHalvesTheBossShortEnergyOffersTheHornsForceAttackKillsItAndADeadBossGivesItsReward()
+    // Logs in a fresh copy of the test account, equips the held weapon (slot 5, Iron Sword:
+    // the leader's skill that a force attack fires) through leader detail, and enters stage 1.
+    internal static void LogInWithHeldWeaponIntoTheStage(string name)
     {
-        Game.LogInFresh("boss");
+        Game.LogInFresh(name);
         Game.Run("click M_OPN_CloseBtnScript");
         Game.Run("wait 1");
-        // A force attack fires the leader's skill, which comes from the held weapon (slot 5).
         Game.Run("click M_MasterInfo_HeroIconBtnResponse");
         Game.Run("wait 1");
         Game.Run("click M_LD_EquipItemScript 5");
         Game.Run("wait 1");
         Game.Run("click M_ES_EquipIconScript 1");
-        Assert.True(Game.WaitFor(() => Account.player.weapons.weapons.Exists(w => w.id == 501 && w.equipped)));
+        Assert.True(Game.WaitFor(() => GameServer.Program.State.FindAccount(name).player.weapons.weapons.Exists(w => w.id == 501 && w.equipped)));
         Game.Run("click M_LD_BackBtnScript");
         Game.Run("wait 1");
         Game.Run("click M_ES_ExploreBtnScript");
@@ -31,6 +31,12 @@ public class BossTests
         Game.Run("click M_SS_StartBtnScript");
         Assert.True(Game.WaitFor(() => SceneMain.instance.SceneType == SCENE_TYPE.StageScene && UIStage.instance != null, 30));
         Game.Run("wait 3");
+    }
+
+    [Fact]
+    public void NormalAttackHalvesTheBossShortEnergyOffersTheHornsForceAttackKillsItAndADeadBossGivesItsReward()
+    {
+        LogInWithHeldWeaponIntoTheStage("boss");
         Game.Run("click S_NO_BossBtnScript");
         Game.Run("wait 1");
         string screen = Game.Screen();

@@ -9,26 +9,7 @@ public class PvpTests
     [Fact]
     public void ForceAttackOnTheWeakestOpponentWinsAndTheRoundGoesOn()
     {
-        Game.LogInFresh("pvp");
-        Game.Run("click M_OPN_CloseBtnScript");
-        Game.Run("wait 1");
-        // The leader's skill comes from the held weapon (slot 5): Iron Sword, through leader detail.
-        Game.Run("click M_MasterInfo_HeroIconBtnResponse");
-        Game.Run("wait 1");
-        Game.Run("click M_LD_EquipItemScript 5");
-        Game.Run("wait 1");
-        Game.Run("click M_ES_EquipIconScript 1");
-        Assert.True(Game.WaitFor(() => Account.player.weapons.weapons.Exists(w => w.id == 501 && w.equipped)));
-        Game.Run("click M_LD_BackBtnScript");
-        Game.Run("wait 1");
-        Game.Run("click M_ES_ExploreBtnScript");
-        Game.Run("wait 1");
-        Game.Run("click M_CS_BigStageBtnScript 1");
-        Game.Run("wait 1");
-        Game.Run("click M_SS_SelectLineUpBtnScript 1");
-        Game.Run("click M_SS_StartBtnScript");
-        Assert.True(Game.WaitFor(() => SceneMain.instance.SceneType == SCENE_TYPE.StageScene && UIStage.instance != null, 30));
-        Game.Run("wait 3");
+        BossTests.LogInWithHeldWeaponIntoTheStage("pvp");
         Game.Run("click S_NO_PvpBtnScript");
         Game.Run("wait 1");
         string screen = Game.Screen();
