@@ -13,17 +13,12 @@ public class BattleRuleTests
     // hurt numbers the battle shows, in order, until `count` are shown; `onHurt` hears each count.
     static List<SHOW_UI_HURT_INFO> Fight(int seed, (int set, int id, int level)[] a, (int set, int id, int level)[] b, int count, Action<int> onHurt = null)
     {
-        Game.Boot();
+        // From the start screen: no stage screen of an earlier test lives on to take the battle's
+        // callbacks.
+        Game.ToStartScreen("tester");
         List<SHOW_UI_HURT_INFO> hurts = new List<SHOW_UI_HURT_INFO>();
         try
         {
-            // From the start screen, as SimulatorTests leaves it: no stage screen of an earlier test
-            // lives on to take the battle's callbacks.
-            if (Application.loadedLevelName != GameDefine.START_SCENE)
-            {
-                GameMain.instance.BackToStartScene();
-                Assert.True(Game.WaitFor(() => Application.loadedLevelName == GameDefine.START_SCENE, 15));
-            }
             Application.LoadLevel("SimulatorScene");
             Assert.True(Game.WaitFor(() => GUI.Drawn.Contains("Button: 开始"), 5));
             SimulatorManager.instance.mSeed = seed;

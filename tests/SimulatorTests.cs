@@ -16,7 +16,9 @@ public class SimulatorTests
     [Fact]
     public void SimulatorSetsUpTwoCampsFromTheSavedDataAndFightsItOut()
     {
-        Game.Boot();
+        // From the start screen: no stage screen of an earlier test lives on to take the battle's
+        // callbacks.
+        Game.ToStartScreen("tester");
         try
         {
             Application.LoadLevel("SimulatorScene");
