@@ -231,8 +231,8 @@ namespace GameServer
         }
 
         // PvPAttackRequestProto (the neighbour's player id in opponentIndex) -> HEGEMONY_ATTACK:
-        // result 1 with the neighbour's details and the battle's seed (the battle runs on the
-        // client); 2 for one who is not a neighbour or energy the horns cannot make up (Pvp.cs).
+        // result 1 as a PVP attack (AttackStarts, Pvp.cs); 2 for one who is not a neighbour or
+        // energy the horns cannot make up.
         [Request(ProtoID.C2S_EVENT_HEGEMONY_ATTACK_REQUEST)]
         private void HegemonyAttack(Connection c, ProtoMessage msg)
         {
@@ -249,14 +249,7 @@ namespace GameServer
             if (c.Account.activity.hegemony.opponent.list.Exists(o => o.playerId == attack.opponentIndex) && opponent != null
                 && UseEnergy(c, player, attack.attackType == 1 ? 1 : 3, attack.useItemId))
             {
-                result.result = 1;
-                result.opponent = opponent;
-                result.seed = new System.Random().Next();
-                result.campAPct = 100;
-                result.campBPct = 100;
-                result.eliteAPct.AddRange(new[] { 100, 100, 100, 100, 100, 100 });
-                result.eliteBPct.AddRange(new[] { 100, 100, 100, 100, 100, 100 });
-                result.levelStatus = new LevelStatusProto { heroLevel = player.lv };
+                AttackStarts(result, opponent, player);
             }
             c.Send(NetDataType.S2C_EVENT_HEGEMONY_ATTACK, result);
         }

@@ -40,16 +40,23 @@ namespace GameServer
             }
             else
             {
-                result.result = 1;
-                result.opponent = opponent;
-                result.seed = new Random().Next();
-                result.campAPct = 100;
-                result.campBPct = 100;
-                result.eliteAPct.AddRange(new[] { 100, 100, 100, 100, 100, 100 });
-                result.eliteBPct.AddRange(new[] { 100, 100, 100, 100, 100, 100 });
-                result.levelStatus = new LevelStatusProto { heroLevel = player.lv };
+                AttackStarts(result, opponent, player);
             }
             c.Send(NetDataType.S2C_PVP_ATTACK, result);
+        }
+
+        // An attack on another player's line-up goes ahead (PVP, hegemony): result 1 with the
+        // opponent's details and the battle's seed (the battle runs on the client), no bonuses.
+        private static void AttackStarts(PvPAttackResultProto result, PvPOpponentProto opponent, EnterGameCharProto player)
+        {
+            result.result = 1;
+            result.opponent = opponent;
+            result.seed = new Random().Next();
+            result.campAPct = 100;
+            result.campBPct = 100;
+            result.eliteAPct.AddRange(new[] { 100, 100, 100, 100, 100, 100 });
+            result.eliteBPct.AddRange(new[] { 100, 100, 100, 100, 100, 100 });
+            result.levelStatus = new LevelStatusProto { heroLevel = player.lv };
         }
 
         // PvPAttackCompleteRequestProto (the winner, 0 = the player) -> PVP_ATTACK_COMPLETE with
