@@ -36,9 +36,10 @@ public class RechargeTests
 		Assert.True(Game.WaitFor(() => Game.Screen().Contains("theChargePanel/priceLabels1: NT$ 150")), "charge panel");
 	}
 
-	// A Google Play purchase record as the channel signs it.
+	// A Google Play purchase record as the channel signs it; the server's receipt check finds its order paid.
 	static void Pay(string productId, string orderId)
 	{
+		GameServer.Handlers.PaidOrders.Add(orderId);
 		string signed = "{\"orderId\":\"" + orderId + "\",\"packageName\":\"test.package\",\"productId\":\"" + productId + "\",\"purchaseState\":0,\"developerPayload\":\"2|" + Player.ID + "\"}";
 		ChannelActivity.PayNextPurchase(signed, "signature", "test.package", orderId, productId);
 	}

@@ -1,8 +1,9 @@
 // Stand-in for the game server's recharge: the receipt check of a paid purchase, the first-recharge
 // rewards and the time-limited activities (exchange, recharge, flash sale). The catalogue is
-// PlayerState.json's "recharge" (RechargeData). The server trusts a receipt as the channel's own
-// record of a payment: it reads the good from the receipt's "productId" and credits an order id
-// once. Each account gets its own copy of the activities on its first activity request.
+// PlayerState.json's "recharge" (RechargeData). The receipt check answers unpaid: it refuses every
+// receipt except one whose "orderId" a test registered in PaidOrders; such a receipt's good (its
+// "productId") is credited once. Each account gets its own copy of the activities on its first
+// activity request.
 using System.Collections.Generic;
 using System.Text.Json;
 using lanmetia;
@@ -42,7 +43,10 @@ namespace GameServer
             public ActivitySeckillProto Seckill;
         }
 
-        private readonly HashSet<string> mPaidOrders = new HashSet<string>();
+        // Test-only: the order ids a test's own call paid; nothing else adds to it.
+        public static readonly HashSet<string> PaidOrders = new HashSet<string>();
+
+        private readonly HashSet<string> mCreditedOrders = new HashSet<string>();
         private readonly Dictionary<Account, TlaState> mTlaStates = new Dictionary<Account, TlaState>();
 
         private TlaState TlaOf(Account account)
@@ -74,7 +78,8 @@ namespace GameServer
         /// ReceiptValidatingProto: the receipt's product is credited once per order: diamonds
         /// (HUMAN_DIAMOND_CHANGE), the total recharged (RECHARGE_TOTALRECHARGE_CHANGE, also counted
         /// by the recharge activities), then RECEIPT_VALIDATING with the good's id, on which the
-        /// client consumes the good. A receipt of an unknown product or a paid order gets no answer.
+        /// client consumes the good. A receipt of an unknown product, of an order not in PaidOrders or
+        /// of an order credited before gets no answer.
         /// </summary>
         [Request(ProtoID.C2S_RECEIPT_VALIDATING_REQUEST)]
         private void ReceiptValidating(Connection c, ProtoMessage msg)
@@ -90,7 +95,7 @@ namespace GameServer
             catch (JsonException) { }
             catch (KeyNotFoundException) { }
             RechargeGood good = mState.Data.recharge.goods.Find(g => g.productId == productId);
-            if (good == null || orderId == null || !mPaidOrders.Add(orderId))
+            if (good == null || orderId == null || !PaidOrders.Contains(orderId) || !mCreditedOrders.Add(orderId))
             {
                 Program.Log("receipt refused: product " + productId + ", order " + orderId);
                 return;
