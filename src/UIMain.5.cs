@@ -573,10 +573,10 @@ public partial class UIMain : MonoBehaviour
 			bItem.HeroIcon.HeroFightLabel.text = string.Empty;
 			bItem.HeroIcon.HeroElementIcon.spriteName = DataProcessing.GetCardElementName(bItem.HeroInfo);
 		}
-		// Awakening adds one extra blank icon with instance ID -1. It is counted in num below, so
-		// it also takes up a grid cell.
-		if (HS_OpenReason == HS_OPEN_RESASON.HeroAwake)
-		{// 觉醒 添加站位蒙板
+		// The lineup adds one extra blank icon with instance ID -1 (empty the slot). It is counted
+		// in num below, so it also takes up a grid cell.
+		if (HS_OpenReason == HS_OPEN_RESASON.HeroLineUp)
+		{// 上阵 添加站位蒙板
 			HS_SelectNullGo = HelperTools.NewUI("HS_HeroIcon");
 			HS_SelectNullGo.transform.parent = HS_HeroItemParent.transform;
 			M_HS_HeroIconScript bBItem = HS_SelectNullGo.GetComponent<M_HS_HeroIconScript>();
@@ -624,7 +624,7 @@ public partial class UIMain : MonoBehaviour
 		}
 		HS_TitleLabel.text = ScriptConfig.GetText(scriptID);
 		int num = HS_FightItemList.Count + HS_LineUpItemList.Count + HS_BagItemList.Count;
-		if (HS_OpenReason == HS_OPEN_RESASON.HeroAwake)
+		if (HS_OpenReason == HS_OPEN_RESASON.HeroLineUp)
 		{
 			++num;
 		}

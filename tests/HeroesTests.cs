@@ -92,6 +92,7 @@ public class HeroesTests
 
         // Militia Swordsman (5) awakens with its spare copy (7) for the star's 1000 gold.
         Open(2, ui.HS_LeftPart);
+        Assert.Contains("HS_ShowNumLabel: 7/60", Game.Screen());
         Pick(5, ui.HA_LeftPart);
         Game.Run("click M_HA_QuickSelectAwakeBtnScript");
         Game.Run("click M_HA_AwakeBtnScript");
@@ -120,7 +121,9 @@ public class HeroesTests
         Back("M_HF_BackBtnScript", ui.HF_LeftPart);
 
         // The second line-up: its first two places exchange (what a drag from one model to the
-        // other does), then the reset empties it; the server keeps each change.
+        // other does), then the reset empties it; a tap on the first place (what the 3D tap calls)
+        // opens the list with the blank icon first: Forest Archer (4) fills the place and the
+        // blank icon empties it again. The server keeps each change.
         Open(4, ui.HL_LeftPart);
         Game.Run("send UIPopupList Select 1");
         ui.Input_LineupExchangeResponse(0, 1);
@@ -129,6 +132,18 @@ public class HeroesTests
         List<lanmetia.VariableValueProto> slots() => ServerPlayer("heroes").formations.formations[1].slotCards.values;
         Assert.True(Game.WaitFor(() => slots().Exists(s => s.id == 0 && s.value == 5) && slots().Exists(s => s.id == 1 && s.value == 4), 3));
         Game.Run("click M_HL_ResetBtnScript");
+        Assert.Empty(second.SlotCards);
+        Assert.True(Game.WaitFor(() => slots().Count == 0, 3));
+        Game.Run("send UIMain Input_LineupChangeHeroResponse 0");
+        Assert.True(Game.WaitFor(() => ui.HS_LeftPart.gameObject.activeSelf, 3));
+        Pick(4, ui.HL_LeftPart);
+        Assert.Equal(new[] { (0, 4L) }, second.SlotCards.Select(s => (s.ID, s.Value)));
+        Assert.True(Game.WaitFor(() => slots().Exists(s => s.id == 0 && s.value == 4), 3));
+        Game.Run("send UIMain Input_LineupChangeHeroResponse 0");
+        Assert.True(Game.WaitFor(() => ui.HS_LeftPart.gameObject.activeSelf, 3));
+        Assert.Equal((-1, "border_remove"), (Shown()[0].instanceID, Shown()[0].HeroStar.spriteName));
+        Assert.Contains("HS_ShowNumLabelInNormalShowNumRoot: 6/60", Game.Screen());
+        Pick(-1, ui.HL_LeftPart);
         Assert.Empty(second.SlotCards);
         Assert.True(Game.WaitFor(() => slots().Count == 0, 3));
         Back("M_HL_BackBtnScript", ui.HL_LeftPart);
