@@ -62,6 +62,19 @@ public class FriendsTests
         screen = Game.Screen();
         Assert.Contains("otherPlayerDetailPanel/nameLabel: Aria", screen);
         Assert.Contains("otherPlayerDetailPanel/levelLabel: 15", screen);
+
+        // Borin's and Celes's details, which the data file does not hold: the brief's hero leads,
+        // and the leader's model is built.
+        foreach (string friend in new[] { "2 Borin", "3 Celes" })
+        {
+            Game.Run("click M_OPD_CloseBtnScript");
+            Game.Run("click M_SF_FriendBtnScript " + friend.Split(' ')[0]);
+            Game.Run("click M_FD_DetailBtnScript");
+            Assert.True(Game.WaitFor(() => ui.otherPlayerDetailPanel.gameObject.activeSelf));
+            Assert.Contains("otherPlayerDetailPanel/nameLabel: " + friend.Split(' ')[1], Game.Screen());
+            Assert.True(ui.otherPlayerDetailPanel.heroIconRoots[0].icon.gameObject.activeSelf);
+            Assert.Single(UnityEngine.Object.FindObjectsOfType(typeof(MasterActor)));
+        }
     }
 
     [Fact]

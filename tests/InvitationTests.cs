@@ -1,4 +1,3 @@
-using UnityEngine;
 using Xunit;
 
 public class InvitationTests
@@ -81,9 +80,16 @@ public class InvitationTests
     }
 
     [Fact]
-    public void AGuestBindsFromTheChargePanelAndAShareIsSentOnlyWhenTheChannelReportsIt()
+    public void AGuestIsAskedToBindBeforeAShareOrAPurchaseAndAFacebookShareIsRewarded()
     {
+        // A guest's share asks to bind first and reaches nobody.
         LogInAs("invite-guest", "0");
+        OpenInvitation();
+        Game.Run("click M_SI_FaceBookBtnScript");
+        Assert.Contains("GC_MessageLabel: Bind your account to keep your progress?", Game.Screen());
+        Game.Run("click M_GC_CancelBtnScript");
+        Assert.False(Server("invite-guest").fbShared);
+
         Assert.True(GameMain.instance.CheckShowBind());
         Game.Run("click M_Store_ChargeBtnScript");
         Game.Run("click M_ChargePanelBuyBtnScript");
@@ -93,14 +99,13 @@ public class InvitationTests
         Game.Run("click M_ChargePanelBuyBtnScript");
         Assert.False(UIMain.instance.GameConfirm.activeSelf);
 
-        // A Facebook user shares: the channel shares nothing, so the server hears nothing until
-        // the channel reports a share.
+        // A Facebook user shares: the channel reports it, and the first share's 20 diamonds show
+        // as an invitation reward.
         LogInAs("invite-share", "2");
         OpenInvitation();
         Game.Run("click M_SI_FaceBookBtnScript");
-        Game.Run("wait 0.3");
-        Assert.False(Server("invite-share").fbShared);
-        GameObject.Find("LowerAPI").SendMessage("ShareEvent");
-        Assert.True(Game.WaitFor(() => Server("invite-share").fbShared));
+        Assert.True(Game.WaitFor(() => GameData.instance.PlayerInfo.Diamond == 100));
+        Assert.True(Server("invite-share").fbShared);
+        Assert.True(Game.WaitFor(() => Game.Screen().Contains("RA_Num: ×20")));
     }
 }

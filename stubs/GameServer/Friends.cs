@@ -110,7 +110,10 @@ namespace GameServer
         }
 
         // IntValueProto player id -> OTHER_PLAYER_DETAIL: the player's row of StateData.details, else
-        // the brief with no line-up and eight empty equipment slots. An unknown id is not answered.
+        // built as the rows are (the line-up's cards, the eight equipment slots, no added values):
+        // another account's character with its last line-up and its equipment; one of the others
+        // with its icon's hero at its level and what a new character wears. An unknown id is not
+        // answered.
         [Request(ProtoID.C2S_SOCIAL_PLAYERINFO_FULL)]
         private void PlayerInfoFull(Connection c, ProtoMessage msg)
         {
@@ -120,9 +123,29 @@ namespace GameServer
             if (detail == null && brief != null)
             {
                 detail = new PvPOpponentProto { id = brief.id, name = brief.name, isMale = brief.isMale, level = brief.level };
-                for (int i = 0; i < 8; i++)
+                Account account = SocialAccountOf(id);
+                EnterGameCharProto player = account != null ? account.player : mState.Data.newPlayer;
+                if (account == null)
                 {
-                    detail.equippedWeapons.Add(new PvPWeaponInfoProto());
+                    detail.defenceCards.Add(new PvPCardInfoProto { id = brief.icon, level = brief.level });
+                }
+                else
+                {
+                    FormationProto lineup = player.formations.formations.Find(f => f.formationId == player.formations.lastUsedFormationId);
+                    foreach (VariableValueProto slot in lineup.slotCards.values)
+                    {
+                        CardProto card = HeroCard(player, (int)slot.value);
+                        detail.defenceCards.Add(new PvPCardInfoProto
+                        {
+                            id = card.id, level = card.level, awakeTime = card.awakeTime, HPTrain = card.HPTrain,
+                            ATKTrain = card.ATKTrain, DEFTrain = card.DEFTrain, MIGTrain = card.MIGTrain, AGITrain = card.AGITrain,
+                        });
+                    }
+                }
+                foreach (int weaponId in EquippedIds(player.weapons).values)
+                {
+                    WeaponProto weapon = player.weapons.weapons.Find(w => w.equipped && w.id == weaponId);
+                    detail.equippedWeapons.Add(new PvPWeaponInfoProto { id = weaponId, level = weapon != null ? weapon.lv : 0 });
                 }
                 detail.propertyValues.AddRange(new int[6]);
             }

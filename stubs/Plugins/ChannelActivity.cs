@@ -7,7 +7,7 @@
 //   "Login" / "Binding"  LoginEvent / BindEvent "user|session|type" (binding makes a guest,
 //                        type 0, a member, type 1)
 //   "PurchaseGood"       CannelPurchase: nothing is paid (unless a test called PayNextPurchase)
-//   "FBShare"            shares nothing
+//   "FBShare"            ShareEvent: the share is taken as done (nothing is posted)
 //   "ExitGame"           ends the program (exit)
 //   others (ConsumeGood, QueryPrice, QueryPurchase, ShowKeyBackAlert, AppsFlyer...) log a line.
 using System;
@@ -55,6 +55,10 @@ public static class ChannelActivity
 				string paid = nextPayment + "{}" + args[0];
 				nextPayment = null;
 				Send("FinishedPurchase", paid);
+				return null;
+			case "FBShare":
+				Log(method, args);
+				Send("ShareEvent", null);
 				return null;
 			case "ExitGame":
 				Log(method, args);
