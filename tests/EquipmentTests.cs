@@ -82,6 +82,8 @@ public class EquipmentTests
     {
         Game.LogInFresh("equipment");
         long gold = GameData.instance.PlayerInfo.Gold;
+        C_WeaponAbility ability = GameData.instance.PlayerInfo.Weapons.WeaponAbility;
+        int mig = ability.Mig, boxGold = ability.BoxGold;
         // Flame Rod, level 1: at most ten steps at once, 100 + 200 + ... + 1000 gold.
         OpenTrain(2);
         string screen = Game.Screen();
@@ -92,6 +94,9 @@ public class EquipmentTests
         Game.Run("click M_ET_MultiBtnScript");
         Assert.True(Game.WaitFor(() => Weapon(2).LV == 11, 3));
         Assert.Equal(gold - 5500, GameData.instance.PlayerInfo.Gold);
+        // Levels 5 and 10 passed unlock MIG +40 and chest gold +10%, on the server too.
+        Assert.True(Game.WaitFor(() => ability.Mig == mig + 40 && ability.BoxGold == boxGold + 10, 3));
+        Assert.Equal(mig + 40, GameServer.Program.State.FindAccount("equipment").player.weapons.attributeAbility.mig);
         Game.Run("click M_ET_OnceBtnScript");
         Assert.True(Game.WaitFor(() => Weapon(2).LV == 12, 3));
         Assert.Equal(gold - 6600, GameData.instance.PlayerInfo.Gold);

@@ -13,6 +13,9 @@ namespace GameServer
         public readonly Dictionary<int, int> HeroRealIds = new Dictionary<int, int>();
         // Equipment config id -> EQUIP_TYPE (the index into WeaponsProto.equippedIds).
         public readonly Dictionary<int, int> EquipTypes = new Dictionary<int, int>();
+        // Equipment config id -> what it unlocks at a level (its Ability, as EquipConfig.EQUIP reads it
+        // for the training detail).
+        public readonly Dictionary<int, List<EquipConfig.EQUIP_ABILITY>> EquipAbilities = new Dictionary<int, List<EquipConfig.EQUIP_ABILITY>>();
         // Equipment level -> the gold that training a step from it costs (EquipExpConfig's Exp,
         // as UIMain.ET_SetStrengthenButton prices it).
         public readonly Dictionary<int, int> EquipTrainGold = new Dictionary<int, int>();
@@ -34,6 +37,7 @@ namespace GameServer
             foreach (m.EquipConfig row in Load<m.EquipConfig>(resources, "EquipConfig"))
             {
                 EquipTypes[row.ID] = row.Type;
+                EquipAbilities[row.ID] = new EquipConfig.EQUIP(row).EquipAbilityList;
             }
             foreach (m.EquipExpConfig row in Load<m.EquipExpConfig>(resources, "EquipExpConfig"))
             {
