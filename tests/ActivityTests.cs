@@ -94,9 +94,9 @@ public class ActivityTests
     public void ATreasureRefreshTakesAHornAndIsRefusedWithoutOne()
     {
         GameServer.Account account = LogInWithEvent("activity-treasure", ACTIVITY_TYPE.Treasure, 1);
-        OpenActivityAndGo(() => Game.Screen().Contains("stageOptionItems0/stageNameLabel: PlainsGold Vault"));
+        OpenActivityAndGo(() => Game.Screen().Contains("stageOptionItems0/stageNameLabel: Plains: Gold Vault"));
         Game.Run("click M_AT_RefreshBtnScript");
-        Assert.True(Game.WaitFor(() => Game.Screen().Contains("stageOptionItems0/stageNameLabel: PlainsSiege Field")));
+        Assert.True(Game.WaitFor(() => Game.Screen().Contains("stageOptionItems0/stageNameLabel: Plains: Siege Field")));
         Assert.Equal(0, account.player.items.items.Find(i => i.id == 15).num);
         Game.Run("click M_AT_RefreshBtnScript");
         Assert.Contains("GA_MessageLabel: You have no horn.", Game.Screen());

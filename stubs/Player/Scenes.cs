@@ -7,7 +7,8 @@
 //   per screen as "FIELD=SCRIPT";
 // - the dialogs: a panel that starts hidden ("-PANEL") or holds some of the screen's labels
 //   ("PANEL: FIELD FIELD"), so that they show and hide with it;
-// - the lists that code indexes up to a fixed count ("LIST*N": N objects).
+// - the lists that code indexes up to a fixed count ("LIST*N": N objects);
+// - the atlas sprites that code sizes a sprite by.
 using System;
 using System.Collections;
 using System.Linq;
@@ -344,6 +345,17 @@ static class Scenes
 		}
 		Fill(ui.AT_ActivityTreasurePanel, "", "myPreciousItems*3", "stageOptionItems*3");
 		for (int i = 0; i < 3; i++) ui.AT_ActivityTreasurePanel.stageOptionItems[i].index = i;
+		// Each treasure stage row's chapter atlases, holding the icon ("x_1") that a stage's Icon
+		// ("StageNN_x") names in chapter NN's atlas (the row sizes the icon by it).
+		foreach (AT_StageOptionItem item in ui.AT_ActivityTreasurePanel.stageOptionItems)
+		{
+			Fill(item, "", "chapterAtlasList*" + StageConfig.ChapterDict.Count);
+			foreach (StageConfig.SMALLSTAGE_INFO stage in StageConfig.SmallStageDict.Values)
+			{
+				string[] icon = stage.Icon.Split('_');
+				item.chapterAtlasList[int.Parse(icon[0].Substring("Stage".Length)) - 1].spriteList.Add(new UIAtlas.Sprite { name = icon[1] + "_1" });
+			}
+		}
 		// The hegemony attack dialog, hidden until opened: its three line-ups and its three attack
 		// buttons (attack types 1 to 3); the leader's three energy pips that an attack changes.
 		Fill(ui, "", "-HEA_HegemonyAttack: HegemonyAttackPanel");
