@@ -64,11 +64,14 @@ public class ActivityTests
         Assert.Contains("GA_MessageLabel: This is the lowest difficulty.", Game.Screen());
         Game.Run("click M_GA_ConfirmBtnScript");
 
-        // The score reward: its gold reaches the player and the next reward is shown.
+        // The score reward: its gold reaches the player and the next reward is shown; past the last
+        // one (this copy keeps only the first), the last one again, a further 1000 on.
+        account.activity.scoreRewards.RemoveAt(1);
         Game.Run("click M_AI_GetRewardBtnScript");
         Assert.True(Game.WaitFor(() => GameData.instance.PlayerInfo.Gold == 128000));
         Assert.Contains("RA_Title: Score reward for reaching 1000 points", Game.Screen());
-        Assert.Equal(1500, GameData.instance.EventBriefInfo.NextRewardScoreLeft);
+        Assert.Equal(500, GameData.instance.EventBriefInfo.NextRewardScoreLeft);
+        Assert.Equal(3000, GameData.instance.EventBriefInfo.NextReward.Items[0].Num);
         Assert.Equal(1, account.activity.rewardsTaken);
     }
 
@@ -108,6 +111,9 @@ public class ActivityTests
     public void HegemonyNeighboursTaxDefenceAndHistory()
     {
         GameServer.Account account = LogInWithEvent("activity-hegemony", ACTIVITY_TYPE.Hegemony);
+        // A third neighbour, weak enough to beat; the tax is collected before its free time.
+        account.activity.hegemony.opponent.list.Add(new HegemonyOpponentProto { playerId = 20009, playerName = "Milo", playerLevel = 5, playerIcon = 1001, nobilityLevel = 1, land = 9, tax = 120, stageId = 2002 });
+        account.activity.hegemony.nextPermitGetTaxTime = GameServer.State.Now() + 3600 * 1000L;
         Game.Run("click M_AW_ActivityBtnScript");
         Assert.True(Game.WaitFor(() => UIMain.instance.AR_CenterPart.gameObject.activeSelf && GameData.instance.C_HegemonyStatus != null));
         // Past the refresh time, going in asks for the neighbours first.
@@ -120,9 +126,20 @@ public class ActivityTests
         Assert.True(Game.WaitFor(() => GameData.instance.C_HegemonyStatus.DefendFormationId == 2));
         Assert.Equal(2, account.activity.hegemony.defendFormationId);
 
+        // Early, the tax costs 10 stamina, on the server too.
         Game.Run("click M_AH_TaxBtnScript");
         Assert.True(Game.WaitFor(() => Game.Screen().Contains("AH_Tax: 0/2000")));
         Assert.Equal(125600, GameData.instance.PlayerInfo.Gold);
+        Assert.Equal(14, account.player.stamina);
+
+        // A won attack for land (3 energy) takes the neighbour's land; back on the hegemony panel.
+        Game.Run("click M_AH_OptionBtnScript 3");
+        Game.Run("wait 1");
+        Assert.Contains("HEA_GetValue3: 9  land", Game.Screen());
+        Game.Run("click M_HEA_AttackBtnScript 3");
+        Assert.True(Game.WaitFor(() => SceneMain.instance.SceneType == SCENE_TYPE.MainScene && Game.Screen().Contains("AH_Territory: 34"), 120));
+        Assert.Contains("OptionItemList2/Territory: 0 land", Game.Screen());
+        Assert.Equal(34, account.activity.hegemony.land);
 
         Game.Run("click M_AH_HistroyBtnScript");
         Assert.True(Game.WaitFor(() => Game.Screen().Contains("HER_RecordItem(Clone)/Score: You lost 3 tax.")));

@@ -47,14 +47,16 @@ public class BossTests
         Game.Run("wait 1");
         Assert.Contains("BD_BossHp: 2280/2280", Game.Screen());
         // A normal attack takes half the boss's health; after the battle (as a Raidboss event
-        // runs on the server, its score panel first) the boss's detail shows again.
-        Account.eventInfo = new lanmetia.EventBriefInfoProto { eventName = "World boss", eventType = (int)ACTIVITY_TYPE.Raidboss, eventStatus = (int)ACTIVITY_STATE.StatusOn };
+        // runs on the server, its score panel first, the damage twice over in the event score as
+        // the event's "Score x2") the boss's detail shows again.
+        Account.eventInfo = new lanmetia.EventBriefInfoProto { eventName = "World boss", eventType = (int)ACTIVITY_TYPE.Raidboss, eventStatus = (int)ACTIVITY_STATE.StatusOn, scoreX = 2 };
         Game.Run("click S_BD_NormalBtnScript");
         Assert.True(Game.WaitFor(() => Account.boss.myBoss.curHP == 1140 && Account.player.energy == 2));
         Account.eventInfo = new lanmetia.EventBriefInfoProto { eventName = "", eventStatus = 3 };
         Assert.True(Game.WaitFor(() => UIStage.instance.Fight_Part.activeSelf, 30));
         Assert.True(Game.WaitFor(() => UIStage.instance.BossScore.gameObject.activeSelf, 90));
         Assert.Contains("BS_BossScore/HurtScore: ", Game.Screen());
+        Assert.Equal(2280, GameData.instance.EventBriefInfo.Score);
         Game.Run("click S_BS_ColliderScript");
         Assert.True(Game.WaitFor(() => UIStage.instance.BossDetail.gameObject.activeSelf, 90));
         Game.Run("wait 1");

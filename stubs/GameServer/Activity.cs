@@ -1,8 +1,9 @@
 // Stand-in for the game server's event (activity) requests: the rank lists, the stage options of the
 // endless, treasure and hegemony events, entering an endless or treasure stage, the endless
-// level-down, the treasure list refresh, the hegemony neighbours, tax, defending line-up and
-// history, and the score rewards. Each account's event is its eventInfo (EventBriefInfoProto);
-// what the event holds is its ActivityData below.
+// level-down, the treasure list refresh, the hegemony neighbours, tax, defending line-up, attacks
+// and history, the score rewards and the score that PVP and boss attacks add. Each account's event
+// is its eventInfo (EventBriefInfoProto); what the event holds is its ActivityData below.
+using System;
 using System.Collections.Generic;
 using lanmetia;
 using ProjectL;
@@ -16,6 +17,8 @@ namespace GameServer
         public List<EndlessDifficultyRankInfoProto> endlessRanks = new List<EndlessDifficultyRankInfoProto>();
         public List<TreasureTotalLevelRankInfoProto> treasureRanks = new List<TreasureTotalLevelRankInfoProto>();
         public List<HegemonyKingdomRankInfoProto> hegemonyRanks = new List<HegemonyKingdomRankInfoProto>();
+        public List<RaidbossKillRankInfoProto> raidbossRanks = new List<RaidbossKillRankInfoProto>();
+        public List<RaidpvpMaxContWinRankInfoProto> raidpvpRanks = new List<RaidpvpMaxContWinRankInfoProto>();
         public EndlessStageOptionProto endless = new EndlessStageOptionProto();
         // The treasure stages on offer; a refresh (one item 15) offers the next ones of treasureStages.
         public TreasureStageOptionProto treasure = new TreasureStageOptionProto();
@@ -23,8 +26,8 @@ namespace GameServer
         // The hegemony status with its neighbours (opponent.list) and the attacks on the character.
         public HegemonyEventStatusProto hegemony = new HegemonyEventStatusProto { opponent = new HegemonyOpponentListProto() };
         public List<HegemonyAttackRecordProto> history = new List<HegemonyAttackRecordProto>();
-        // The score rewards in order: the score each needs and what it gives; rewardsTaken counts
-        // the ones taken.
+        // The score rewards in order: the score each needs and what it gives (past the last one,
+        // ScoreRewardAt); rewardsTaken counts the ones taken.
         public List<ScoreReward> scoreRewards = new List<ScoreReward>();
         public int rewardsTaken;
     }
@@ -42,6 +45,19 @@ namespace GameServer
         private bool IsFriendOrSelf(Connection c, int playerId)
         {
             return playerId == c.Account.player.cid || c.Account.friends.Contains(playerId);
+        }
+
+        // Adds an attack's total to the running event's score, times the event's multiplier above 1
+        // (the score panel's "Score xN") -> SCORE_RANK_CHANGE with the rank and the score; the
+        // character's row of the top list follows.
+        private void AddEventScore(Connection c, int total)
+        {
+            EventBriefInfoProto info = c.Account.eventInfo;
+            int score = total * Math.Max(1, info.scoreX);
+            info.score += score;
+            info.nextRewardScoreLeft -= score;
+            c.Account.activity.ranks.FindAll(r => r.playerId == c.Account.player.cid).ForEach(r => r.score = info.score);
+            c.Send(NetDataType.S2C_EVENT_SCORE_RANK_CHANGE, new VariableValueProto { id = info.rank, value = info.score });
         }
 
         // -> RANK_LIST (the top list); before it, the event's own state that its panel reads
@@ -101,6 +117,26 @@ namespace GameServer
             HegemonyKingdomRankListProto list = new HegemonyKingdomRankListProto { rankType = top ? 1 : 2 };
             list.list.AddRange(c.Account.activity.hegemonyRanks.FindAll(r => top || IsFriendOrSelf(c, r.playerId)));
             c.Send(NetDataType.S2C_EVENT_HEGEMONY_KINGDOM_RANK_LIST, list);
+        }
+
+        [Request(ProtoID.C2S_EVENT_GET_RAID_BOSS_KILL_TOP_RANK_LIST)]
+        [Request(ProtoID.C2S_EVENT_GET_RAID_BOSS_KILL_FRIEND_RANK_LIST)]
+        private void RaidbossRankList(Connection c, ProtoMessage msg)
+        {
+            bool top = msg.Type == (int)ProtoID.C2S_EVENT_GET_RAID_BOSS_KILL_TOP_RANK_LIST;
+            RaidbossKillRankListProto list = new RaidbossKillRankListProto { rankType = top ? 1 : 2 };
+            list.list.AddRange(c.Account.activity.raidbossRanks.FindAll(r => top || IsFriendOrSelf(c, r.playerId)));
+            c.Send(NetDataType.S2C_EVENT_RAIDBOSS_KILL_RANK_LIST, list);
+        }
+
+        [Request(ProtoID.C2S_EVENT_GET_RAID_PVP_MAX_CONTWIN_TOP_RANK_LIST)]
+        [Request(ProtoID.C2S_EVENT_GET_RAID_PVP_MAX_CONTWIN_FRIEND_RANK_LIST)]
+        private void RaidpvpRankList(Connection c, ProtoMessage msg)
+        {
+            bool top = msg.Type == (int)ProtoID.C2S_EVENT_GET_RAID_PVP_MAX_CONTWIN_TOP_RANK_LIST;
+            RaidpvpMaxContWinRankListProto list = new RaidpvpMaxContWinRankListProto { rankType = top ? 1 : 2 };
+            list.list.AddRange(c.Account.activity.raidpvpRanks.FindAll(r => top || IsFriendOrSelf(c, r.playerId)));
+            c.Send(NetDataType.S2C_EVENT_RAIDPVP_MAXCONTWIN_RANK_LIST, list);
         }
 
         // -> the running event's stage options: TREASURE_STAGE_OPTIONS, ENDLESS_STAGE_OPTIONS or
@@ -207,13 +243,18 @@ namespace GameServer
             c.Send(NetDataType.S2C_EVENT_HEGEMONY_OPPONENT_LIST, c.Account.activity.hegemony.opponent);
         }
 
-        // IntValueProto item (0: none) -> the tax goes to the gold (GOLD_CHANGE), then GET_TAX with
-        // no tax left and the next free collection an hour on.
+        // IntValueProto item (0: none) -> before the next free collection, what doing without the
+        // wait costs (PayWithoutWait, DailyStage.cs); the tax goes to the gold (GOLD_CHANGE), then
+        // GET_TAX with no tax left and the next free collection an hour on.
         [Request(ProtoID.C2S_EVENT_HEGEMONY_GET_TAX)]
         private void HegemonyGetTax(Connection c, ProtoMessage msg)
         {
             HegemonyEventStatusProto h = c.Account.activity.hegemony;
             EnterGameCharProto player = c.Account.player;
+            if (h.nextPermitGetTaxTime > State.Now())
+            {
+                PayWithoutWait(c, player, Read<IntValueProto>(msg).value);
+            }
             player.gold += h.tax;
             c.Send(NetDataType.S2C_HUMAN_GOLD_CHANGE, new LongValueProto { value = player.gold });
             h.tax = 0;
@@ -254,18 +295,40 @@ namespace GameServer
             c.Send(NetDataType.S2C_EVENT_HEGEMONY_ATTACK, result);
         }
 
-        // PvPAttackCompleteRequestProto (the winner, 0 = the player) -> HEGEMONY_ATTACK_COMPLETE.
+        // PvPAttackCompleteRequestProto (the winner, 0 = the player) -> a won attack takes what the
+        // attack panel offers: the neighbour's tax (attack types 1 and 2; TAX_CHANGE) or its land
+        // (3; LAND_CHANGE, and the character's row of the kingdom ranks), and the neighbours as
+        // they are now (OPPONENT_LIST); then HEGEMONY_ATTACK_COMPLETE. The character's history
+        // holds the attacks on it, so its own attack is no record of it.
         [Request(ProtoID.C2S_EVENT_HEGEMONY_ATTACK_COMPLETE_REQUEST)]
         private void HegemonyAttackComplete(Connection c, ProtoMessage msg)
         {
             PvPAttackCompleteRequestProto complete = Read<PvPAttackCompleteRequestProto>(msg);
-            HegemonyOpponentProto opponent = c.Account.activity.hegemony.opponent.list.Find(o => o.playerId == complete.opponentIndex);
+            HegemonyEventStatusProto h = c.Account.activity.hegemony;
+            HegemonyOpponentProto opponent = h.opponent.list.Find(o => o.playerId == complete.opponentIndex);
             if (opponent == null)
             {
                 return;
             }
             int winner = complete.battleRequest != null ? complete.battleRequest.winner : 1;
             Program.Log("hegemony attack on " + opponent.playerName + ": " + (winner == 0 ? "won" : "lost"));
+            if (winner == 0)
+            {
+                if (complete.attackType == 3)
+                {
+                    h.land += opponent.land;
+                    opponent.land = 0;
+                    c.Account.activity.hegemonyRanks.FindAll(r => r.playerId == c.Account.player.cid).ForEach(r => r.land = h.land);
+                    c.Send(NetDataType.S2C_EVENT_HEGEMONY_LAND_CHANGE, new IntValueProto { value = h.land });
+                }
+                else
+                {
+                    h.tax += opponent.tax;
+                    opponent.tax = 0;
+                    c.Send(NetDataType.S2C_EVENT_HEGEMONY_TAX_CHANGE, new IntValueProto { value = h.tax });
+                }
+                c.Send(NetDataType.S2C_EVENT_HEGEMONY_OPPONENT_LIST, h.opponent);
+            }
             c.Send(NetDataType.S2C_EVENT_HEGEMONY_ATTACK_COMPLETE, new PvPAttackCompleteResultProto
             {
                 battleType = complete.battleType,
@@ -297,16 +360,15 @@ namespace GameServer
         {
             ActivityData a = c.Account.activity;
             EventBriefInfoProto info = c.Account.eventInfo;
-            if (a.rewardsTaken >= a.scoreRewards.Count || info.score < a.scoreRewards[a.rewardsTaken].score)
+            if (a.scoreRewards.Count == 0 || info.score < ScoreRewardAt(a, a.rewardsTaken).score)
             {
                 return;
             }
-            ScoreReward taken = a.scoreRewards[a.rewardsTaken++];
+            ScoreReward taken = ScoreRewardAt(a, a.rewardsTaken++);
             GiveClaimedReward(c, taken.reward);
-            ScoreReward next = a.rewardsTaken < a.scoreRewards.Count ? a.scoreRewards[a.rewardsTaken] : null;
-            info.nextReward = next != null ? next.reward : new RewardProto();
-            // With none left, the remaining score stays above zero so that no claim is offered.
-            info.nextRewardScoreLeft = next != null ? (int)(next.score - info.score) : int.MaxValue;
+            ScoreReward next = ScoreRewardAt(a, a.rewardsTaken);
+            info.nextReward = next.reward;
+            info.nextRewardScoreLeft = (int)(next.score - info.score);
             c.Send(NetDataType.S2C_EVENT_REWARD_SCORE, new EventScoreRewardProto
             {
                 rewardScore = (int)taken.score,
@@ -314,6 +376,20 @@ namespace GameServer
                 nextReward = info.nextReward,
                 nextRewardScoreLeft = info.nextRewardScoreLeft,
             });
+        }
+
+        // The i-th score reward (from 0). The client always shows a next reward (its first item) and
+        // the score still missing for it, so past the last one of scoreRewards the last one comes
+        // again, each time a further step of the last two's distance on (the stand-in's own pick).
+        private static ScoreReward ScoreRewardAt(ActivityData a, int i)
+        {
+            int last = a.scoreRewards.Count - 1;
+            if (i <= last)
+            {
+                return a.scoreRewards[i];
+            }
+            long step = a.scoreRewards[last].score - (last > 0 ? a.scoreRewards[last - 1].score : 0);
+            return new ScoreReward { score = a.scoreRewards[last].score + (i - last) * step, reward = a.scoreRewards[last].reward };
         }
     }
 }

@@ -6,7 +6,8 @@
 // battle behind it, is that a normal attack takes half the boss's health (rounded up) and a force
 // attack all of it. A finished boss gives its rewards (the account's bossReward): the attack
 // reward to a player who hit it, the find reward to its finder, the kill reward to its killer.
-// During a Raidboss event each attack's score statistic goes before the reply (the score panel).
+// During a Raidboss event each attack's score statistic (the score panel) and the event score it
+// adds (AddEventScore, Activity.cs) go before the reply.
 using System;
 using lanmetia;
 using ProjectL;
@@ -91,11 +92,11 @@ namespace GameServer
             }
             if (c.Account.eventInfo.eventType == (int)ACTIVITY_TYPE.Raidboss && c.Account.eventInfo.eventStatus == (int)ACTIVITY_STATE.StatusOn)
             {
-                c.Account.eventInfo.score += damage;
                 c.Send(NetDataType.S2C_EVENT_RAIDBOSS_ADD_SCORE_STATISTIC, new RaidbossScoreStatisticProto
                 {
                     damageScore = (int)damage, attackScore = 0, comboX = 100, totalScore = (int)damage,
                 });
+                AddEventScore(c, (int)damage);
             }
             c.Send(NetDataType.S2C_BOSS_ATTACK, result);
             c.Send(NetDataType.S2C_BOSS_NOTE, new BossNoteProto

@@ -38,19 +38,7 @@ namespace GameServer
             }
             if (request.attackType == 2)
             {
-                if (request.useItemId == 0)
-                {
-                    player.stamina = Math.Max(0, player.stamina - 10);
-                    c.Send(NetDataType.S2C_HUMAN_STAMINA_CHANGE, new StaminaChangeProto { stamina = player.stamina, lastStaminaUseTime = player.lastStaminaUseTime });
-                }
-                else if (StoreItemNum(player, request.useItemId) > 0)
-                {
-                    StoreAddItem(c, player, request.useItemId, -1);
-                }
-                else
-                {
-                    StorePay(c, player, 2, mConfigs.ItemPrices[request.useItemId]);
-                }
+                PayWithoutWait(c, player, request.useItemId);
                 daily.nextAttackTime = 0;
             }
             m.DailyStageConfig row = mConfigs.DailyStages[request.activityId][request.difficulty - 1];
@@ -71,6 +59,25 @@ namespace GameServer
             player.formations.lastUsedFormationId = request.formationId;
             mDailyAttacks[c.Account] = attack;
             c.Send(NetDataType.S2C_STAGE_DAILY_ATTACK, attack);
+        }
+
+        // What doing without a wait costs (a daily attack, the hegemony tax): 10 stamina
+        // (STAMINA_CHANGE), or with the grass chosen one of it, its price in diamonds without one.
+        private void PayWithoutWait(Connection c, EnterGameCharProto player, int itemId)
+        {
+            if (itemId == 0)
+            {
+                player.stamina = Math.Max(0, player.stamina - 10);
+                c.Send(NetDataType.S2C_HUMAN_STAMINA_CHANGE, new StaminaChangeProto { stamina = player.stamina, lastStaminaUseTime = player.lastStaminaUseTime });
+            }
+            else if (StoreItemNum(player, itemId) > 0)
+            {
+                StoreAddItem(c, player, itemId, -1);
+            }
+            else
+            {
+                StorePay(c, player, 2, mConfigs.ItemPrices[itemId]);
+            }
         }
 
         // DailyStageAttackCompleteRequestProto (the attack's activity and difficulty, the winner 0 =

@@ -4,7 +4,8 @@
 // client (BattleLogic, from the attack's seed) against the opponent's details (StateData.details);
 // the server records the winner the client reports: a won attack takes the opponent out of the
 // round and counts a win in a row; the round ends (instId 0) when no opponent is left. During a
-// Raidpvp event each attack's score statistic goes before the outcome (the client's score panel).
+// Raidpvp event each attack's score statistic (the client's score panel) and the event score it
+// adds (AddEventScore, Activity.cs) go before the outcome.
 using System;
 using lanmetia;
 using ProjectL;
@@ -93,11 +94,11 @@ namespace GameServer
             if (c.Account.eventInfo.eventType == (int)ACTIVITY_TYPE.Raidpvp && c.Account.eventInfo.eventStatus == (int)ACTIVITY_STATE.StatusOn)
             {
                 int score = winner == 0 ? opponent.score : 0;
-                c.Account.eventInfo.score += score;
                 c.Send(NetDataType.S2C_EVENT_RAIDPVP_ADD_SCORE_STATISTIC, new RaidpvpScoreStatisticProto
                 {
                     score = score, comboNum = pvp.pvpContNum, comboX = 100, groupX = 100, totalScore = score,
                 });
+                AddEventScore(c, score);
             }
             c.Send(NetDataType.S2C_PVP_ATTACK_COMPLETE, new PvPAttackCompleteResultProto
             {

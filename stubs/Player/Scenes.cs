@@ -431,7 +431,8 @@ static class Scenes
 		// The leader's three energy pips; the boss's health bar (fixed in the layout) with its
 		// three energy points; the PVP panel's three defender icons; the boss detail's
 		// seven ranking rows and its attack and finish buttons (shown by the boss's state); the
-		// horn and grass dialogs' use buttons (index 1 the small item, 2 the big one).
+		// horn and grass dialogs' use buttons (index 1 the small item, 2 the big one); the boss
+		// score panel's three bonus rows (friend or comrade, combo, MVP).
 		UIStage ui = gui.GetComponent<UIStage>();
 		Fill(ui.MI_MasterInfo, "", "MI_EnergyList*3");
 		// The map part's leader and activity boxes start disabled (their Init enables them).
@@ -441,6 +442,7 @@ static class Scenes
 		Fill(ui.BossHp, "", "EnergyParentList*3", "EnergyList*3");
 		Fill(ui.PF_PvpFight, "", "PF_HeroItemList*3");
 		Rows(ui.BD_BossDetail, "BD_RecordList", 7, 0);
+		Rows(ui.BS_BossScore, "AttackItemList", 3, 0);
 		Fill(ui.BD_BossDetail, "", "BD_ForceBtn", "BD_NormalBtn", "BD_FinishBtn: BD_FinishLabel");
 		ui.BD_BossDetail.BD_ForceBtn.AddComponent<S_BD_ForceBtnScript>();
 		ui.BD_BossDetail.BD_NormalBtn.AddComponent<S_BD_NormalBtnScript>();
