@@ -69,7 +69,7 @@ public class ActivityTests
         account.activity.scoreRewards.RemoveAt(1);
         Game.Run("click M_AI_GetRewardBtnScript");
         Assert.True(Game.WaitFor(() => GameData.instance.PlayerInfo.Gold == 128000));
-        Assert.Contains("RA_Title: Score reward for reaching 1000 points", Game.Screen());
+        Assert.True(Game.WaitFor(() => Game.Screen().Contains("RA_Title: Score reward for reaching 1000 points")));
         Assert.Equal(500, GameData.instance.EventBriefInfo.NextRewardScoreLeft);
         Assert.Equal(3000, GameData.instance.EventBriefInfo.NextReward.Items[0].Num);
         Assert.Equal(1, account.activity.rewardsTaken);

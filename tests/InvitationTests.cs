@@ -50,8 +50,8 @@ public class InvitationTests
         Game.Run("set UIMain.SI_InputLabel.text 20001");
         Game.Run("click M_SI_AddRefereeBtnScript");
         Assert.True(Game.WaitFor(() => GameData.instance.PlayerInfo.Gold == 127000));
+        Assert.True(Game.WaitFor(() => Game.Screen().Contains("RA_Num: ×2000")));
         Assert.Equal(6, GameData.instance.PlayerInfo.Items.Items.Find(i => i.ItemID == 1).Num);
-        Assert.Contains("RA_Num: ×2000", Game.Screen());
         Assert.Equal("Aria", Server("invite").invitation.refereeName);
         Game.Run("click M_RA_CloseBtnScript");
         Assert.True(Game.WaitFor(() => Game.Screen().Contains("RA_Num: ×1")));

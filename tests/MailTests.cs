@@ -32,8 +32,8 @@ public class MailTests
         Assert.Equal(0, GameData.instance.MailNumInfo.UnreadSystemMailNum);
         Game.Run("click M_SMR_GetRewardBtnScript");
         Assert.True(Game.WaitFor(() => GameData.instance.PlayerInfo.Gold == 130000));
+        Assert.True(Game.WaitFor(() => Game.Screen().Contains("RA_Title: Mail reward")));
         Assert.Equal(7, GameData.instance.PlayerInfo.Items.Items.Find(i => i.ItemID == 1).Num);
-        Assert.Contains("RA_Title: Mail reward", Game.Screen());
 
         // Back in the list, the read and the rewarded mails go at once.
         Game.Run("click M_SMR_BackBtnScript");
