@@ -52,8 +52,8 @@ public class BossTests
         Account.eventInfo = new lanmetia.EventBriefInfoProto { eventName = "World boss", eventType = (int)ACTIVITY_TYPE.Raidboss, eventStatus = (int)ACTIVITY_STATE.StatusOn, scoreX = 2 };
         Game.Run("click S_BD_NormalBtnScript");
         Assert.True(Game.WaitFor(() => Account.boss.myBoss.curHP == 1140 && Account.player.energy == 2));
-        Account.eventInfo = new lanmetia.EventBriefInfoProto { eventName = "", eventStatus = 3 };
         Assert.True(Game.WaitFor(() => UIStage.instance.Fight_Part.activeSelf, 30));
+        Account.eventInfo = new lanmetia.EventBriefInfoProto { eventName = "", eventStatus = 3 };
         Assert.True(Game.WaitFor(() => UIStage.instance.BossScore.gameObject.activeSelf, 90));
         Assert.Contains("BS_BossScore/HurtScore: ", Game.Screen());
         Assert.Equal(2280, GameData.instance.EventBriefInfo.Score);

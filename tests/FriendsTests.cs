@@ -40,7 +40,7 @@ public class FriendsTests
         Assert.Contains("SP_FriendMessage(Clone)/PlayerName: Celes", Game.Screen());
         Game.Run("click M_SFM_AcceptReqBtnScript 1");
         Assert.True(Game.WaitFor(() => ui.SFM_FriendMessageNumLabel.text == "1/100"));
-        Assert.Contains(GameData.instance.RelationInfo.friends.players, p => p.Name == "Celes");
+        Assert.True(Game.WaitFor(() => GameData.instance.RelationInfo.friends.players.Exists(p => p.Name == "Celes")));
         Assert.Equal(new[] { 20001, 20002, 20003 }, Server("social").friends);
 
         // A request to Fenn by name, from the add screen, which recommends the players not yet friends.

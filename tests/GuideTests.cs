@@ -22,7 +22,7 @@ public class GuideTests
         Game.ToStartScreen("guide");
         Game.LogIn("guide");
         Assert.True(Game.WaitFor(() => Shown("UIStory"), 2));
-        Assert.Contains(1, done);
+        Assert.True(Game.WaitFor(() => done.Contains(1)));
         Assert.Contains("LeftText: Welcome, leader. The land needs you.", Game.Screen());
         Game.Run("click UIStory");
         Assert.Contains("RightText: Where do I begin?", Game.Screen());

@@ -111,11 +111,11 @@ public class HeroesTests
         Game.Run("click M_HF_ConfirmBtnScript");
         Game.Run("click M_GC_ConfirmBtnScript");
         Assert.True(Game.WaitFor(() => Card(6) == null, 3));
+        Assert.True(Game.WaitFor(() => Game.Screen().Contains("RA_Num: ×100"), 3));
         Assert.Equal(124100, GameData.instance.PlayerInfo.Gold);
         Assert.Null(ServerCard("heroes", 6));
         Assert.Equal(0, Icon<M_HF_HeroIconScript>(s => s.instanceID, 6));
         screen = Game.Screen();
-        Assert.Contains("RA_Num: ×100", screen);
         Assert.Contains("MI_GoldLabel: 124100", screen);
         Game.Run("click M_RA_CloseBtnScript");
         Back("M_HF_BackBtnScript", ui.HF_LeftPart);

@@ -29,7 +29,7 @@ public class MailTests
         Game.Run("click M_SM_MailBtnScript 1");
         Assert.True(Game.WaitFor(() => ui.SMR_RightPart.gameObject.activeSelf));
         Assert.Contains("SMR_TitleLabel: Welcome", Game.Screen());
-        Assert.Equal(0, GameData.instance.MailNumInfo.UnreadSystemMailNum);
+        Assert.True(Game.WaitFor(() => GameData.instance.MailNumInfo.UnreadSystemMailNum == 0));
         Game.Run("click M_SMR_GetRewardBtnScript");
         Assert.True(Game.WaitFor(() => GameData.instance.PlayerInfo.Gold == 130000));
         Assert.True(Game.WaitFor(() => Game.Screen().Contains("RA_Title: Mail reward")));

@@ -71,8 +71,8 @@ public class MarketTests
         OpenOthersStall("Aria", "Aria's stall1");
         Game.Run("click M_StallAO_AcceptBtnScript");
         Assert.True(Game.WaitFor(() => player.Diamond == 50));
+        Assert.True(Game.WaitFor(() => !Game.Screen().Contains("Aria's stall1")));
         Assert.Contains(player.Cards.Cards, c => c.ItemID == 5601);
-        Assert.DoesNotContain("Aria's stall1", Game.Screen());
         Assert.DoesNotContain(GameServer.Program.State.Data.market[0].stalls, s => s.orderId == 30001);
 
         // Taken down, the stall gives Athena back.

@@ -9,13 +9,13 @@ public class RechargeTests
 
 	static GameServer.Account Account(string name) => GameServer.Program.State.FindAccount(name);
 
-	// The channel calls made while `run` runs, as "Method(args)".
-	static List<string> ChannelCalls(System.Action run)
+	// The channel calls made while `run` runs, as "Method(args)"; `run` sees them as they come.
+	static List<string> ChannelCalls(System.Action<List<string>> run)
 	{
 		List<string> calls = new List<string>();
 		var channel = Engine.JavaCall;
 		Engine.JavaCall = (c, m, a) => { calls.Add(m + "(" + string.Join(", ", a) + ")"); return channel(c, m, a); };
-		try { run(); }
+		try { run(calls); }
 		finally { Engine.JavaCall = channel; }
 		return calls;
 	}
@@ -49,7 +49,7 @@ public class RechargeTests
 	{
 		Game.LogInFresh("recharge");
 		OpenChargePanel();
-		List<string> calls = ChannelCalls(() => Game.Run("click M_ChargePanelBuyBtnScript 2"));
+		List<string> calls = ChannelCalls(_ => Game.Run("click M_ChargePanelBuyBtnScript 2"));
 		Game.Run("wait 0.5");
 		Assert.Contains("PurchaseGood(2, 2|" + Player.ID + ")", calls);
 		Assert.DoesNotContain(calls, c => c.StartsWith("ConsumeGood"));
@@ -66,10 +66,11 @@ public class RechargeTests
 		Game.LogInFresh("recharge2");
 		OpenChargePanel();
 		Pay("diamond_60", "GPA.0001");
-		List<string> calls = ChannelCalls(() =>
+		List<string> calls = ChannelCalls(made =>
 		{
 			Game.Run("click M_ChargePanelBuyBtnScript 1");
 			Assert.True(Game.WaitFor(() => Player.Diamond == 140), "credited");
+			Assert.True(Game.WaitFor(() => made.Contains("ConsumeGood(1)")), "consumed");
 		});
 		Assert.Equal(50, Player.totalRecharge);
 		Assert.Contains("ConsumeGood(1)", calls);

@@ -116,7 +116,7 @@ public class StageTests
         // (after a first "no") leaves the stage.
         Game.Run("click S_BRE_OKBtnScript");
         Assert.True(Game.WaitFor(() => GameData.instance.GetItemNum(ITEM_ID.Revive) == 0));
-        Assert.All(Brief.curHps.values, hp => Assert.Equal(-1, hp.value));
+        Assert.True(Game.WaitFor(() => Brief.curHps.values.All(hp => hp.value == -1)));
         // The enemies fight on with the health they were left with: this time the line-up wins.
         Assert.True(Game.WaitFor(() => Brief.currentBlockIndex == 2, 90));
         Assert.True(Game.WaitFor(() => UIStage.instance.Normal_Part.activeSelf, 30));

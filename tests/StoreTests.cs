@@ -121,7 +121,7 @@ public class StoreTests
 
 		Game.Run("click M_SecretShopRefreshBtnScript");
 		Assert.True(Game.WaitFor(() => Player.Diamond == 70), "refreshed");
-		Assert.All(UIMain.instance.theSecretShopPanel.secretShopItems, g => Assert.False(g.soldOutMark.activeSelf));
+		Assert.True(Game.WaitFor(() => UIMain.instance.theSecretShopPanel.secretShopItems.All(g => !g.soldOutMark.activeSelf)), "new goods");
 
 		// The exchange: attacking during the wait, the Big Grass chosen but none held, the diamond
 		// panel buys one (50 diamonds) and its use pays for the attack.

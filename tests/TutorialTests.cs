@@ -35,7 +35,7 @@ public class TutorialTests
         // Guide 1: its story, reported to the server as it starts, then the explore button.
         Assert.True(Game.WaitFor(() => Shown("UIStory")));
         Assert.Contains("GameStory(Clone)/LeftText: Welcome, leader. The land needs you.", Game.Screen());
-        Assert.Contains(1, GameServer.Program.State.FindAccount(account).player.guide.values);
+        Assert.True(Game.WaitFor(() => GameServer.Program.State.FindAccount(account).player.guide.values.Contains(1)));
         for (int i = 0; i < 3; i++) Game.Run("click UIStory");
         Assert.True(Game.WaitFor(() => Shown("Guide_1"), 2));
         // A tap beside the guided button lands on the guide's collider: nothing moves on.
@@ -54,7 +54,7 @@ public class TutorialTests
         Assert.True(Game.WaitFor(() => SceneMain.instance.SceneType == SCENE_TYPE.StageScene && Shown("Guide_4"), 30));
         Game.Run("click Guide_4");
         Assert.False(GuideManager.instance.IsInGuide());
-        Assert.Contains(2, GameServer.Program.State.FindAccount(account).player.guide.values);
+        Assert.True(Game.WaitFor(() => GameServer.Program.State.FindAccount(account).player.guide.values.Contains(2)));
 
         // On the next start the finished guide does not come again.
         Game.ToStartScreen(account);
