@@ -80,7 +80,7 @@ public class InvitationTests
     }
 
     [Fact]
-    public void AGuestIsAskedToBindBeforeAShareOrAPurchaseAndAFacebookShareIsRewarded()
+    public void AGuestIsAskedToBindBeforeAShareOrAPurchaseAndAFacebookShareShowsTheShareShortcut()
     {
         // A guest's share asks to bind first and reaches nobody.
         LogInAs("invite-guest", "0");
@@ -99,13 +99,21 @@ public class InvitationTests
         Game.Run("click M_ChargePanelBuyBtnScript");
         Assert.False(UIMain.instance.GameConfirm.activeSelf);
 
-        // A Facebook user shares: the channel reports it, and the first share's 20 diamonds show
-        // as an invitation reward.
+        // A Facebook user shares: the channel reports it and nothing is credited; from the next
+        // login on, the main screen's share shortcut shows and opens the invitation screen.
         LogInAs("invite-share", "2");
+        Assert.False(UIMain.instance.MP_Etc_FBShareBtnRoot.activeSelf);
         OpenInvitation();
         Game.Run("click M_SI_FaceBookBtnScript");
-        Assert.True(Game.WaitFor(() => GameData.instance.PlayerInfo.Diamond == 100));
-        Assert.True(Server("invite-share").fbShared);
-        Assert.True(Game.WaitFor(() => Game.Screen().Contains("RA_Num: ×20")));
+        Assert.True(Game.WaitFor(() => Server("invite-share").fbShared));
+        Game.Run("wait 0.3");
+        Assert.Equal(80, GameData.instance.PlayerInfo.Diamond);
+        Game.ToStartScreen("invite-share");
+        LogInAs("invite-share", "2");
+        Assert.True(UIMain.instance.MP_Etc_FBShareBtnRoot.activeSelf);
+        if (Game.Screen().Contains("OPN_NameLabel")) Game.Run("click M_OPN_CloseBtnScript");
+        Game.Run("wait 0.5");
+        Game.Run("click M_MP_FBShareButtonScript");
+        Assert.True(Game.WaitFor(() => UIMain.instance.SI_RightPart.gameObject.activeSelf));
     }
 }

@@ -1,7 +1,7 @@
 // Stand-in for the game server's invitations: the account's referee and invitation reward series
 // (Account.invitation), setting a referee by id (which gives StateData.refereeReward), taking a
-// series' reward, and the share that the channel reports (its first gives StateData.shareReward).
-// Result codes are the ones UIMain.Invitation_Set_Referee tells apart.
+// series' reward, and the share that the channel reports. Result codes are the ones
+// UIMain.Invitation_Set_Referee tells apart.
 using lanmetia;
 using ProjectL;
 
@@ -82,19 +82,11 @@ namespace GameServer
             c.Send(NetDataType.S2C_INVITATION_REWARD, reward);
         }
 
-        // Sent when the channel reports a share: recorded; the first share's reward
-        // (StateData.shareReward) is given, INVITATION_REWARD; a later share is not answered.
+        // Sent when the channel reports a share: recorded; no answer.
         [Request(ProtoID.C2S_INVITATION_FB_SHARE)]
         private void InvitationFbShare(Connection c, ProtoMessage msg)
         {
-            bool first = !c.Account.fbShared;
             c.Account.fbShared = true;
-            Program.Log("share" + (first ? "" : " again: no reward"));
-            if (first)
-            {
-                GiveClaimedReward(c, mState.Data.shareReward);
-                c.Send(NetDataType.S2C_INVITATION_REWARD, mState.Data.shareReward);
-            }
         }
     }
 }
