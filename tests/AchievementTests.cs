@@ -128,6 +128,25 @@ public class AchievementTests
         Game.Run("click M_OPS_CloseBtnScript");
         Assert.True(MusicManager.instance.BG_Audio.mute);
         Assert.Equal(1f, NGUITools.soundVolume);
+
+        // Before the season's first week runs, the season's row opens its rank list, whose faces
+        // open the players' details.
+        lanmetia.NoticeProto firstWeek = state.Data.seasonNotice.eventNotices[0];
+        firstWeek.status = 1;
+        try
+        {
+            Game.Run("wait 0.5");
+            Game.Run("click M_FO_SeasonBtnScript");
+            Assert.True(Game.WaitFor(() => Game.Screen().Contains("OPN_NameLabel: Season 1")));
+            Game.Run("click M_OPN_ItemPanelScript 1");
+            Assert.True(Game.WaitFor(() => Game.Screen().Contains("AR_SeasonRankItem(Clone)/AR_NameLabel: Dario")));
+            Game.Run("click M_AR_SeasonFaceBtnScript 2");
+            Assert.True(Game.WaitFor(() => Game.Screen().Contains("otherPlayerDetailPanel/nameLabel: Dario")));
+        }
+        finally
+        {
+            firstWeek.status = 2;
+        }
     }
 
     // A line-up of six awakened level-45 heroes (above 5000 battle power): the main screen sends the

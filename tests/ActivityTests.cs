@@ -49,6 +49,15 @@ public class ActivityTests
         Assert.Contains("AR_NameLabel: Aria", Game.Screen());
         Game.Run("click M_AR_RankBtnScript 3");
         Assert.True(Game.WaitFor(() => Game.Screen().Contains("AR_ScoreValueLabel: 2-4")));
+        // A row's face opens that player's details: Fenn, whose details the data file does not
+        // hold, leads with his icon's hero, within its level cap.
+        Game.Run("click M_AR_FaceBtnScript 2");
+        Assert.True(Game.WaitFor(() => ui.otherPlayerDetailPanel.gameObject.activeSelf));
+        Assert.Contains("otherPlayerDetailPanel/nameLabel: Fenn", Game.Screen());
+        Game.Run("click UIHeroIconRoot 1");
+        Assert.Contains("HD_LevelLabel: 10/10", Game.Screen());
+        Game.Run("click M_HD_CloseBtnScript");
+        Game.Run("click M_OPD_CloseBtnScript");
 
         // Into the event: its three stages at Normal 1; one step down is Easy 1, on the server too.
         Game.Run("click M_AR_GoBtnScript");
@@ -94,7 +103,7 @@ public class ActivityTests
     }
 
     [Fact]
-    public void ATreasureRefreshTakesAHornAndIsRefusedWithoutOne()
+    public void ATreasureRefreshTakesATreasureMapAndIsRefusedWithoutOne()
     {
         GameServer.Account account = LogInWithEvent("activity-treasure", ACTIVITY_TYPE.Treasure, 1);
         OpenActivityAndGo(() => Game.Screen().Contains("stageOptionItems0/stageNameLabel: Plains: Gold Vault"));
@@ -102,7 +111,7 @@ public class ActivityTests
         Assert.True(Game.WaitFor(() => Game.Screen().Contains("stageOptionItems0/stageNameLabel: Plains: Siege Field")));
         Assert.Equal(0, account.player.items.items.Find(i => i.id == 15).num);
         Game.Run("click M_AT_RefreshBtnScript");
-        Assert.Contains("GA_MessageLabel: You have no horn.", Game.Screen());
+        Assert.Contains("GA_MessageLabel: You have no Treasure Map.", Game.Screen());
         Assert.Equal(2004, account.activity.treasure.stageList[0].stageId);
         Game.Run("click M_GA_ConfirmBtnScript");
     }

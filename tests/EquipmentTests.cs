@@ -111,6 +111,12 @@ public class EquipmentTests
         Assert.Equal(12, Weapon(2).LV);
         Assert.Equal(gold - 6600, GameServer.Program.State.FindAccount("equipment").player.gold);
         CloseTrain();
+
+        // The Traveller's Robe has one ability: the Flame Rod's second row is hidden with its texts.
+        OpenTrain(1001);
+        Assert.Contains("ET_Ability0/ET_AbilityValue0: +10", Game.Screen());
+        Assert.DoesNotContain("ET_AbilityValue1", Game.Screen());
+        CloseTrain();
     }
 
     [Fact]

@@ -1,9 +1,10 @@
-// Stand-in for the game server's achievement, vitality, season-notice, daily sign-in and coupon
-// requests: each answers from the account's data in the state (PlayerState.json: achievements =
-// AchievementProto, vitality = VitalityProto, usedCoupons; the state's coupons and seasonNotice =
-// SeasonNoticeProto) and keeps what a claim changes. A reward given is added to the player and
-// pushed as the client's change messages (gold, crystal, diamond, item counts). Announcements: the
-// operator's notices and scrolling broadcasts, pushed to the characters in the game.
+// Stand-in for the game server's achievement, vitality, season notice and rank, daily sign-in and
+// coupon requests: each answers from the account's data in the state (PlayerState.json:
+// achievements = AchievementProto, vitality = VitalityProto, usedCoupons; the state's coupons,
+// seasonNotice = SeasonNoticeProto and seasonRanks) and keeps what a claim changes. A reward given
+// is added to the player and pushed as the client's change messages (gold, crystal, diamond, item
+// counts). Announcements: the operator's notices and scrolling broadcasts, pushed to the
+// characters in the game.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -123,6 +124,15 @@ namespace GameServer
         private void SeasonNotice(Connection c, ProtoMessage msg)
         {
             c.Send(NetDataType.S2C_SEASON_SEASON_NOTICE, mState.Data.seasonNotice ?? new SeasonNoticeProto { seasonNotice = new NoticeProto { id = -1 } });
+        }
+
+        // Empty request -> SEASON_RANK_LIST, the season's top list.
+        [Request(ProtoID.C2S_SEASON_GET_SEASON_RANK_TOP)]
+        private void SeasonRankTop(Connection c, ProtoMessage msg)
+        {
+            RankListProto list = new RankListProto();
+            list.list.AddRange(mState.Data.seasonRanks);
+            c.Send(NetDataType.S2C_SEASON_RANK_LIST, list);
         }
 
         // Empty request -> CONTSIGN_SIGN with the next day's reward (given), then CONTSIGN with the

@@ -112,8 +112,8 @@ namespace GameServer
         // IntValueProto player id -> OTHER_PLAYER_DETAIL: the player's row of StateData.details, else
         // built as the rows are (the line-up's cards, the eight equipment slots, no added values):
         // another account's character with its last line-up and its equipment; one of the others
-        // with its icon's hero at its level and what a new character wears. An unknown id is not
-        // answered.
+        // with its icon's hero at its level (within that hero's level cap) and what a new character
+        // wears. An unknown id is not answered.
         [Request(ProtoID.C2S_SOCIAL_PLAYERINFO_FULL)]
         private void PlayerInfoFull(Connection c, ProtoMessage msg)
         {
@@ -127,7 +127,8 @@ namespace GameServer
                 EnterGameCharProto player = account != null ? account.player : mState.Data.newPlayer;
                 if (account == null)
                 {
-                    detail.defenceCards.Add(new PvPCardInfoProto { id = brief.icon, level = brief.level });
+                    int cap = mConfigs.HeroStars[mConfigs.Heroes[brief.icon].Star].Limit;
+                    detail.defenceCards.Add(new PvPCardInfoProto { id = brief.icon, level = Math.Min(brief.level, cap) });
                 }
                 else
                 {

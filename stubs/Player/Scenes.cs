@@ -47,6 +47,17 @@ static class Scenes
 		// The hero list icons, which their own tween moves when the list is sorted again.
 		Engine.RegisterPrefab(GameDefine.UIPrefabPath + "HS_HeroIcon", () => HeroIcon<M_HS_HeroIconScript>("HS_HeroIcon"));
 		Engine.RegisterPrefab(GameDefine.UIPrefabPath + "HF_HeroIcon", () => HeroIcon<M_HF_HeroIconScript>("HF_HeroIcon"));
+		// The rank lists' rows, each with its face button, which opens that row's player.
+		Engine.RegisterPrefab(GameDefine.UIPrefabPath + "AR_RankItem", () => RankItem<M_AR_RankItemScript, M_AR_FaceBtnScript>("AR_RankItem"));
+		Engine.RegisterPrefab(GameDefine.UIPrefabPath + "AR_SeasonRankItem", () => RankItem<M_AR_SeasonRankItemScript, M_AR_SeasonFaceBtnScript>("AR_SeasonRankItem"));
+	}
+
+	static GameObject RankItem<TRow, TFace>(string name) where TRow : Component where TFace : Component
+	{
+		GameObject row = new GameObject(name);
+		Make("AR_FaceBtn", typeof(TFace), row.transform, out object face);
+		typeof(TFace).GetField("relatedRankItem").SetValue(face, row.AddComponent<TRow>());
+		return row;
 	}
 
 	static GameObject ClipHolder(string name)
@@ -191,10 +202,19 @@ static class Scenes
 			label.gameObject.AddComponent<Animation>();
 			label.gameObject.AddComponent<UISelfControlAttributeUp>();
 		}
-		// The equipment detail's labels and its twelve ability rows.
-		Fill(ui.EquipDetail.AddComponent<M_ED_PanelScript>(), "", "ED_NameLabel", "ED_LevelLabel", "ED_AgiLabel", "ED_AtkLabel", "ED_ComLabel",
+		// The equipment detail's labels and its twelve ability rows; each row (of the train screen
+		// and of the detail) holds its desc, level, value and icon, which hide with it.
+		M_ED_PanelScript detail = ui.EquipDetail.AddComponent<M_ED_PanelScript>();
+		Fill(detail, "", "ED_NameLabel", "ED_LevelLabel", "ED_AgiLabel", "ED_AtkLabel", "ED_ComLabel",
 			"ED_DefLabel", "ED_LuckLabel", "ED_MigLabel", "ED_DescLabel", "ED_Ability*12", "ED_AbilityDesc*12", "ED_AbilityLevel*12",
 			"ED_AbilityValue*12", "ED_AbilityIcon*12");
+		for (int i = 0; i < 12; i++)
+		{
+			foreach (Component part in new Component[] { ui.ET_AbilityDesc[i], ui.ET_AbilityLevel[i], ui.ET_AbilityValue[i], ui.ET_AbilityIcon[i] })
+				part.transform.parent = ui.ET_Ability[i].transform;
+			foreach (Component part in new Component[] { detail.ED_AbilityDesc[i], detail.ED_AbilityLevel[i], detail.ED_AbilityValue[i], detail.ED_AbilityIcon[i] })
+				part.transform.parent = detail.ED_Ability[i].transform;
+		}
 		// The mail list, read and write screens, hidden until opened, with their labels and the
 		// list's and rewards' parents.
 		Fill(ui, "", "-SM_RightPart: SM_MailListParent SM_MailNumLabel SM_SystemMailAlert SM_UserMailAlert",
