@@ -408,8 +408,8 @@ public class Actor : MonoBehaviour {
 						Machine.InstructState(SB_TYPE.Stun_Type);
 						break;
 					// Dying clears every continuous buff effect, the taunt seat and the energy
-					// effect, and marks the hero not alive. Revive in DisposeHeroBehivour does not
-					// set mIsAlive back to true.
+					// effect, and marks the hero not alive. Revive in DisposeHeroBehivour sets
+					// mIsAlive back to true.
 					case HERO_STATE_TYPE.Die:
 						Machine.InstructState(SB_TYPE.Die_Type);
 						UI_SendHeroDie(mSet, mCamp);
@@ -482,6 +482,7 @@ public class Actor : MonoBehaviour {
 		}
 		if(behivourType == HERO_BEHIVOUR_TYPE.Revive)
 		{
+			mIsAlive = true;
 			UI_SendHeroRevive(mSet, mCamp);
 		}
 	}
