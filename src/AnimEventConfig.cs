@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using m;
 using UnityEngine;
 
@@ -187,7 +188,7 @@ public class AnimEventConfig : ProtoBase
 				});
 				if (array2.Length == 2)
 				{
-					float num = float.Parse(array2[0]);
+					float num = float.Parse(array2[0], CultureInfo.InvariantCulture);
 					int event_ID = int.Parse(array2[1]);
 					// Using Count as the index keeps indexes contiguous even after skipped
 					// segments.
@@ -243,7 +244,7 @@ public class AnimEventConfig : ProtoBase
 				});
 				if (array2.Length == 2)
 				{
-					float num = float.Parse(array2[0]);
+					float num = float.Parse(array2[0], CultureInfo.InvariantCulture);
 					int event_ID = int.Parse(array2[1]);
 					this.EventList.Add(new ANIM_EVENT(this.EventList.Count, num, event_ID));
 				}
