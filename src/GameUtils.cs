@@ -67,6 +67,7 @@ public class GameSysInfo
         PlatformInit();
         ScreenInit();
         ScreenPosInit();
+        DeviceUniqueInit();
     }
 
     #region 系统
