@@ -146,6 +146,7 @@ public class M_PopUpHeroDetailPanel : MonoBehaviour
         // Three trade states: a lock end already in the past means tradable (green); long.MaxValue
         // means never tradable (red); anything else means a wait (yellow) with the remaining time.
         // The past check comes first, so long.MaxValue only reaches the second branch.
+        HD_Trade.gameObject.SetActive(true);
         if (card.LockEndTime < GameTimeManager.instance.Local_MS)
         {
             HD_Trade.spriteName = "TradeGreen";
@@ -264,7 +265,7 @@ public class M_PopUpHeroDetailPanel : MonoBehaviour
         }
 
         // There is no owned card, so the whole trade indicator is hidden, including its sprite.
-        // The card overload never re-enables HD_Trade itself.
+        // The card overload re-enables HD_Trade itself.
         HD_Trade.gameObject.SetActive(false);
         HD_TradeYesLabel.gameObject.SetActive(false);
         HD_TradeNoLabel.gameObject.SetActive(false);
