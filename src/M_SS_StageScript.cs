@@ -633,8 +633,8 @@ public class M_SS_StageScript : MonoBehaviour
 
     void SetBarTips(int curX)
     {
-        // Shows the target count, e.g. end 62 of 8 explores shows 4.96, not the animated value.
-        List<string> paramList = new List<string>() { (mEndX * smallStageExploreNumCache / 100f).ToString(), smallStageExploreNumCache.ToString() };
+        // Shows the animated value as a whole count, e.g. 62 of 8 explores shows 5.
+        List<string> paramList = new List<string>() { Mathf.RoundToInt(curX * smallStageExploreNumCache / 100f).ToString(), smallStageExploreNumCache.ToString() };
         SS_BarTips.text = ScriptConfig.GetText(459, paramList);
     }
 
