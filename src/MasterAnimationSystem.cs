@@ -86,7 +86,7 @@ public class MasterAnimationSystem
         Anim.AddClip(animClip, SHOW_IDLE_ANIM);
         animClip = animList[animConfig.Skill1];
         Anim.AddClip(animClip, SKILL1_ANIM);
-        animClip = animList[animConfig.ShowIdle];
+        animClip = animList[animConfig.Skill2];
         Anim.AddClip(animClip, SKILL2_ANIM);
         animClip = animList[animConfig.Skill3];
         Anim.AddClip(animClip, SKILL3_ANIM);
