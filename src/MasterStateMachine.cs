@@ -206,8 +206,8 @@ public class MasterStateMachine : MonoBehaviour
         switch (fixedname)
         {
             case "Fx-Top": parent = mActor.mFxTop; break;
-            case "Fx-Mid": parent = mActor.mFxTop; break;
-            case "Fx-Feet": parent = mActor.mFxTop; break;
+            case "Fx-Mid": parent = mActor.mFxMid; break;
+            case "Fx-Feet": parent = mActor.mFxFeet; break;
             case "": parent = mActor.Self_Tf; break;
             default: parent = HelperTools.FindChildTransform(Self_TF, fixedname); break;
         }
