@@ -133,6 +133,9 @@ public class S_BB_HurtValueScript : MonoBehaviour
 			this.isSprite = true;
 			this.BB_HurtValue.text = string.Empty;
 			this.BB_Tips.gameObject.SetActive(true);
+			Color tipsColor = this.BB_Tips.color;
+			tipsColor.a = 1f;
+			this.BB_Tips.color = tipsColor;
 			string text = string.Empty;
 			if (this.mShowTips == 2)
 			{
