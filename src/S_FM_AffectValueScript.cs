@@ -52,7 +52,7 @@ public class S_FM_AffectValueScript : MonoBehaviour
         }
         else {
             mShowColor = mIsSkill ? Color.yellow : Color.white;
-            AffectValue.text = Mathf.Abs(mAffectValue).ToString();
+            AffectValue.text = System.Math.Abs(mAffectValue).ToString();
         }
         AffectValue.color = mShowColor;
 
