@@ -373,9 +373,11 @@ public class SimulatorManager : MonoBehaviour
             System.IO.Stream fs = System.IO.File.OpenRead(url);
             data = ProtoBuf.Serializer.Deserialize<ALL_BATTLE_DATA>(fs);
             // protobuf-net leaves an empty repeated field null, so the lists are made non-null
-            // before C_MASTER_DATA iterates them. The hero lists get no such guard.
+            // before C_MASTER_DATA and SimulatorInit iterate them.
             if (data.CampAMaster.EquipList == null) data.CampAMaster.EquipList = new List<D_EQUIP_DATA>();
             if (data.CampBMaster.EquipList == null) data.CampBMaster.EquipList = new List<D_EQUIP_DATA>();
+            if (data.CampAHeroList == null) data.CampAHeroList = new List<D_HERO_DATA>();
+            if (data.CampBHeroList == null) data.CampBHeroList = new List<D_HERO_DATA>();
             fs.Dispose();
             fs.Close();
         }
