@@ -762,9 +762,12 @@ public partial class UIMain : MonoBehaviour
             // Clearing everything depends on the server reporting success; on failure the local
             // list is left as it was.
             mRelationInfo.beFriendRequests.players.Clear();
-            // Only the item parent is destroyed; it is rebuilt the next time the message panel
-            // opens.
-            UnityEngine.Object.Destroy(SFM_FriendMessageItemParent);
+            // Only the request items are destroyed; the item parent stays for requests that
+            // arrive while the message panel is open.
+            for (int i = 0; i < SFM_FriendMessageList.Count; i++)
+            {
+                UnityEngine.Object.Destroy(SFM_FriendMessageList[i].go);
+            }
             SFM_FriendMessageList.Clear();
             SFM_FriendMessageNumLabel.text = "0" + "/" + 100;
             UpdateAlertFriendApply();
