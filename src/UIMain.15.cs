@@ -604,13 +604,14 @@ public partial class UIMain : UnityEngine.MonoBehaviour
             item.ComradeMessageInfo = message;
             item.go = HelperTools.NewUI("SP_ComradeMessage");
             item.go.transform.parent = SCM_ComradeMessageItemParent.transform;
-            item.go.transform.localPosition = new UnityEngine.Vector3(-360 + 280 * num, -225, 0);
+            float pos_x = GameSysInfo.ScreenLeftPos.x + 20 + 140;
+            item.go.transform.localPosition = new UnityEngine.Vector3(pos_x + 280 * num, 0, 0);
             item.script = item.go.GetComponent<M_SCM_ComradeMessageBtnScript>() as M_SCM_ComradeMessageBtnScript;
             item.script.Init(message);
             SCM_ComradeMessageList.Add(item);
 
             int count = mRelationInfo.beComradeRequests.players.Count;
-            SCM_ParentCollider.center = new UnityEngine.Vector3(-360 + count * 140, -225, 0);
+            SCM_ParentCollider.center = new UnityEngine.Vector3(pos_x + (count - 1) * 140, 0, 0);
             SCM_ParentCollider.size = new UnityEngine.Vector3(count * 280, 330, 0);
 
             SCM_ComradeMessageNumLabel.text = mRelationInfo.beComradeRequests.players.Count + "/" + 100;
@@ -633,6 +634,10 @@ public partial class UIMain : UnityEngine.MonoBehaviour
             Destroy(SCM_ComradeMessageItemParent);
             SCM_ComradeMessageList.Clear();
             SCM_ComradeMessageNumLabel.text = "0" + "/" + 100;
+            if (SC_State == SC_STATE.ComradeMessageView)
+            {
+                SCM_PanelInit();
+            }
 
             UpdateAlertComradeApply();
         }
