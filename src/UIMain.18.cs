@@ -488,14 +488,12 @@ public partial class UIMain : MonoBehaviour
         ExitFriendDetailPanel();
         if (FD_Type == FD_TYPE.Friend)
         {
-            ExitFriendDetailPanel();
             ExitSocialFriendPanel();
             SMW_Open_Reason = SMW_OPEN_REASON.FriendDetailView;
             EnterFuncUIPanel(UI_FUNC_STATE.SocialMailWriteState);
         }
         else if(FD_Type == FD_TYPE.Comrade)
         {
-            ExitFriendDetailPanel();
             ExitSocialComradePanel();
             SMW_Open_Reason = SMW_OPEN_REASON.FriendDetailView;
             EnterFuncUIPanel(UI_FUNC_STATE.SocialMailWriteState);
