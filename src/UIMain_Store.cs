@@ -177,10 +177,11 @@ public partial class UIMain : MonoBehaviour
     //打开摊位面板 打开原因：（新）
     private void StallDetail_OpenPanel()
     {
-        // This overload only refreshes and pushes no return action. It is used when coming back
+        // This overload only refreshes and pushes the return action again. It is used when coming back
         // from hero selection after the panel was already set up.
         StallDetail.SetActive(true);
         StallDetail_PanelRefresh();
+        instance.PushFirstOfAllReturnBtnAction(StallDetail_ClosePanel);
     }
     //打开摊位面板 打开原因：（已有） 需要/提供双方面板皆可出现 按状态显示
     private void StallDetail_OpenPanel(STALL_ITEM_TYPE type)
