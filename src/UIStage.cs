@@ -4192,6 +4192,7 @@ public class UIStage: MonoBehaviour
 	
 	private		void	BRE_PanelInit()
 	{
+		BRE_ItemNum = 0;
 		for(int i = 0; i < mPlayerInfo.Items.Items.Count; ++i)
 		{
 			C_Item item = mPlayerInfo.Items.Items[i];
