@@ -94,12 +94,12 @@ public class UITutorialATP : MonoBehaviour
         float shortestTime = 1.0f;
         for (int indexInList = 0; indexInList < campAInfoListCache.Count; indexInList++)
         {
-            float timeToReachEnd = (highestDex - campAInfoListCache[indexInList].recentProgress) / highestDex * ATP_REACHEND_TIME;
+            float timeToReachEnd = (highestDex - campAInfoListCache[indexInList].recentProgress) / campAInfoListCache[indexInList].dex * ATP_REACHEND_TIME;
             shortestTime = Mathf.Min(shortestTime, timeToReachEnd);
         }
         for (int indexInList = 0; indexInList < campBInfoListCache.Count; indexInList++)
         {
-            float timeToReachEnd = (highestDex - campBInfoListCache[indexInList].recentProgress) / highestDex * ATP_REACHEND_TIME;
+            float timeToReachEnd = (highestDex - campBInfoListCache[indexInList].recentProgress) / campBInfoListCache[indexInList].dex * ATP_REACHEND_TIME;
             shortestTime = Mathf.Min(shortestTime, timeToReachEnd);
         }
         return shortestTime;
