@@ -1,6 +1,7 @@
 using UnityEngine;
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using m;
 
 /// <summary>
@@ -240,7 +241,7 @@ public class EquipConfig : ProtoBase
             string[] sets = str.Split(';');
             if (sets.Length != 3) return Vector3.zero;
 
-            return new Vector3(float.Parse(sets[0]), float.Parse(sets[1]), float.Parse(sets[2]));
+            return new Vector3(float.Parse(sets[0], CultureInfo.InvariantCulture), float.Parse(sets[1], CultureInfo.InvariantCulture), float.Parse(sets[2], CultureInfo.InvariantCulture));
         }
     }
 
