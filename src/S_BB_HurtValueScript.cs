@@ -179,7 +179,7 @@ public class S_BB_HurtValueScript : MonoBehaviour
 				{
 					this.BB_HurtValue.color = this.white;
 				}
-				this.BB_HurtValue.text = Mathf.Abs((float)this.mAffactValue).ToString();
+				this.BB_HurtValue.text = System.Math.Abs(this.mAffactValue).ToString();
 			}
 			switch (this.mShowTips)
 			{
