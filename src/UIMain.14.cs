@@ -738,12 +738,13 @@ public partial class UIMain : MonoBehaviour
             friendMessage.FriendMessageInfo = player;
             friendMessage.go = HelperTools.NewUI("SP_FriendMessage");
             friendMessage.go.transform.parent = SFM_FriendMessageItemParent.transform;
-            friendMessage.go.transform.localPosition = new Vector3(-360 + 280 * num,-225f,0);
+            float left = GameSysInfo.ScreenLeftPos.x + 20f + 140f;
+            friendMessage.go.transform.localPosition = new Vector3(left + 280 * num, 0, 0);
             friendMessage.script = friendMessage.go.GetComponent<M_SFM_FriendMessageBtnScript>() as M_SFM_FriendMessageBtnScript;
             friendMessage.script.Init(player);
             SFM_FriendMessageList.Add(friendMessage);
             int friendMessageCount = mRelationInfo.beFriendRequests.players.Count;
-            SFM_ParentCollider.center = new Vector3(-360 + friendMessageCount * 140, -225f, 0);
+            SFM_ParentCollider.center = new Vector3(left + (friendMessageCount - 1) * 140, 0, 0);
             SFM_ParentCollider.size = new Vector3(friendMessageCount * 280, 330f, 0);
             SFM_FriendMessageNumLabel.text = mRelationInfo.beFriendRequests.players.Count + "/" + 100;
         }
