@@ -80,6 +80,18 @@ public class StageTests
         Game.Run("wait 2");
         Assert.Contains("SS_BarTips: Explored", Game.Screen());
         Assert.Equal(explored + 1, GameData.instance.PlayerInfo.Stages.SmallStageExploreNum[1]);
+        // On the stage list, an own hero opened after an enemy's preview shows again whether it
+        // can be traded.
+        Game.Run("click M_SS_HeroIcon 7");
+        Assert.Contains("HD_NameLabel: Goblin Raider", Game.Screen());
+        Assert.False(UIMain.instance.popUpHeroDetailPanel.HD_Trade.gameObject.activeSelf);
+        Game.Run("click M_HD_CloseBtnScript");
+        Game.Run("wait 1");
+        Game.Run("click M_SS_HeroIcon 1");
+        Assert.Contains("HD_NameLabel: Athena", Game.Screen());
+        Assert.True(UIMain.instance.popUpHeroDetailPanel.HD_Trade.gameObject.activeSelf);
+        Game.Run("click M_HD_CloseBtnScript");
+        Game.Run("wait 1");
 
         // The same block again, from the same seed and line-up: the battle ends the same.
         Game.Run("click M_SS_StartBtnScript");
