@@ -55,6 +55,16 @@ public class MarketTests
         Assert.True(Game.WaitFor(() => ui.HS_RightPart.gameObject.activeSelf));
         Game.Run("click M_HS_HeroIconScript 1");
         Assert.True(Game.WaitFor(() => ui.StallDetail.activeSelf));
+        // The back key closes the detail that the pick came back to, and the market stays.
+        Game.Run("send GameMain TaiWan_KeyBackEvent");
+        Assert.False(ui.StallDetail.activeSelf);
+        Assert.True(ui.ST_RightPart.gameObject.activeSelf);
+        Game.Run("click M_ST_StallBtnScript 1");
+        Game.Run("click M_StallTypeSelect_DiamondBtnScript");
+        Game.Run("click M_StallDetail_ProvideBtnScript");
+        Assert.True(Game.WaitFor(() => ui.HS_RightPart.gameObject.activeSelf));
+        Game.Run("click M_HS_HeroIconScript 1");
+        Assert.True(Game.WaitFor(() => ui.StallDetail.activeSelf));
         Game.Run("set M_StallDetail_PanelScript.RequireItemNumLabel.text 50");
         Game.Run("click M_StallDetail_SubmitBtnScript");
         Assert.True(Game.WaitFor(() => ui.ST_StallNumLabel.text == "1/4"));
