@@ -194,7 +194,7 @@ public partial class UIMain : MonoBehaviour
     }
 
     /// <summary>
-    /// Coming from the find step, Close_Step makes the out-tween close the whole trade flow.
+    /// Coming from the find step, Close_Step makes the out-tween go back to the trade panel.
     /// </summary>
     void STO_BackResponse()
     {
