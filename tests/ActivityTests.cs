@@ -142,13 +142,21 @@ public class ActivityTests
         Assert.Equal(14, account.player.stamina);
 
         // A won attack for land (3 energy) takes the neighbour's land; back on the hegemony panel.
+        // With 1 energy, two Small Energy Drinks make up the rest, on the server too.
+        account.player.energy = 1;
+        GameData.instance.PlayerInfo.Energy = 1;
+        account.player.items.items.Add(new ItemProto { id = (int)ITEM_ID.Small_EnergyDrink, num = 2 });
+        GameData.instance.Handle_Item_Num_Change((int)ITEM_ID.Small_EnergyDrink, 2);
         Game.Run("click M_AH_OptionBtnScript 3");
         Game.Run("wait 1");
         Assert.Contains("HEA_GetValue3: 9  land", Game.Screen());
         Game.Run("click M_HEA_AttackBtnScript 3");
+        Assert.True(Game.WaitFor(() => UIMain.instance.UseHorn.gameObject.activeSelf));
+        Game.Run("click M_UH_UseBtnScript 1");
         Assert.True(Game.WaitFor(() => SceneMain.instance.SceneType == SCENE_TYPE.MainScene && Game.Screen().Contains("AH_Territory: 34"), 120));
         Assert.Contains("OptionItemList2/Territory: 0 land", Game.Screen());
         Assert.Equal(34, account.activity.hegemony.land);
+        Assert.Equal(0, GameData.instance.GetItemNum(ITEM_ID.Small_EnergyDrink));
 
         Game.Run("click M_AH_HistroyBtnScript");
         Assert.True(Game.WaitFor(() => Game.Screen().Contains("HER_RecordItem(Clone)/Score: You lost 3 tax.")));

@@ -120,21 +120,24 @@ namespace GameServer
 
         /// <summary>
         /// Takes the attack's energy -> HUMAN_ENERGY_CHANGE. What is missing is made up by the
-        /// horn the client chose: Small Horns (item 3), one for each missing point, or one Big
-        /// Horn (item 4) that fills the energy; false (nothing taken) when they are not there.
+        /// item the client chose: Small Horns (item 3; the main screen offers Small Energy Drinks,
+        /// item 9), one for each missing point, or one Big Horn (4; Big Energy Drink, 10) that fills
+        /// the energy; false (nothing taken) when they are not there.
         /// </summary>
         private bool UseEnergy(Connection c, EnterGameCharProto player, int cost, int itemId)
         {
             int missing = cost - player.energy;
             if (missing > 0)
             {
-                int need = itemId == (int)ITEM_ID.Small_Horn ? missing : 1;
-                if ((itemId != (int)ITEM_ID.Small_Horn && itemId != (int)ITEM_ID.Big_Horn) || StoreItemNum(player, itemId) < need)
+                bool small = itemId == (int)ITEM_ID.Small_Horn || itemId == (int)ITEM_ID.Small_EnergyDrink;
+                bool big = itemId == (int)ITEM_ID.Big_Horn || itemId == (int)ITEM_ID.Big_EnergyDrink;
+                int need = small ? missing : 1;
+                if ((!small && !big) || StoreItemNum(player, itemId) < need)
                 {
                     return false;
                 }
                 StoreAddItem(c, player, itemId, -need);
-                player.energy = itemId == (int)ITEM_ID.Small_Horn ? cost : Math.Max(cost, GameDefine.FULL_ENERGY);
+                player.energy = small ? cost : Math.Max(cost, GameDefine.FULL_ENERGY);
             }
             if (player.energy >= GameDefine.FULL_ENERGY)
             {

@@ -334,12 +334,15 @@ static class Scenes
 		for (int i = 0; i < 3; i++) ui.DS_DailyStage.LineUpList[i].Collider.gameObject.AddComponent<M_DS_SelectLineUpBtnScript>().Index = i + 1;
 		for (int i = 0; i < 4; i++) ui.DS_DailyStage.LevelList[i].Collider.gameObject.AddComponent<M_DS_SelectLevelBtnScript>().Level = i + 1;
 		foreach (M_DS_HeroIconScript icon in ui.DS_DailyStage.MyHeroIconList.Concat(ui.DS_DailyStage.EnemyHeroIconList)) icon.gameObject.AddComponent<BoxCollider>();
-		// The grass dialog's two use buttons (1 small, 2 big grass).
+		// The grass and energy drink dialogs' two use buttons (1 small, 2 big item).
 		for (int i = 1; i <= 2; i++)
 		{
 			GameObject use = new GameObject("UG_UseBtn" + i);
 			use.transform.parent = ui.UseGrass.transform;
 			use.AddComponent<M_UG_UseBtnScript>().index = i;
+			GameObject drink = new GameObject("UH_UseBtn" + i);
+			drink.transform.parent = ui.UseHorn.transform;
+			drink.AddComponent<M_UH_UseBtnScript>().index = i;
 		}
 		// The activity screens, hidden until opened: the rank board's four tabs (buttons with their
 		// index); the endless and hegemony panels' three stage (opponent) rows and three line-ups
