@@ -12,6 +12,17 @@ public class MarketTests
         Assert.True(Game.WaitFor(() => UIMain.instance.ST_RightPart.gameObject.activeSelf && UIMain.instance.ST_StallNumLabel.text.EndsWith("/4")));
     }
 
+    // Stall 1's detail, priced by the given type button, with the first hero picked to offer.
+    static void OfferFirstHero(string typeButton)
+    {
+        Game.Run("click M_ST_StallBtnScript 1");
+        Game.Run("click " + typeButton);
+        Game.Run("click M_StallDetail_ProvideBtnScript");
+        Assert.True(Game.WaitFor(() => UIMain.instance.HS_RightPart.gameObject.activeSelf));
+        Game.Run("click M_HS_HeroIconScript 1");
+        Assert.True(Game.WaitFor(() => UIMain.instance.StallDetail.activeSelf));
+    }
+
     // Taps the first active object carrying T that passes the test.
     static void Click<T>(Func<T, bool> which) where T : UnityEngine.Component
     {
@@ -49,22 +60,12 @@ public class MarketTests
         Assert.Contains("SP_StallClosed(Clone)/Tips: Opens at level 20", screen);
 
         // Stall 1 offers Athena (in line-up 1) for 50 diamonds: she waits in the market, out of the line-up.
-        Game.Run("click M_ST_StallBtnScript 1");
-        Game.Run("click M_StallTypeSelect_DiamondBtnScript");
-        Game.Run("click M_StallDetail_ProvideBtnScript");
-        Assert.True(Game.WaitFor(() => ui.HS_RightPart.gameObject.activeSelf));
-        Game.Run("click M_HS_HeroIconScript 1");
-        Assert.True(Game.WaitFor(() => ui.StallDetail.activeSelf));
+        OfferFirstHero("M_StallTypeSelect_DiamondBtnScript");
         // The back key closes the detail that the pick came back to, and the market stays.
         Game.Run("send GameMain TaiWan_KeyBackEvent");
         Assert.False(ui.StallDetail.activeSelf);
         Assert.True(ui.ST_RightPart.gameObject.activeSelf);
-        Game.Run("click M_ST_StallBtnScript 1");
-        Game.Run("click M_StallTypeSelect_DiamondBtnScript");
-        Game.Run("click M_StallDetail_ProvideBtnScript");
-        Assert.True(Game.WaitFor(() => ui.HS_RightPart.gameObject.activeSelf));
-        Game.Run("click M_HS_HeroIconScript 1");
-        Assert.True(Game.WaitFor(() => ui.StallDetail.activeSelf));
+        OfferFirstHero("M_StallTypeSelect_DiamondBtnScript");
         Game.Run("set M_StallDetail_PanelScript.RequireItemNumLabel.text 50");
         Game.Run("click M_StallDetail_SubmitBtnScript");
         Assert.True(Game.WaitFor(() => ui.ST_StallNumLabel.text == "1/4"));
@@ -140,12 +141,7 @@ public class MarketTests
         OpenMarket();
 
         // A stall asking for a hero: Athena for an Apprentice Mage.
-        Game.Run("click M_ST_StallBtnScript 1");
-        Game.Run("click M_StallTypeSelect_HeroBtnScript");
-        Game.Run("click M_StallDetail_ProvideBtnScript");
-        Assert.True(Game.WaitFor(() => ui.HS_RightPart.gameObject.activeSelf));
-        Game.Run("click M_HS_HeroIconScript 1");
-        Assert.True(Game.WaitFor(() => ui.StallDetail.activeSelf));
+        OfferFirstHero("M_StallTypeSelect_HeroBtnScript");
         Game.Run("click M_StallDetail_RequireBtnScript");
         Assert.True(Game.WaitFor(() => ui.HI_RightPart.gameObject.activeSelf));
         Click<M_HI_HeroIconScript>(h => h.itemID == 1002);
