@@ -1241,7 +1241,7 @@ public class BattleLogic : MonoBehaviour
                 MasterSaveEnergy(showDot.AffactHp, null, hd, ref showDot.MasterEnergyList);
             }
 
-            hd.Property.Energy -= heroBuff.HotEnery;
+            hd.Property.Energy -= heroBuff.DotEnery;
             if (hd.Property.Energy < 0)
             {
                 hd.Property.Energy = 0;
@@ -3313,8 +3313,8 @@ public class BattleLogic : MonoBehaviour
                         {
                             if (mRandom.NextInt(200) < -crit_K)
                             {
-                                attackValue = (long)(value * receiver.Property.RealFltPct);
-                                int fltX = receiver.Property.RealFltPct * 100;
+                                attackValue = (long)(value * receiver.Property.RealFltX);
+                                int fltX = (int)(receiver.Property.RealFltX * 100);
                                 if (fltX == 0)
                                 {
                                     showReceiver.ShowTips = 4;

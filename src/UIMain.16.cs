@@ -1047,6 +1047,7 @@ public partial class UIMain : MonoBehaviour
             case UI_INOUT_TYPE.In:
                 break;
             case UI_INOUT_TYPE.Out:
+                UD_ClosePanel();
                 switch (UD_ToType)
                 {
                     case 1: //关闭面板
@@ -1059,7 +1060,6 @@ public partial class UIMain : MonoBehaviour
                     case 3: //使用
                         break;
                 }
-                UD_ClosePanel();
                 break;
         }
     }

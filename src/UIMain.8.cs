@@ -295,6 +295,7 @@ public partial class UIMain : MonoBehaviour {
         // means the card can be traded (green). Exactly long.MaxValue marks a card that can never
         // be traded (red). Any other future time means waiting (yellow), and the remaining time is
         // shown.
+        HD_Trade.gameObject.SetActive(true);
         if (card.LockEndTime < GameTimeManager.instance.Local_MS) {
             HD_Trade.spriteName = "TradeGreen";
             HD_TradeYesLabel.gameObject.SetActive(true);
@@ -495,7 +496,7 @@ public partial class UIMain : MonoBehaviour {
     }
 
     /// <summary>
-    /// The skill tip takes an instance id only for the check-zone reason. In that case it reads the
+    /// The skill tip takes an instance id only for the hero-view reason. In that case it reads the
     /// card's awake time. The other reasons pass HD_ID as an item id.
     /// </summary>
     private void HD_SkillResponse(int index) {
@@ -657,23 +658,22 @@ public partial class UIMain : MonoBehaviour {
                         if (HF_InPerfectMode) {
                             if (item.HeroInfo.AwakeTime == heroStarInfo.WakeTimes) {
                                 HF_FightItemList.Add(item);
-                                cardId.Add(itemId);
                             }
                         } else {
                             if (item.HeroInfo.AwakeTime != heroStarInfo.WakeTimes) {
                                 HF_FightItemList.Add(item);
-                                cardId.Add(itemId);
                             }
                         }
+                        cardId.Add(itemId);
                     }
                     break;
                 }
             }
         }
         // Covers every formation, including the one in use on the stage. cardId already holds the
-        // heroes placed in the fight list, and it collects each hero as it is added here. So a
-        // hero sitting in several formations is listed only once, and never in both the fight and
-        // line-up lists.
+        // heroes of the stage's formation, and it collects each formation hero here, listed in
+        // this mode or not. So a hero sitting in several formations is listed only once, never in
+        // both the fight and line-up lists, and never in the bag.
         for (int i = 0; i < formations.Formations.Count; i++) {
             var formation = formations.Formations[i];
             for (int j = 0; j < formation.SlotCards.Count; j++) {
@@ -687,14 +687,13 @@ public partial class UIMain : MonoBehaviour {
                     if (HF_InPerfectMode) {
                         if (item.HeroInfo.AwakeTime == heroStarInfo.WakeTimes) {
                             HF_LineUpItemList.Add(item);
-                            cardId.Add(itemId);
                         }
                     } else {
                         if (item.HeroInfo.AwakeTime != heroStarInfo.WakeTimes) {
                             HF_LineUpItemList.Add(item);
-                            cardId.Add(itemId);
                         }
                     }
+                    cardId.Add(itemId);
                 }
             }
         }

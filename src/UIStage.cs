@@ -4878,6 +4878,7 @@ public class UIStage: MonoBehaviour
 		case UI_INOUT_TYPE.In:
 			break;
 		case UI_INOUT_TYPE.Out:
+			UD_ClosePanel();
 			switch( UD_ToType)
 			{
 			case 1:
@@ -4890,7 +4891,6 @@ public class UIStage: MonoBehaviour
 				
 				break;
 			}
-			UD_ClosePanel();
 			break;
 		}
 	}

@@ -490,8 +490,8 @@ public class UIStart : MonoBehaviour
             {
                 sd = mServerList[count - 1];
             }
-            EP_SetSelectedServer(sd);
             RecommendServerID = sd.ServerID;
+            EP_SetSelectedServer(sd);
         }
         else
         {

@@ -5,7 +5,7 @@ public class WalkBehivour : BehivourInterface {
 	private AnimationSystem mAnimationSystem;
 	private StateMachine mStateMachine;
 	private Vector3 mTargetPosi;
-	private float mMoveSpeed;
+	private float mMoveSpeed = 3.5f;
 
 	public WalkBehivour (StateMachine stateMachine, AnimationSystem anim, Transform tf) {
 		mStateMachine = stateMachine;
@@ -25,8 +25,8 @@ public class WalkBehivour : BehivourInterface {
 	}
 
 	/// <summary>
-	/// Each frame moves speed times deltaTime toward the target. For example, speed 4 at 0.02 s
-	/// gives 0.08 per frame; once the remaining distance is 0.08 or less, the actor snaps onto the
+	/// Each frame moves speed times deltaTime toward the target. For example, speed 3.5 at 0.02 s
+	/// gives 0.07 per frame; once the remaining distance is 0.07 or less, the actor snaps onto the
 	/// target.
 	/// </summary>
 	public void Update () {

@@ -55,6 +55,15 @@ public class HeroesTests
         LogInWithFunds();
         UIMain ui = UIMain.instance;
 
+        // The catalogue's hero shows no trade state; an own hero opened after it shows its own.
+        Open(6, ui.HI_LeftPart);
+        Game.Run("click M_HI_HeroIconScript");
+        Assert.True(Game.WaitFor(() => ui.HD_LeftPart.gameObject.activeSelf, 3));
+        Assert.False(ui.HD_Trade.gameObject.activeSelf);
+        Game.Run("click M_HD_BackBtnScript");
+        Assert.True(Game.WaitFor(() => ui.HI_LeftPart.gameObject.activeSelf, 3));
+        Back("M_HI_BackBtnScript", ui.HI_LeftPart);
+
         // The list holds every card; Shield Captain's detail.
         Open(1, ui.HS_LeftPart);
         Assert.Equal(7, UnityEngine.Object.FindObjectsOfType(typeof(M_HS_HeroIconScript)).Length);
@@ -63,6 +72,7 @@ public class HeroesTests
         string screen = Game.Screen();
         Assert.Contains("HD_NameLabel: Shield Captain", screen);
         Assert.Contains("HD_LevelLabel: 8/20", screen);
+        Assert.True(ui.HD_Trade.gameObject.activeSelf);
         Game.Run("click M_HD_BackBtnScript");
         Assert.True(Game.WaitFor(() => ui.HS_LeftPart.gameObject.activeSelf, 3));
         Back("M_HS_BackBtnScript", ui.HS_LeftPart);
@@ -105,8 +115,10 @@ public class HeroesTests
         Assert.True(Game.WaitFor(() => ui.HS_LeftPart.gameObject.activeSelf, 3));
         Back("M_HS_BackBtnScript", ui.HS_LeftPart);
 
-        // Apprentice Mage (6, level 1) is freed for 100 gold and leaves the list.
+        // Apprentice Mage (6, level 1) is freed for 100 gold and leaves the list. The awakened
+        // Swordsman stands in a line-up, so no hero is counted as ready for the perfect release.
         Open(5, ui.HF_LeftPart);
+        Assert.False(ui.HF_AlertOnPerfectFree.activeSelf);
         Game.Run("click M_HF_HeroIconScript " + Icon<M_HF_HeroIconScript>(s => s.instanceID, 6));
         Game.Run("click M_HF_ConfirmBtnScript");
         Game.Run("click M_GC_ConfirmBtnScript");

@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+using System.Reflection;
 using Xunit;
 
 public class StartTests
@@ -14,6 +16,22 @@ public class StartTests
         Assert.Contains("MI_Level: 12", screen);
         Assert.Contains("MI_GoldLabel: 125000", screen);
         Assert.Contains("MI_DiamondLabel: 80", screen);
+
+        // A start with no server played yet (no ServerID kept): the list's last server is offered
+        // under the recommended title.
+        Game.ToStartScreen("start");
+        UnityEngine.PlayerPrefs.HasKey("ServerID");
+        ((Dictionary<string, int>)typeof(UnityEngine.PlayerPrefs).GetField("prefs", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null)).Remove("ServerID");
+        // The first tap signs the account in with the channel, the next one asks for the list.
+        for (int i = 0; i < 2 && !Game.Screen().Contains("EnterPart/CurServer: Server 2"); i++)
+        {
+            Game.Run("click G_LG_LoginBtnScript");
+            Game.WaitFor(() => Game.Screen().Contains("EnterPart/CurServer: Server 2"), 5);
+        }
+        Assert.Contains("EnterPart/CurTitle: Recommended", Game.Screen());
+        Game.Run("click G_EP_ServerItemScript 2");
+        Game.Run("click G_EP_EnterGameBtnScript");
+        Assert.True(Game.WaitFor(() => SceneMain.instance.SceneType == SCENE_TYPE.MainScene, 30), "main scene");
     }
 
     [Fact]

@@ -90,23 +90,56 @@ public class StoreTests
 		Game.Run("click M_GA_ConfirmBtnScript");
 	}
 
-	[Fact]
-	public void TheSecretShopSellsAGoodOnceAndRefreshesAndTheExchangeBuysTheMissingGrass()
+	// The secret shop opens once stage 8 is cleared; the training trial (stage 7) waits for its
+	// next attack, with 5 stamina, no Big Grass and the diamonds given.
+	static void LogInWithTheTrialWaiting(string account, int diamond)
 	{
-		// The secret shop opens once stage 8 is cleared; the training trial (stage 7) waits for
-		// its next attack, with 5 stamina and no Big Grass.
 		Game.Boot();
-		if (GameServer.Program.State.FindAccount("store3") == null)
+		if (GameServer.Program.State.FindAccount(account) == null)
 		{
 			GameServer.Account copy = GameServer.State.Load(GameServer.Program.StateFile).FindAccount("tester");
-			copy.userId = "store3";
+			copy.userId = account;
 			copy.player.stages.openedStageList.values.AddRange(new[] { 6, 7, 8 });
 			copy.player.stamina = 5;
+			copy.player.diamond = diamond;
 			copy.player.stages.dailyStage.activity.Find(d => d.activityId == 2).nextAttackTime = GameServer.State.Now() + 600000;
 			copy.player.items.items.RemoveAll(i => i.id == 2);
 			GameServer.Program.State.Data.accounts.Add(copy);
 		}
-		Game.LogInFresh("store3");
+		Game.LogInFresh(account);
+	}
+
+	// Attacking the trial during its wait, the Big Grass is chosen but none is held: the diamond
+	// panel's confirm buys one.
+	static void BuyBigGrassForTheTrial()
+	{
+		Game.Run("click M_FO_DailyBtnScript");
+		Game.Run("click M_SO_OperateBtnScript 2");
+		Assert.True(Game.WaitFor(() => Game.Screen().Contains("DS_DailyStage/Title: Training Trial")), "daily stage");
+		Game.Run("click M_DS_StartBtnScript");
+		Game.Run("click M_GC_ConfirmBtnScript");
+		Assert.True(Game.WaitFor(() => UIMain.instance.UseGrass.gameObject.activeSelf), "grass");
+		Game.Run("click M_UG_UseBtnScript 2");
+		Assert.True(Game.WaitFor(() => Game.Screen().Contains("UD_Tips: Use Big Grass? Buy one for 50 diamonds if you have no Big Grass.")), "diamond panel");
+		Game.Run("click M_UD_ConfirmBtnScript");
+	}
+
+	[Fact]
+	public void TooFewDiamondsOfferARechargeOverTheBlockedScreen()
+	{
+		LogInWithTheTrialWaiting("store4", 30);
+		BuyBigGrassForTheTrial();
+		Assert.True(Game.WaitFor(() => Game.Screen().Contains("GC_MessageLabel: Not enough diamonds. Recharge now?")), "recharge offer");
+		Assert.True(UIMain.instance.GC_Collider.activeSelf);
+		Game.Run("click M_GC_CancelBtnScript");
+		Assert.Equal(30, Player.Diamond);
+		Assert.Equal(30, GameServer.Program.State.FindAccount("store4").player.diamond);
+	}
+
+	[Fact]
+	public void TheSecretShopSellsAGoodOnceAndRefreshesAndTheExchangeBuysTheMissingGrass()
+	{
+		LogInWithTheTrialWaiting("store3", 80);
 		Game.Run("click M_FO_DailyBtnScript");
 		Game.Run("click M_SO_OperateBtnScript 5");
 		Assert.True(Game.WaitFor(() => Game.Screen().Contains("theSecretShopPanel/refreshCostLabel: 10")), "secret shop");
@@ -123,17 +156,9 @@ public class StoreTests
 		Assert.True(Game.WaitFor(() => Player.Diamond == 70), "refreshed");
 		Assert.True(Game.WaitFor(() => UIMain.instance.theSecretShopPanel.secretShopItems.All(g => !g.soldOutMark.activeSelf)), "new goods");
 
-		// The exchange: attacking during the wait, the Big Grass chosen but none held, the diamond
-		// panel buys one (50 diamonds) and its use pays for the attack.
-		Game.Run("click M_FO_DailyBtnScript");
-		Game.Run("click M_SO_OperateBtnScript 2");
-		Assert.True(Game.WaitFor(() => Game.Screen().Contains("DS_DailyStage/Title: Training Trial")), "daily stage");
-		Game.Run("click M_DS_StartBtnScript");
-		Game.Run("click M_GC_ConfirmBtnScript");
-		Assert.True(Game.WaitFor(() => UIMain.instance.UseGrass.gameObject.activeSelf), "grass");
-		Game.Run("click M_UG_UseBtnScript 2");
-		Assert.True(Game.WaitFor(() => Game.Screen().Contains("UD_Tips: Use Big Grass? Buy one for 50 diamonds if you have no Big Grass.")), "diamond panel");
-		Game.Run("click M_UD_ConfirmBtnScript");
+		// The exchange: the diamond panel buys the Big Grass (50 diamonds) and its use pays for
+		// the attack.
+		BuyBigGrassForTheTrial();
 		Assert.True(Game.WaitFor(() => SceneMain.instance.SceneType == SCENE_TYPE.StageScene), "attack");
 		Assert.Equal(20, Player.Diamond);
 		Assert.Equal(20, GameServer.Program.State.FindAccount("store3").player.diamond);
