@@ -70,16 +70,22 @@ static class Game
     {
         if (user == account && SceneMain.instance.SceneType == expected) return;
         ToStartScreen(account);
-        for (int i = 0; i < 2 && UnityEngine.Object.FindObjectsOfType(typeof(G_EP_ServerItemScript)).Length == 0; i++)
-        {
-            Run("click G_LG_LoginBtnScript");
-            WaitFor(() => UnityEngine.Object.FindObjectsOfType(typeof(G_EP_ServerItemScript)).Length > 0, 5);
-        }
+        ShowServers();
         Run("click G_EP_ServerItemScript 2");
         Run("click G_EP_EnterGameBtnScript");
         Assert(WaitFor(() => SceneMain.instance.SceneType == expected, 30), expected.ToString());
         Player.RunFrames(3);
         user = account;
+    }
+
+    // Login taps on the start screen until the server list shows.
+    public static void ShowServers()
+    {
+        for (int i = 0; i < 2 && UnityEngine.Object.FindObjectsOfType(typeof(G_EP_ServerItemScript)).Length == 0; i++)
+        {
+            Run("click G_LG_LoginBtnScript");
+            WaitFor(() => UnityEngine.Object.FindObjectsOfType(typeof(G_EP_ServerItemScript)).Length > 0, 5);
+        }
     }
 
     // A fresh copy of the data file's `tester` account under another name, logged in to the main

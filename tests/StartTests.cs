@@ -22,12 +22,7 @@ public class StartTests
         Game.ToStartScreen("start");
         UnityEngine.PlayerPrefs.HasKey("ServerID");
         ((Dictionary<string, int>)typeof(UnityEngine.PlayerPrefs).GetField("prefs", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null)).Remove("ServerID");
-        // The first tap signs the account in with the channel, the next one asks for the list.
-        for (int i = 0; i < 2 && !Game.Screen().Contains("EnterPart/CurServer: Server 2"); i++)
-        {
-            Game.Run("click G_LG_LoginBtnScript");
-            Game.WaitFor(() => Game.Screen().Contains("EnterPart/CurServer: Server 2"), 5);
-        }
+        Game.ShowServers();
         Assert.Contains("EnterPart/CurTitle: Recommended", Game.Screen());
         Game.Run("click G_EP_ServerItemScript 2");
         Game.Run("click G_EP_EnterGameBtnScript");
